@@ -1,0 +1,46 @@
+namespace torvaro
+{
+    /// <summary>
+    /// Request to remove the weapon item item_uuid from the commander general_uuid.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CaUnequipWeaponRpt")]
+    public class CaUnequipWeaponRpt : global::ProtoBuf.IExtensible
+    {
+        /// <summary>
+        /// Preset so a new request already carries the weapon-remove message type.
+        /// </summary>
+        private AsClMessageId _id = AsClMessageId.PID_CaUnequipWeaponRpt;
+        [global::ProtoBuf.ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(AsClMessageId.PID_CaUnequipWeaponRpt)]
+        public AsClMessageId id
+        {
+            get { return _id; }
+            set { _id = value; }
+        }
+        /// <summary>
+        /// Zero matches the default and is left out, so an unset commander reads back as 0.
+        /// </summary>
+        private int _general_uuid;
+        [global::ProtoBuf.ProtoMember(2, IsRequired = false, Name = @"general_uuid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int general_uuid
+        {
+            get { return _general_uuid; }
+            set { _general_uuid = value; }
+        }
+        /// <summary>
+        /// Field 3 here, field 4 in the reply; zero is not encoded.
+        /// </summary>
+        private int _item_uuid;
+        [global::ProtoBuf.ProtoMember(3, IsRequired = false, Name=@"item_uuid", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
+        [global::System.ComponentModel.DefaultValue(default(int))]
+        public int item_uuid
+        {
+            get { return _item_uuid; }
+            set { _item_uuid = value; }
+        }
+		private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+        { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

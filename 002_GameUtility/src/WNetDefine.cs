@@ -1,0 +1,5 @@
+using UnityEngine;
+
+public class WNetDefine {
+	public const string SERVER_ADDERSS = "http://game-server.example/universe/";
+}
