@@ -1,0 +1,25 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace torvaro
+{
+	[Serializable, ProtoContract(Name=@"CaActivityYiQiDangXianRpt")]
+	public class CaActivityYiQiDangXianRpt : IExtensible
+	{
+		public CaActivityYiQiDangXianRpt() {}
+		
+		private AsClMessageId _id = AsClMessageId.PID_CaActivityYiQiDangXianRpt;
+		[DefaultValue(AsClMessageId.PID_CaActivityYiQiDangXianRpt)]
+		[ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+		public AsClMessageId id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,49 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace torvaro
+{
+	[Serializable, ProtoContract(Name=@"CaAddFriendNtf")]
+	public class CaAddFriendNtf : IExtensible
+	{
+		public CaAddFriendNtf() {}
+		
+		private AsClMessageId _id = AsClMessageId.PID_CaAddFriendNtf;
+		[DefaultValue(AsClMessageId.PID_CaAddFriendNtf)]
+		[ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+		public AsClMessageId id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+		private int _errcode;
+		[ProtoMember(2, IsRequired = false, Name=@"errcode", DataFormat = DataFormat.TwosComplement)]
+		[DefaultValue(default(int))]
+		public int errcode
+		{
+			get { return _errcode; }
+			set { _errcode = value; }
+		}
+		private byte[] _friend_name;
+		[ProtoMember(3, IsRequired = false, Name=@"friend_name", DataFormat = DataFormat.Default)]
+		[DefaultValue(null)]
+		public byte[] friend_name
+		{
+			get { return _friend_name; }
+			set { _friend_name = value; }
+		}
+		private int _friend_level;
+		[ProtoMember(4, IsRequired = false, Name=@"friend_level", DataFormat = DataFormat.TwosComplement)]
+		[DefaultValue(default(int))]
+		public int friend_level
+		{
+			get { return _friend_level; }
+			set { _friend_level = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

@@ -1,0 +1,33 @@
+using System;
+using ProtoBuf;
+using System.ComponentModel;
+
+namespace torvaro
+{
+	[Serializable, ProtoContract(Name=@"CaCreateRoleNtf")]
+	public class CaCreateRoleNtf : IExtensible
+	{
+		public CaCreateRoleNtf() {}
+		
+		private AsClMessageId _id = AsClMessageId.PID_CaCreateRoleNtf;
+		[DefaultValue(AsClMessageId.PID_CaCreateRoleNtf)]
+		[ProtoMember(1, IsRequired = false, Name=@"id", DataFormat = DataFormat.TwosComplement)]
+		public AsClMessageId id
+		{
+			get { return _id; }
+			set { _id = value; }
+		}
+		private int _errcode;
+		[ProtoMember(2, IsRequired = false, Name=@"errcode", DataFormat = DataFormat.TwosComplement)]
+		[DefaultValue(default(int))]
+		public int errcode
+		{
+			get { return _errcode; }
+			set { _errcode = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}
