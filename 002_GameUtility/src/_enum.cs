@@ -14,17 +14,6 @@ public enum GameVersion
     Protocol_Version = 1, //协议版本
 }
 
-public enum ChannelICP
-{
-    ICP_NONE = 0,
-    ICP_UC = 1,	// UC 阿里移动平台
-    ICP_360 = 2,	// 360 奇虎移动平台
-    ICP_WDJ = 3,	// 豌豆荚
-    ICP_DK = 4,	// 当乐
-    ICP_MI = 5, //小米
-    ICP_FL = 6,	//机锋
-}
-
 public enum PACK_VERSION
 {
     PV_1 = 1,	// 初始版本
@@ -121,17 +110,6 @@ public enum AssetResType
     Scenes,					// Scenes 文件夹下的场景资源
     UIAtlases,				// Atlases文件夹下的UIAtlas图集资源
     Streaming,               // Streaming/Resources中的资源
-}
-
-public enum ResType
-{
-    UI = 0,
-    Image = 1,
-    Character = 2,
-    FX = 3,
-    Stage = 4,
-    Audio = 5,
-    Other = 6,
 }
 
 public enum LoginTypes
@@ -564,20 +542,6 @@ public enum SceneEffect
     SceneEffect_FadeInOut_Black = 2,   //黑幕并入出
     SceneEffect_FadeInOut_Black_Loading = 3,   //黑幕并入出&LOADING
     SceneEffect_Loading = 4,   //转LOADING
-}
-
-/// <summary>
-/// The members follow loading order with implicit values 0-5, so inserting one shifts every later
-/// value.
-/// </summary>
-public enum SceneState
-{
-    SceneState_Null = 0,    //初始
-    SceneState_Init,        //开始加载
-    SceneState_Wait,        //等待场景切换动画
-    SceneState_Start,       //场景切换动画完成
-    SceneState_Loading,     //加载场景内容
-    SceneState_LoadCompleted,//加载场景完成
 }
 
 //职业类型
