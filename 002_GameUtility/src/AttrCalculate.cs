@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using TorvaroNetProtocols;
 
 public static class AttrCalculate
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using NetworkClientLib.Proxy;
 
 /// <summary>
 /// Battle-side wrapper that forwards almost all state to an inner PlayerGeneral; most members throw

@@ -1,5 +1,4 @@
 using UnityEngine;
-using TorvaroNetProtocols.netmsg;
 
 /// <summary>
 /// Plain data for one chat message; fields are public and nothing here checks them.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Pathfinding.Serialization.JsonFx;
 
 /// <summary>
 /// 顶上的资源信息, 和操作

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using GameUtility;
-using TorvaroNetProtocols;
 using UnityEngine;
 
 /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using TorvaroNetProtocols;
 
 /// <summary>
 /// Equipment crafting screen. Top row: one button per craftable item (item_1, item_2, and so on).

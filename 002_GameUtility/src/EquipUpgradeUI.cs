@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using GameDefine;
-using ObraVel;
 
 //////////////////////////////////////////////////////////////////////////
 /// 装备升级界面

@@ -1,5 +1,4 @@
 using UnityEngine;
-using ObraVel;
 
 public class FriendUI : BaseUI
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using ObraVel;
 
 public class FriendUIBookFarme : MonoBehaviour 
 {

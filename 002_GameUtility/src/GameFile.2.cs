@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using GameUtility;
-using GameLogic;
 
 public class load_assetboundle_info
 {

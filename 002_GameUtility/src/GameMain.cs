@@ -5,7 +5,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using System.Collections;
 using System.Xml.Serialization;
-using TorvaroNetProtocols.Net;
 using Newtonsoft.Json;
 
 public class GameMain: MonoBehaviour

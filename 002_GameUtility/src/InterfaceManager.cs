@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using System.Collections.Generic;
 using System.Security.Cryptography;
-using JNBProtocols;
 using ProtoBuf;
 
 /// <summary>

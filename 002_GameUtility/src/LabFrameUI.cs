@@ -1,6 +1,5 @@
 using UnityEngine;
 
-using JNBProtocols;
 
 public class LabFrameUI : BaseUI {
 

@@ -1,5 +1,4 @@
 using UnityEngine;
-using JNBProtocols;
 
 public class Ladder : BaseUI {
 

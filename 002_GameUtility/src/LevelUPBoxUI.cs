@@ -1,4 +1,3 @@
-using GameConfigSection;
 using UnityEngine;
 
 public class LevelUPBoxUI : BaseUI

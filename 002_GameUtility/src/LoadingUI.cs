@@ -2,9 +2,7 @@ using UnityEngine;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using com.torvaro.protocols;
 using GameUtility;
-using Framework;
 using torvaro;
 
 /// <summary>

@@ -1,7 +1,5 @@
 using UnityEngine;
-using com.torvaro.protocols;
 using GameUtility;
-using Framework;
 using torvaro;
 
 /// <summary>

@@ -1,8 +1,6 @@
 using UnityEngine;
 
-using com.torvaro.protocols;
 using GameUtility;
-using Framework;
 using torvaro;
 
 /// <summary>

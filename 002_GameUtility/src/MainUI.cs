@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using GameUtility;
-using SoldierGroupProtocol;
-using GameProtocol;
 
 /// <summary>
 /// 主界面UI

@@ -130,7 +130,7 @@ public class ManorPlayerControl : MonoBehaviour
 
         BattleManager.Instance.SetManorPlayerInfo(m_playerInfo.name);
         // 场景之间相互转换
-        GameUtility.SceneManager.Instance.LoadScene(GameUtility.SceneDefine.Scene_Stage
-            , GameUtility.SceneEffect.SceneEffect_FadeInOut_Black);
+        SceneManager.Instance.LoadScene(SceneDefine.Scene_Stage
+            , SceneEffect.SceneEffect_FadeInOut_Black);
     }
 }

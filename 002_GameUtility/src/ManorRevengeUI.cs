@@ -116,8 +116,8 @@ public class ManorRevengeUI : BaseUI
             BattleManager.Instance.drawRewoadData.itemUID = itemUID;
 
             // 场景之间相互转换
-            GameUtility.SceneManager.Instance.LoadScene(GameUtility.SceneDefine.Scene_Stage
-                , GameUtility.SceneEffect.SceneEffect_FadeInOut_Black);
+            SceneManager.Instance.LoadScene(SceneDefine.Scene_Stage
+                , SceneEffect.SceneEffect_FadeInOut_Black);
         }
     }
 }

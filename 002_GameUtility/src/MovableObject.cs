@@ -4,8 +4,6 @@ using System;
 using System.Collections.Generic;
 
 
-using Engine;
-using Engine.Utility;
 
 /*
  * ½«¾ßÌåÒµÎñÖÆ×÷³Égobobject£¬×Ô¶¨ÒåµÄÒ»Ð©Êý¾Ý£¬Äæ×ßÐÝÏ¢ÏÂ

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GameDefine;
 using GameUtility;
 using torvaro;
 using UnityEngine;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using AllaNiaNet.Common;
 using GameUtility;
 
 #region UI 界面 property ui

@@ -1,9 +1,7 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using GameDefine;
 using GameUtility;
-using CommData;
 /// <summary>
 /// Pre-battle screen comparing both commanders' portraits, formations, troop types and troop
 /// counts, then switching to the stage scene on its own after a short wait.

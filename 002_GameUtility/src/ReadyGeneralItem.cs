@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Card that shows one battle general's stats, star frame and star count, and can swap the shader

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Shows one troop type's icon and a coloured label that compares its hit rate against a second

@@ -1,5 +1,4 @@
 using UnityEngine;
-using CommData;
 
 /// <summary>
 /// Registration form; on success it stores the new credentials and starts a normal account login.

@@ -1,7 +1,4 @@
 using UnityEngine;
-using GameDefine;
-using CommData;
-using NetworkCommon;
 /// <summary>
 /// Player resource panel; the stamina line shows a cap of 120 and, while recovering, a countdown
 /// that is refreshed every frame.

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using GameDefine;
 
 /// <summary>
 /// Fusion progress screen: a shaking card, a 0-100 bar and the new star fading in, then a prompt to

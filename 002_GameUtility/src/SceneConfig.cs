@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameUtility;
-using GameLogic;
 
 public class BuildScenes
 {

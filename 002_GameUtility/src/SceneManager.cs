@@ -1,9 +1,6 @@
 using System;
 using UnityEngine;
-using Global;
 using GameUtility;
-using Network;
-using AdaSystem;
 
 /// <summary>
 /// Transition lifecycle: Null, Init, Wait, Start, Loading, LoadCompleted, then back to Null.

@@ -1,4 +1,5 @@
 using UnityEngine;
+using GameUtility;
 
 /// <summary>
 /// One server list entry showing number, name, load state and a new or recommended tag.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using GameUtility;
-using GameDefine;
 
 /// <summary>
 /// Settings panel for music, voice, skipping the battle intro, and leaving to the login.

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using GameDefine;
 using GameUtility;
 using System.Collections.Generic;
 

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using GameDefine;
+using GameUtility;
 
 /// <summary>
 /// A daily sign-in reward card that starts face down and flips when shown.

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Wrapper that sets up a SimpleItemControl, a SmallGeneralControl, or both, from mSimpleType and

@@ -1,5 +1,4 @@
 using UnityEngine;
-using DataTable;
 
 /// <summary>
 /// Icon cell for an item or an equip, with optional count, level, description, fate mark, select

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Torvaro.VelteRio;
 
 /// <summary>
 /// Each instance owns one playing clip on its own GameObject and destroys that object when the clip

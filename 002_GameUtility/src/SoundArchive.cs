@@ -1,5 +1,4 @@
 using UnityEngine;
-using Torvaro.VelteRio;
 
 /// <summary>
 /// Plays music and effects as child objects under a "sound" node, so they can be found and stopped

@@ -1,7 +1,5 @@
 using System.Collections;
 using UnityEngine;
-using Global;
-using ihLibrary;
 
 /// <summary>
 /// Moves the stage camera along x and z only, always clamped to CameraControl's bounds.

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System.Data;
 
-using TorvaroNetProtocols;
 
 /// <summary>
 /// Startup screen: animates a dot line while checking updates, then fills the bar with a tip and
