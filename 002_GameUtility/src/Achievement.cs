@@ -541,9 +541,9 @@ public class Activity_RunawayInfo
     public Activity_RunawayInfo() 
     {
         // These three attributes are always present in the dictionary, each starting at 0.
-        totleAddAttr[(uint)GOBAttrID.GOBATTR_NORMAL_DAMAGE] = 0; //默认值为0(物攻)
-        totleAddAttr[(uint)GOBAttrID.GOBATTR_ATTACK_SPEED] = 0;//默认值为0(攻速)
-        totleAddAttr[(uint)GOBAttrID.GOBATTR_BASE_CRITICAL] = 0;//默认值为0(暴击率)
+        totleAddAttr[(uint)GOBAttrType.Type_atk] = 0; //默认值为0(物攻)
+        totleAddAttr[(uint)GOBAttrType.Type_atkSpeed] = 0;//默认值为0(攻速)
+        totleAddAttr[(uint)GOBAttrType.Type_critical] = 0;//默认值为0(暴击率)
     }
 }
 

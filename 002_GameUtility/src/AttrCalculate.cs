@@ -12,7 +12,7 @@ public static class AttrCalculate
         int baseAttr = getGeneralLevelAttr(attrType, generalInfo, lv);
 
         //星级附加的加成属性
-        if (attrType == (uint)GAMEATTR_TYPE.ATTR_TYPE_MAXHP || attrType == (uint)GAMEATTR_TYPE.ATTR_TYPE_ATTACK)
+        if (attrType == (uint)GOBAttrType.Type_hp_max || attrType == (uint)GOBAttrType.Type_atk)
         {
             int addValue = GameConfig.Instance.getStarAttrUp(star);
             baseAttr = (int)(baseAttr * (1.0f + addValue / 100.0f));
@@ -26,37 +26,37 @@ public static class AttrCalculate
         int baseAttr = 0;
         switch (attrType)
         {
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK:
+            case (int)GOBAttrType.Type_atk:
                 baseAttr = generalInfo.ATK;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_HP:
+            case (int)GOBAttrType.Type_hp_max:
+            case (int)GOBAttrType.Type_hp:
                 baseAttr = generalInfo.HP;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXMP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MP:
+            case (int)GOBAttrType.Type_mp_max:
+            case (int)GOBAttrType.Type_mp:
                 baseAttr = generalInfo.MP;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_EXCRECOVER:
+            case (int)GOBAttrType.Type_excRecover:
                 baseAttr = 0;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MPRECOVER:
+            case (int)GOBAttrType.Type_energy_recover:
                 baseAttr = generalInfo.EnergyRecover;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MPUSE:
+            case (int)GOBAttrType.Type_mpUse:
                 baseAttr = 0;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_LEAD:
+            case (int)GOBAttrType.Type_leadNum:
                 baseAttr = generalInfo.LeadNum;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_SPEED:
+            case (int)GOBAttrType.Type_speed:
                 baseAttr = generalInfo.Speed;
                 break;
 
@@ -85,42 +85,42 @@ public static class AttrCalculate
 
         switch (attrType)
         {
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK:
+            case (int)GOBAttrType.Type_atk:
                 // The growth rates for attack, HP and MP are stored in hundredths per level. With
                 // ATK 250 at level 11, the bonus is 250 * 10 / 100 = 25. Integer division drops
                 // fractions.
                 baseAttr += (int)(upgradeAttrInfo.ATK * (lv - 1) / 100);
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_HP:
+            case (int)GOBAttrType.Type_hp_max:
+            case (int)GOBAttrType.Type_hp:
                 baseAttr += (int)(upgradeAttrInfo.HP * (lv - 1) / 100);
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXMP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MP:
+            case (int)GOBAttrType.Type_mp_max:
+            case (int)GOBAttrType.Type_mp:
                 baseAttr += (int)(upgradeAttrInfo.MP * (lv - 1) / 100);
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_EXCRECOVER:
+            case (int)GOBAttrType.Type_excRecover:
                 baseAttr = baseAttr;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MPRECOVER:
+            case (int)GOBAttrType.Type_energy_recover:
                 // MP recovery and lead growth are whole units per level. Unlike the rates above,
                 // they are not divided by 100.
                 baseAttr += (int)(upgradeAttrInfo.EnergyRecover * (lv - 1));
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MPUSE:
+            case (int)GOBAttrType.Type_mpUse:
                 baseAttr = baseAttr;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_LEAD:
+            case (int)GOBAttrType.Type_leadNum:
                 baseAttr += upgradeAttrInfo.LeadNum * (lv - 1);
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_SPEED:
+            case (int)GOBAttrType.Type_speed:
                 baseAttr = baseAttr;
                 break;
 
@@ -161,16 +161,16 @@ public static class AttrCalculate
         int baseAttr = 0;
         switch (attrType)
         {
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK:
+            case (int)GOBAttrType.Type_atk:
                 baseAttr = soldierInfo.ATK;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_HP:
+            case (int)GOBAttrType.Type_hp_max:
+            case (int)GOBAttrType.Type_hp:
                 baseAttr = soldierInfo.HP;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_SPEED:
+            case (int)GOBAttrType.Type_speed:
                 baseAttr = soldierInfo.Speed;
                 break;
         }
@@ -195,12 +195,12 @@ public static class AttrCalculate
 
         switch (attrType)
         {
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK:
+            case (int)GOBAttrType.Type_atk:
                 baseAttr += (int)(upgradeAttrInfo.ATK * (lv - 1) / 100);
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP:
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_HP:
+            case (int)GOBAttrType.Type_hp_max:
+            case (int)GOBAttrType.Type_hp:
                 baseAttr += (int)(upgradeAttrInfo.HP * (lv - 1) / 100);
                 break;
 
@@ -216,15 +216,15 @@ public static class AttrCalculate
         int attr = 0;
         switch (attrType)
         {
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP:
+            case (int)GOBAttrType.Type_hp_max:
                 attr = formationInfo.AddHp;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK:
+            case (int)GOBAttrType.Type_atk:
                 attr = formationInfo.AddAtk;
                 break;
 
-            case (int)GAMEATTR_TYPE.ATTR_TYPE_SPEED:
+            case (int)GOBAttrType.Type_speed:
                 attr = formationInfo.AddSpeed;
                 break;
         }
@@ -241,17 +241,17 @@ public static class AttrCalculate
 
         if (formationInfo.AddHp > 0)
         {
-            attrDic[(int)GAMEATTR_TYPE.ATTR_TYPE_MAXHP] = formationInfo.AddHp;
+            attrDic[(int)GOBAttrType.Type_hp_max] = formationInfo.AddHp;
         }
 
         if (formationInfo.AddAtk > 0)
         {
-            attrDic[(int)GAMEATTR_TYPE.ATTR_TYPE_ATTACK] = formationInfo.AddAtk;
+            attrDic[(int)GOBAttrType.Type_atk] = formationInfo.AddAtk;
         }
 
         if (formationInfo.AddSpeed > 0)
         {
-            attrDic[(int)GAMEATTR_TYPE.ATTR_TYPE_SPEED] = formationInfo.AddSpeed;
+            attrDic[(int)GOBAttrType.Type_speed] = formationInfo.AddSpeed;
         }
 
         return attrDic;

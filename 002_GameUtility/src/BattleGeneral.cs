@@ -158,10 +158,10 @@ public class BattleGeneral{
 	/// attribute table.
 	/// </summary>
 	public void saveBattleAttr(General general){
-		setAttr((uint)(EntAttrType.maxHp),general.getAttr((uint)(EntAttrType.maxHp)),GOBAttrOp.Attrop_Current);
-		setAttr((uint)(EntAttrType.atk),general.getAttr((uint)(EntAttrType.atk)),GOBAttrOp.Attrop_Current);
-		setAttr((uint)(EntAttrType.maxSoldierNum),general.getAttr((uint)(EntAttrType.maxSoldierNum)),GOBAttrOp.Attrop_Current);
-		setAttr((uint)(EntAttrType.soldierNum),general.soldierNum,GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_hp_max),general.getAttr((uint)(GOBAttrType.Type_hp_max)),GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_atk),general.getAttr((uint)(GOBAttrType.Type_atk)),GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_leadNum_max),general.getAttr((uint)(GOBAttrType.Type_leadNum_max)),GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_leadNum),general.soldierNum,GOBAttrOp.Attrop_Current);
 	}
 	public void changeAttr(uint attrType,int value,GOBAttrOp attrOp){
 		m_playerGeneral.changeAttr(attrType,value,attrOp);

@@ -477,7 +477,7 @@ public class Bullet : GameObj
 				}
 			}
 			if (bHit) {
-				int Oldhp = obj.getAttr((uint)GAMEATTR.GA_health);
+				int Oldhp = obj.getAttr((uint)GOBAttrType.Type_hp);
 				for (int j = 0; j < m_pBulletInfo.Effects.Length; j++) {
 					EffectInfo effect = m_pBulletInfo.Effects[j];
 					if (effect == null || effect.Effect_Type == 0) {
@@ -487,7 +487,7 @@ public class Bullet : GameObj
 					skillEffect.setEffect(this, obj, effect);
 					EffectManager.Instance.ExecEffect(skillEffect);
 				}
-				int Newhp = obj.getAttr((uint)GAMEATTR.GA_health);
+				int Newhp = obj.getAttr((uint)GOBAttrType.Type_hp);
 				// Newhp <= 0 also counts targets that were already at zero health, so their death
 				// handling runs even when the effects dealt no damage.
 				if (Oldhp > Newhp || Newhp <= 0) {
@@ -719,7 +719,7 @@ public class Bullet : GameObj
 				}
 			}
 			if (bHit) {
-				int Oldhp = hitObj.getAttr((uint)GAMEATTR.GA_health);
+				int Oldhp = hitObj.getAttr((uint)GOBAttrType.Type_hp);
 				for (int j = 0; j < bulletInfo.Effects.Length; j++) {
 					EffectInfo effect = bulletInfo.Effects[j];
 					if (effect == null || effect.Effect_Type == 0) {
@@ -729,7 +729,7 @@ public class Bullet : GameObj
 					skillEffect.setEffect(pOwner, hitObj, effect);
 					EffectManager.Instance.ExecEffect(skillEffect);
 				}
-				int Newhp = hitObj.getAttr((uint)GAMEATTR.GA_health);
+				int Newhp = hitObj.getAttr((uint)GOBAttrType.Type_hp);
 				// Unlike the per-frame path, this runs only on a real health drop, so a target
 				// already at zero gets no hurt or death handling.
 				if (Oldhp > Newhp) {

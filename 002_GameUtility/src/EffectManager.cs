@@ -153,7 +153,7 @@ public class EffectManager
     }
 
     /// <summary>
-    /// Applies damage to the target's Attr_Soldier, then fires death or damage passives and buffs
+    /// Applies damage to the target's Type_hp, then fires death or damage passives and buffs
     /// for the main player, the enemy player and the target.
     /// </summary>
     public bool eft_Hurt(SkillEffect effect)
@@ -179,7 +179,7 @@ public class EffectManager
         // 50 give 500 * 1.2 + 50 = 650.
         if (excuteType == 4)
         {
-            damageValue = pOwner.getAttr(Attr.Attr_Attack);
+            damageValue = pOwner.getAttr(GOBAttrType.Type_atk);
             damageValue *= attackAdd;
             damageValue += attackFactor;
 
@@ -225,9 +225,9 @@ public class EffectManager
             }
         }
 
-        int targetHitPoint = pTarget.getAttr(Attr.Attr_Soldier);
-        pTarget.changeAttr(Attr.Attr_Soldier, -(int)damageValue, (GOBAttrOp)excuteType);
-        int curHitPoint = pTarget.getAttr(Attr.Attr_Soldier);
+        int targetHitPoint = pTarget.getAttr(GOBAttrType.Type_hp);
+        pTarget.changeAttr(GOBAttrType.Type_hp, -(int)damageValue, (GOBAttrOp)excuteType);
+        int curHitPoint = pTarget.getAttr(GOBAttrType.Type_hp);
         // The loss is measured from the attribute before and after the change, so any clamping
         // inside changeAttr is reflected in deductHP rather than in the raw damage.
         int deductHP = targetHitPoint - curHitPoint;
@@ -241,14 +241,14 @@ public class EffectManager
             {
                 if ((pTarget == GOBManager.Instance.getMainPlayer()) && BattleManager.Instance.IsLastOneGeneral(true))
                 {
-                    pTarget.setAttr(Attr.Attr_Soldier, 1, GOBAttrOp.Attrop_Current);
+                    pTarget.setAttr(GOBAttrType.Type_hp, 1, GOBAttrOp.Attrop_Current);
                 }
             }
             else if (BattleSimulator.Instance.resoult == 1)
             {
                 if ((pTarget == GOBManager.Instance.getEnemyPlayer()) && BattleManager.Instance.IsLastOneGeneral(false))
                 {
-                    pTarget.setAttr(Attr.Attr_Soldier, 1, GOBAttrOp.Attrop_Current);
+                    pTarget.setAttr(GOBAttrType.Type_hp, 1, GOBAttrOp.Attrop_Current);
                 }
             }
             else if (BattleSimulator.Instance.resoult == 2)
@@ -256,11 +256,11 @@ public class EffectManager
                 bool check = (pTarget == GOBManager.Instance.getMainPlayer());
                 if (BattleManager.Instance.IsLastOneGeneral(check))
                 {
-                    pTarget.setAttr(Attr.Attr_Soldier, 1, GOBAttrOp.Attrop_Current);
+                    pTarget.setAttr(GOBAttrType.Type_hp, 1, GOBAttrOp.Attrop_Current);
                 }
             }
             // Recomputed because the forced 1 changes how much was actually lost.
-            curHitPoint = pTarget.getAttr(Attr.Attr_Soldier);
+            curHitPoint = pTarget.getAttr(GOBAttrType.Type_hp);
             deductHP = targetHitPoint - curHitPoint;
         }
 
@@ -339,10 +339,10 @@ public class EffectManager
             return false;
         }
 
-        // effectParams[0] is the amount added to Attr_Soldier. A negative value would reduce it.
+        // effectParams[0] is the amount added to Type_hp. A negative value would reduce it.
         int excuteType = effect.effectParams[0];
 
-        pTarget.changeAttr(Attr.Attr_Soldier, excuteType, GOBAttrOp.Attrop_Current);
+        pTarget.changeAttr(GOBAttrType.Type_hp, excuteType, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pTarget, effect.effectInfo);
@@ -368,7 +368,7 @@ public class EffectManager
         }
         General pGeneral = (General)pTarget;
         //技力增加1
-        pGeneral.setAttr(Attr.Attr_Skill_Point, 1, GOBAttrOp.Attrop_Current);
+        pGeneral.setAttr(GOBAttrType.Type_energy, 1, GOBAttrOp.Attrop_Current);
         pGeneral.ClearSkillCD();
 
         //播放效果
@@ -461,7 +461,7 @@ public class EffectManager
         }
 
         //兵设置成死亡状态
-        pTarget.setAttr(Attr.Attr_Soldier, 0, GOBAttrOp.Attrop_Current);
+        pTarget.setAttr(GOBAttrType.Type_hp, 0, GOBAttrOp.Attrop_Current);
         pTarget.setAction(GActionType.G_ACTION_SPECIAL1);
 
         //播放效果
@@ -894,7 +894,7 @@ public class EffectManager
 
         //伤害减少
         int reduceValue = Math.Max(0, pOwner.triggerEffectInfo.damage - value);
-        pOwner.changeAttr(Attr.Attr_Soldier, reduceValue, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, reduceValue, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -991,8 +991,8 @@ public class EffectManager
         int percentage = effect.effectParams[0];
         int ratio = effect.effectParams[1];
         //血量
-        int curHp = pTarget.getAttr(Attr.Attr_Soldier);
-        int maxHp = pTarget.getAttr(Attr.Attr_SoldierMax);
+        int curHp = pTarget.getAttr(GOBAttrType.Type_hp);
+        int maxHp = pTarget.getAttr(GOBAttrType.Type_hp_max);
         if (curHp > maxHp * percentage / 100.0f)
         {
             return false;
@@ -1004,7 +1004,7 @@ public class EffectManager
         }
 
         //直接杀死目标
-        pTarget.setAttr(Attr.Attr_Soldier, 0, GOBAttrOp.Attrop_Current);
+        pTarget.setAttr(GOBAttrType.Type_hp, 0, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1034,8 +1034,8 @@ public class EffectManager
 
         // The bonus is a percentage of the target's attack, added to the owner. Example: target
         // attack 400 at 25 gives +100.
-        int attack_value = (int)(pTarget.getAttr(Attr.Attr_Attack) * percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Attack, attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pTarget.getAttr(GOBAttrType.Type_atk) * percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_atk, attack_value, GOBAttrOp.Attrop_Current);
         
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1101,7 +1101,7 @@ public class EffectManager
         }
         // Restores the whole of the last recorded damage after the ratio roll.
         int hurtValue = pOwner.triggerEffectInfo.damage;
-        pOwner.changeAttr(Attr.Attr_Soldier, hurtValue, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, hurtValue, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1129,7 +1129,7 @@ public class EffectManager
         int percentage = effect.effectParams[0];
         // The healed amount is a percentage of the last recorded damage, truncated to int.
         int recoverhp = (int)(pOwner.triggerEffectInfo.damage * percentage / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Soldier, recoverhp, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, recoverhp, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1157,8 +1157,8 @@ public class EffectManager
         int hp_percent = effect.effectParams[0];
         int attack_percent = effect.effectParams[1];
 
-        int curhp = pOwner.getAttr(Attr.Attr_Soldier);
-        int maxhp = pOwner.getAttr(Attr.Attr_SoldierMax);
+        int curhp = pOwner.getAttr(GOBAttrType.Type_hp);
+        int maxhp = pOwner.getAttr(GOBAttrType.Type_hp_max);
 
         if (curhp > maxhp * hp_percent / 100.0f)
         {
@@ -1171,8 +1171,8 @@ public class EffectManager
             return false;
         }
 
-        int attack_value = (int)(pOwner.getAttr(Attr.Attr_Attack) * attack_percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Attack, attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pOwner.getAttr(GOBAttrType.Type_atk) * attack_percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_atk, attack_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1198,15 +1198,15 @@ public class EffectManager
         {
             return false;
         }
-        if (pTarget.getAttr(Attr.Attr_Soldier) > 0)
+        if (pTarget.getAttr(GOBAttrType.Type_hp) > 0)
         {
             return false;
         }
 
         int target_percent = effect.effectParams[0];
 
-        int attack_value = (int)(pOwner.getAttr(Attr.Attr_Attack) * target_percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Attack, attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pOwner.getAttr(GOBAttrType.Type_atk) * target_percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_atk, attack_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1235,11 +1235,11 @@ public class EffectManager
             return false;
         }
 
-        int attack_value = (int)(pOwner.getAttr(Attr.Attr_Attack) * percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Attack, attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pOwner.getAttr(GOBAttrType.Type_atk) * percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_atk, attack_value, GOBAttrOp.Attrop_Current);
 
-        int move_value = (int)(pOwner.getAttr(Attr.Attr_MoveSpeed) * percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_MoveSpeed, move_value, GOBAttrOp.Attrop_Current);
+        int move_value = (int)(pOwner.getAttr(GOBAttrType.Type_speed) * percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_speed, move_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1268,7 +1268,7 @@ public class EffectManager
         }
 
         int targetHp = (int)(pOwner.triggerEffectInfo.damage * percent / 100.0f);
-        pTarget.changeAttr(Attr.Attr_Soldier, -targetHp, GOBAttrOp.Attrop_Current);
+        pTarget.changeAttr(GOBAttrType.Type_hp, -targetHp, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1291,8 +1291,8 @@ public class EffectManager
         }
         int percent = effect.effectParams[0];
 
-        int attack_value = (int)(pOwner.getAttr(Attr.Attr_Attack) * percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Attack, attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pOwner.getAttr(GOBAttrType.Type_atk) * percent / 100.0f);
+        pOwner.changeAttr(GOBAttrType.Type_atk, attack_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1311,8 +1311,8 @@ public class EffectManager
             return false;
         }
         //血量
-        int curHp = pOwner.getAttr(Attr.Attr_Soldier);
-        int maxHp = pOwner.getAttr(Attr.Attr_SoldierMax);
+        int curHp = pOwner.getAttr(GOBAttrType.Type_hp);
+        int maxHp = pOwner.getAttr(GOBAttrType.Type_hp_max);
 
         int percent = effect.effectParams[0];
         int recover_perc = effect.effectParams[1];
@@ -1325,7 +1325,7 @@ public class EffectManager
         }
         recover_perc = Math.Abs(recover_perc);
         int recover_hp = (int)(pOwner.triggerEffectInfo.damage * recover_perc / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Soldier, recover_hp, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, recover_hp, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);
@@ -1409,8 +1409,8 @@ public class EffectManager
             return false;
         }
 
-        // The gain is a percentage of Attr_SkillDamage, applied to attribute 9.
-        int attr_value = (int)(pOwner.getAttr(Attr.Attr_SkillDamage) * percent / 100.0f);
+        // The gain is a percentage of Type_skillDamage, applied to attribute 9.
+        int attr_value = (int)(pOwner.getAttr(GOBAttrType.Type_skillDamage) * percent / 100.0f);
         pOwner.changeAttr(9, attr_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
@@ -1437,12 +1437,12 @@ public class EffectManager
         int attackValue = pOwner.triggerEffectInfo.damage;
         int buffValue = Convert.ToInt32(effect.strParams);
 
-        int soldierMaxHp = pOwner.getAttr(Attr.Attr_SoldierMax);
+        int soldierMaxHp = pOwner.getAttr(GOBAttrType.Type_hp_max);
         int maxValue = (int)(soldierMaxHp * percent / 100.0f);
 
         //护盾吸收
         int deductValue = Math.Max(0, Math.Min(attackValue, maxValue- buffValue));
-        pOwner.changeAttr(Attr.Attr_Soldier, deductValue, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, deductValue, GOBAttrOp.Attrop_Current);
         buffValue += deductValue;
         if (buffValue >= maxValue)
         {
@@ -1471,11 +1471,11 @@ public class EffectManager
         int percent = effect.effectParams[0];
         // Attack is reduced first. Move speed is then reduced by the same percentage of its own
         // current value.
-        int attack_value = (int)(pTarget.getAttr(Attr.Attr_Attack) * percent / 100.0f);
-        pTarget.changeAttr(Attr.Attr_Attack, -attack_value, GOBAttrOp.Attrop_Current);
+        int attack_value = (int)(pTarget.getAttr(GOBAttrType.Type_atk) * percent / 100.0f);
+        pTarget.changeAttr(GOBAttrType.Type_atk, -attack_value, GOBAttrOp.Attrop_Current);
 
-        int move_value = (int)(pTarget.getAttr(Attr.Attr_MoveSpeed) * percent / 100.0f);
-        pTarget.changeAttr(Attr.Attr_MoveSpeed, -move_value, GOBAttrOp.Attrop_Current);
+        int move_value = (int)(pTarget.getAttr(GOBAttrType.Type_speed) * percent / 100.0f);
+        pTarget.changeAttr(GOBAttrType.Type_speed, -move_value, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pTarget, effect.effectInfo);
@@ -1513,9 +1513,9 @@ public class EffectManager
 
         int percent = effect.effectParams[0];
 
-        int curhp = pOwner.getAttr(Attr.Attr_Soldier);
+        int curhp = pOwner.getAttr(GOBAttrType.Type_hp);
         int deductHp = (int)(curhp * percent / 100.0f);
-        pOwner.changeAttr(Attr.Attr_Soldier, -deductHp, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, -deductHp, GOBAttrOp.Attrop_Current);
         //与目标距离
         int loseX = 1;
         if (pTarget.isMoving())
@@ -1570,8 +1570,8 @@ public class EffectManager
         //血量
         if( cond > 0 )
         {
-            int curHp = pTarget.getAttr(Attr.Attr_Soldier);
-            int maxHp = pTarget.getAttr(Attr.Attr_SoldierMax);
+            int curHp = pTarget.getAttr(GOBAttrType.Type_hp);
+            int maxHp = pTarget.getAttr(GOBAttrType.Type_hp_max);
             if (curHp > maxHp * cond / 100.0f)
             {
                 return false;
@@ -1634,12 +1634,12 @@ public class EffectManager
                 return false;
             }
         }
-        int curhp = pOwner.getAttr(Attr.Attr_Soldier);
-        int maxhp = pOwner.getAttr(Attr.Attr_SoldierMax);
+        int curhp = pOwner.getAttr(GOBAttrType.Type_hp);
+        int maxhp = pOwner.getAttr(GOBAttrType.Type_hp_max);
         // Healing is clamped to the missing amount. Example: max 1000, current 900 at 20 gives
         // min(100, 200) = 100.
         int addValue = Math.Min(maxhp - curhp, (int)(maxhp * percent / 100.0f));
-        pOwner.changeAttr(Attr.Attr_Soldier, addValue, GOBAttrOp.Attrop_Current);
+        pOwner.changeAttr(GOBAttrType.Type_hp, addValue, GOBAttrOp.Attrop_Current);
 
         //播放效果
         PlayEffect(pOwner, effect.effectInfo);

@@ -222,7 +222,7 @@ public class EquipFrame : MonoBehaviour {
 				
 				// ATK is shown in the _mp row, AGI in _score and INT in _leadNum; the field names
 				// do not match the stats.
-				if(key == BaseAttribute.HP) {
+				if(key == GOBAttrType.Type_hp_max) {
 					if(null != _hp_parent && null != _labHp) {
 						lab = (UILabel)_labHp.GetComponent("UILabel");
 						if(null != lab) {
@@ -235,7 +235,7 @@ public class EquipFrame : MonoBehaviour {
 						NGUITools.SetActive(_hp_parent, true);
 					}
 					count ++;
-				} else if(key == BaseAttribute.ATK) {
+				} else if(key == GOBAttrType.Type_atk) {
 					if(null != _mp_parent && null != _labMp) {
 						lab = (UILabel)_labMp.GetComponent("UILabel");
 						if(null != lab) {
@@ -248,7 +248,7 @@ public class EquipFrame : MonoBehaviour {
 						NGUITools.SetActive(_mp_parent, true);
 					}
 					count ++;
-				} else if(key == BaseAttribute.AGI) {
+				} else if(key == GOBAttrType.Type_agi) {
 					if(null != _score_parent && null != _labScore) {
 						lab = (UILabel)_labScore.GetComponent("UILabel");
 						if(null != lab) {
@@ -261,7 +261,7 @@ public class EquipFrame : MonoBehaviour {
 						NGUITools.SetActive(_score_parent, true);
 					}
 					count ++;
-				} else if(key == BaseAttribute.INT) {
+				} else if(key == GOBAttrType.Type_int) {
 					if(null != _leadNum_parent && null != _labLeadNum) {
 						lab = (UILabel)_labLeadNum.GetComponent("UILabel");
 						if(null != lab) {

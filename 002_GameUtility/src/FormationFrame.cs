@@ -206,14 +206,14 @@ public class FormationFrame : MonoBehaviour {
 		Dictionary<uint,string> dictAttrs = new Dictionary<uint, string>();
 		// A row appears when either the current or the next level has a positive bonus.
 		if(info.AddHp > 0 || nextInfo.AddHp > 0) {
-			dictAttrs[BaseAttribute.HP] = info.AddHp.ToString() + '-' + nextInfo.AddHp.ToString();
+			dictAttrs[GOBAttrType.Type_hp_max] = info.AddHp.ToString() + '-' + nextInfo.AddHp.ToString();
 		}
 		if(info.AddAtk > 0 || nextInfo.AddAtk > 0) {
 			// The attack bonus is stored under the AGI key and shown in the _score row.
-			dictAttrs[BaseAttribute.AGI] = info.AddAtk.ToString() + '-' + nextInfo.AddAtk.ToString();
+			dictAttrs[GOBAttrType.Type_agi] = info.AddAtk.ToString() + '-' + nextInfo.AddAtk.ToString();
 		}
 		if(info.AddSpeed > 0 || nextInfo.AddSpeed > 0) {
-			dictAttrs[BaseAttribute.MOVESPD] = info.AddSpeed.ToString() + '-' + nextInfo.AddSpeed.ToString();
+			dictAttrs[GOBAttrType.Type_speed] = info.AddSpeed.ToString() + '-' + nextInfo.AddSpeed.ToString();
 		}
 		if(null != dictAttrs) {
 			int count = 0;
@@ -224,7 +224,7 @@ public class FormationFrame : MonoBehaviour {
 				int value = System.Convert.ToInt32(tmpList[0]);
 				int value_upgrade = System.Convert.ToInt32(tmpList[1]);
 				
-				if(key == BaseAttribute.HP) {
+				if(key == GOBAttrType.Type_hp_max) {
 					if(null != _hp_parent && null != _labHp) {
 						lab = (UILabel)_labHp.GetComponent("UILabel");
 						if(null != lab) {
@@ -233,7 +233,7 @@ public class FormationFrame : MonoBehaviour {
 						NGUITools.SetActive(_hp_parent, true);
 					}
 					count ++;
-				} else if(key == BaseAttribute.AGI) {
+				} else if(key == GOBAttrType.Type_agi) {
 					if(null != _score_parent && null != _labScore) {
 						lab = (UILabel)_labScore.GetComponent("UILabel");
 						if(null != lab) {
@@ -242,7 +242,7 @@ public class FormationFrame : MonoBehaviour {
 						NGUITools.SetActive(_score_parent, true);
 					}
 					count ++;
-				} else if(key == BaseAttribute.MOVESPD) {
+				} else if(key == GOBAttrType.Type_speed) {
 					if(null != _speed_parent && null != _labSpeed) {
 						lab = (UILabel)_labSpeed.GetComponent("UILabel");
 						if(null != lab) {

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Holds four values per attribute type: the current value, the base, a flat bonus and a percent
-/// bonus. Every dictionary has a key for each type below ATTR_TYPE_MAX, so lookups by any valid
+/// bonus. Every dictionary has a key for each type below Type_Max, so lookups by any valid
 /// type never miss.
 /// </summary>
 public class GOBAttr
@@ -17,31 +17,31 @@ public class GOBAttr
     public GOBAttr()
     {
         m_attr = new Dictionary<uint, int>();
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_attr[i] = 0;
         }
 
         m_baseAttr = new Dictionary<uint, int>();
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_baseAttr[i] = 0;
         }
 
         m_addAttr = new Dictionary<uint, int>();
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_addAttr[i] = 0;
         }
 
         m_percentAttr = new Dictionary<uint, int>();
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_percentAttr[i] = 0;
         }
 
         m_updateMark = new Dictionary<uint, bool>();
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_updateMark[i] = false;
         }
@@ -54,13 +54,13 @@ public class GOBAttr
     public void clearAttr()
     {
         uint[] attrTypes = new uint[]{
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_ATTACK,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_MAXHP,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_HP,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_MAXMP,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_MP,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_LEAD,
-                                         (uint)GAMEATTR_TYPE.ATTR_TYPE_SPEED};
+                                         (uint)GOBAttrType.Type_atk,
+                                         (uint)GOBAttrType.Type_hp_max,
+                                         (uint)GOBAttrType.Type_hp,
+                                         (uint)GOBAttrType.Type_mp_max,
+                                         (uint)GOBAttrType.Type_mp,
+                                         (uint)GOBAttrType.Type_leadNum,
+                                         (uint)GOBAttrType.Type_speed};
 
         for (uint i = 0; i < attrTypes.Length; ++i)
         {
@@ -185,7 +185,7 @@ public class GOBAttr
 
     public void updateAttr()
     {
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             updateAttr(i);
         }
@@ -199,7 +199,7 @@ public class GOBAttr
     public void updateAttr(uint type)
     {
         // MP and max MP ignore the percent bonus.
-        if (type == (uint)GAMEATTR_TYPE.ATTR_TYPE_MAXMP || type == (uint)GAMEATTR_TYPE.ATTR_TYPE_MP)
+        if (type == (uint)GOBAttrType.Type_mp_max || type == (uint)GOBAttrType.Type_mp)
         {
             m_attr[type] = m_baseAttr[type] + m_addAttr[type];
         }
@@ -225,7 +225,7 @@ public class GOBAttr
     /// </summary>
     public void clearUpdateMark()
     {
-        for (uint i = 0; i < (uint)GAMEATTR_TYPE.ATTR_TYPE_MAX; ++i)
+        for (uint i = 0; i < (uint)GOBAttrType.Type_Max; ++i)
         {
             m_updateMark[i] = false;
         }

@@ -20,12 +20,26 @@ public class GOBAttrType
     public const uint Type_star         = 15;
     public const uint Type_starExp      = 16;
 	public const uint Type_starExp_max	= 17;
-    public const uint Type_Max		    = 18;
+    public const uint Type_excRecover   = 18;
+    public const uint Type_mpUse        = 19;
+    public const uint Type_battleScore  = 20;
+    public const uint Type_leadNum_max  = 21;
+    public const uint Type_skillDamage  = 22;
+    public const uint Type_phyDef       = 23;
+    public const uint Type_magDef       = 24;
+    public const uint Type_totalDamage  = 25;
+    public const uint Type_atkSpeed     = 26;
+    public const uint Type_critical     = 27;
+    public const uint Type_agi          = 28;
+    public const uint Type_int          = 29;
+    public const uint Type_Max		    = 30;
 
     public static string[] name = {
         "null", "job", "level", "exp", "exp_max", "exploit",
         "atk", "hp", "hp_max", "mp", "mp_max",
         "energy", "energy_recover", "leadNum", "speed", "star", "starExp", "starExp_max",
+        "excRecover", "mpUse", "battleScore", "leadNum_max", "skillDamage", "phyDef", "magDef",
+        "totalDamage", "atkSpeed", "critical", "agi", "int",
         "Max" };
 
     public static string getAttrName(uint attrType)

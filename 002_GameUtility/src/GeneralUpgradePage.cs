@@ -225,7 +225,7 @@ public class GeneralUpgradePage : MonoBehaviour
 			// Only the base-attribute gain between the two levels is added to the hero's current
 			// attack, so other bonuses carry over unchanged. For example, base 120 at the next
 			// level and 110 now, with atk 500, shows 500 then 510.
-			int deltaAddAtk = AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_ATTACK , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_ATTACK , m_selectPlayerGeneral.generalInfo , currLv , genStar ) ;
+			int deltaAddAtk = AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_atk , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_atk , m_selectPlayerGeneral.generalInfo , currLv , genStar ) ;
 			
 			int currAtk = m_selectPlayerGeneral.atk;//武将攻击力
 			
@@ -238,7 +238,7 @@ public class GeneralUpgradePage : MonoBehaviour
 		label = m_controlList[ STR_ATTR_HP_NAME ].GetComponent<UILabel>();
 		if( label != null )
 		{
-			int deltaAddHp = AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_HP , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_HP , m_selectPlayerGeneral.generalInfo , currLv , genStar );
+			int deltaAddHp = AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_hp_max , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_hp_max , m_selectPlayerGeneral.generalInfo , currLv , genStar );
 			
 			int currHp = m_selectPlayerGeneral.maxHp;//武将体力
 			
@@ -251,7 +251,7 @@ public class GeneralUpgradePage : MonoBehaviour
 		label = m_controlList[ STR_ATTR_MP_NAME ].GetComponent<UILabel>();
 		if( label != null )
 		{
-			int deltaAddMp = AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_MP , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_MP , m_selectPlayerGeneral.generalInfo , currLv , genStar );
+			int deltaAddMp = AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_mp_max , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_mp_max , m_selectPlayerGeneral.generalInfo , currLv , genStar );
 			
 			int currMp = m_selectPlayerGeneral.maxMp;//武将技力
 			
@@ -264,7 +264,7 @@ public class GeneralUpgradePage : MonoBehaviour
 		label = m_controlList[ STR_ATTR_SOLDIER_NUM_NAME ].GetComponent<UILabel>();
 		if( label != null )
 		{
-			int deltaAddSoldierNum = AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_LEAD_NUM , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)BaseDefine.GoodsAttrType.GAT_LEAD_NUM , m_selectPlayerGeneral.generalInfo , currLv , genStar );
+			int deltaAddSoldierNum = AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_leadNum , m_selectPlayerGeneral.generalInfo , nextLv , genStar ) - AttrCalculate.getGeneralBaseAttr( (uint)GOBAttrType.Type_leadNum , m_selectPlayerGeneral.generalInfo , currLv , genStar );
 			
 			int currSoldierNum = m_selectPlayerGeneral.soldierNum;//武将带兵数
 			

@@ -615,8 +615,8 @@ public class MainUI : BaseUI
 		SoldierInfo soldierinfo = null;
 
 		name = mainPlayer.getName();
-		level = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_LEVEL);
-        score = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
+		level = mainPlayer.getAttr((uint)GOBAttrType.Type_level);
+        score = mainPlayer.getAttr((uint)GOBAttrType.Type_battleScore);
         info = (mainPlayer as General).getGeneralInfo();
 		soldierinfo = GameConfig.Instance.GetSoldierInfo((mainPlayer as General).getCorps());
 
@@ -627,8 +627,8 @@ public class MainUI : BaseUI
         _updateScore(score, 1);
 
         name = enemyPlayer.getName();
-		level = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_LEVEL);
-		score = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
+		level = enemyPlayer.getAttr((uint)GOBAttrType.Type_level);
+		score = enemyPlayer.getAttr((uint)GOBAttrType.Type_battleScore);
         info = (enemyPlayer as General).getGeneralInfo();
 		soldierinfo = GameConfig.Instance.GetSoldierInfo((enemyPlayer as General).getCorps());
 
@@ -667,20 +667,20 @@ public class MainUI : BaseUI
 
 		int soldierCount = 0;
 
-		hp = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_HP);
-		hp_max = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_HP_MAX);
-		hp_mark = mainPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_HP);
+		hp = mainPlayer.getAttr((uint)GOBAttrType.Type_hp);
+		hp_max = mainPlayer.getAttr((uint)GOBAttrType.Type_hp_max);
+		hp_mark = mainPlayer.getUpdateMark((uint)GOBAttrType.Type_hp);
 		
-		mp = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_MP);
-		mp_max = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_MP_MAX);
-		mp_mark = mainPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_MP);
+		mp = mainPlayer.getAttr((uint)GOBAttrType.Type_mp);
+		mp_max = mainPlayer.getAttr((uint)GOBAttrType.Type_mp_max);
+		mp_mark = mainPlayer.getUpdateMark((uint)GOBAttrType.Type_mp);
 		
-		score = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
-		score_mark = mainPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
+		score = mainPlayer.getAttr((uint)GOBAttrType.Type_battleScore);
+		score_mark = mainPlayer.getUpdateMark((uint)GOBAttrType.Type_battleScore);
 		
-		angerValue = mainPlayer.getAttr((uint)ATTR_INDEX.ATTR_ANGERVALUE);
+		angerValue = mainPlayer.getAttr((uint)GOBAttrType.Type_energy);
 		energy_rate = mainPlayer.getEnergyRecoverRate();
-		energy_mark = mainPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_ANGERVALUE);
+		energy_mark = mainPlayer.getUpdateMark((uint)GOBAttrType.Type_energy);
 
 		soldierCount = mainPlayer.soldierNum;
 
@@ -702,20 +702,20 @@ public class MainUI : BaseUI
 		// so its pop animation plays only on a real change.
 		_updateSoldierNum(soldierCount, 1);
 
-        hp = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_HP);
-		hp_max = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_HP_MAX);
-		hp_mark = enemyPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_HP);
+        hp = enemyPlayer.getAttr((uint)GOBAttrType.Type_hp);
+		hp_max = enemyPlayer.getAttr((uint)GOBAttrType.Type_hp_max);
+		hp_mark = enemyPlayer.getUpdateMark((uint)GOBAttrType.Type_hp);
 		
-		mp = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_MP);
-		mp_max = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_MP_MAX);
-		mp_mark = enemyPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_MP);
+		mp = enemyPlayer.getAttr((uint)GOBAttrType.Type_mp);
+		mp_max = enemyPlayer.getAttr((uint)GOBAttrType.Type_mp_max);
+		mp_mark = enemyPlayer.getUpdateMark((uint)GOBAttrType.Type_mp);
 		
-		score = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
-		score_mark = enemyPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_BATTLE_SCORE);
+		score = enemyPlayer.getAttr((uint)GOBAttrType.Type_battleScore);
+		score_mark = enemyPlayer.getUpdateMark((uint)GOBAttrType.Type_battleScore);
 		
-		angerValue = enemyPlayer.getAttr((uint)ATTR_INDEX.ATTR_ANGERVALUE);
+		angerValue = enemyPlayer.getAttr((uint)GOBAttrType.Type_energy);
 		energy_rate = enemyPlayer.getEnergyRecoverRate();
-		energy_mark = enemyPlayer.getUpdateMark((uint)ATTR_INDEX.ATTR_ANGERVALUE);
+		energy_mark = enemyPlayer.getUpdateMark((uint)GOBAttrType.Type_energy);
 
 		soldierCount = enemyPlayer.soldierNum;
 		

@@ -235,32 +235,32 @@ public class MovableObject : GameObj
 
     public void setSpeed(int speed)
     {
-        setAttr((uint)EMGOBAttrType.Speed, speed, GOBAttrOp.AttrOp_Base);
+        setAttr((uint)GOBAttrType.Type_speed, speed, GOBAttrOp.AttrOp_Base);
     }
 
     public int getSpeed()
     {
-        return getAttr((uint)EMGOBAttrType.Speed);
+        return getAttr((uint)GOBAttrType.Type_speed);
     }
 
     public void setLevel(int level)
     {
-        setAttr((uint)EMGOBAttrType.Level, level, GOBAttrOp.AttrOp_Base);
+        setAttr((uint)GOBAttrType.Type_level, level, GOBAttrOp.AttrOp_Base);
     }
 
     public int getLevel()
     {
-        return getAttr((uint)EMGOBAttrType.Level);
+        return getAttr((uint)GOBAttrType.Type_level);
     }
 
     public void setStar(int star)
     {
-        setAttr((uint)EMGOBAttrType.Star, star, GOBAttrOp.AttrOp_Base);
+        setAttr((uint)GOBAttrType.Type_star, star, GOBAttrOp.AttrOp_Base);
     }
 
     public int setStar()
     {
-        return getAttr((uint)EMGOBAttrType.Star);
+        return getAttr((uint)GOBAttrType.Type_star);
     }
 
     public bool getUpdateMark(uint type)
@@ -444,7 +444,7 @@ public class MovableObject : GameObj
         // the death state with HP left can still change action.
         if (isDeath())
         {
-            int iHp = getAttr((uint)EMGOBAttrType.HP);
+            int iHp = getAttr((uint)GOBAttrType.Type_hp);
             if (iHp <= 0)
                 return;
         }
@@ -743,7 +743,7 @@ public class MovableObject : GameObj
     {
         if (isDeath())
         {
-            int iHp = getAttr((uint)EMGOBAttrType.HP);
+            int iHp = getAttr((uint)GOBAttrType.Type_hp);
             if (iHp <= 0)
                 return;
         }
@@ -1133,7 +1133,7 @@ public class MovableObject : GameObj
             ((General)this).ConsumeEnergy();
             // This subtracts NeedMp from current MP. There is no check here that MP is enough,
             // since isCanUseSkill and isMPEnough do that check.
-            changeAttr((uint)EMGOBAttrType.MP, -skillInfo.NeedMp, GOBAttrOp.Attrop_Current);
+            changeAttr((uint)GOBAttrType.Type_mp, -skillInfo.NeedMp, GOBAttrOp.Attrop_Current);
 			
             // CD
             ((General)this).SkillCD(skillInfo.ID);
@@ -1262,7 +1262,7 @@ public class MovableObject : GameObj
         if (skill_info == null)
             return false;
 
-        if (getAttr((uint)EMGOBAttrType.MP) < skill_info.NeedMp)
+        if (getAttr((uint)GOBAttrType.Type_mp) < skill_info.NeedMp)
             return false;
 
         if (isGeneral())
@@ -1324,7 +1324,7 @@ public class MovableObject : GameObj
         if (skill_info == null)
             return false;
 
-        if (getAttr((uint)EMGOBAttrType.MP) < skill_info.NeedMp)
+        if (getAttr((uint)GOBAttrType.Type_mp) < skill_info.NeedMp)
             return false;
 
         return true;

@@ -915,15 +915,15 @@ public class PlayerGeneral
 		switch (attrType)
 		{
 			case 4:
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_ATK:				// 무력
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_HP:				// 현재체력
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP:			// 체력
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_MP:				// 현재기력
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP:			// 기력
+			case (uint)GOBAttrType.Type_atk:				// 무력
+			case (uint)GOBAttrType.Type_hp:				// 현재체력
+			case (uint)GOBAttrType.Type_hp_max:			// 체력
+			case (uint)GOBAttrType.Type_mp:				// 현재기력
+			case (uint)GOBAttrType.Type_mp_max:			// 기력
 			case 11:
 			case 12:
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_SOILDER_NUM:		// 병사수
-			case (uint)GOBAttr.ATTR_TYPE.ATTR_MOVE_SPEED:		// 이동속도
+			case (uint)GOBAttrType.Type_leadNum:		// 병사수
+			case (uint)GOBAttrType.Type_speed:		// 이동속도
 				// These types come from config, level and star only, without equipment, formation
 				// or assist bonuses. Every other type is read from the current attribute store.
 				return AttrCalculate.getGeneralBaseAttr(attrType, m_pGeneralInfo, level, star);
@@ -1135,19 +1135,19 @@ public class PlayerGeneral
 		int starAttrUp = GameConfig.Instance.getStarAttrUp(star);
 		// The star bonus is stored as a percent on max HP and attack. It is set right after
 		// clearAttr and before the base values, so later Base writes do not wipe it.
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MAX_HP), starAttrUp, GOBAttrOp.AttrOp_Percent);						// 체력
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_ATK), starAttrUp, GOBAttrOp.AttrOp_Percent);							// 무력
+		setAttr((uint)(GOBAttrType.Type_hp_max), starAttrUp, GOBAttrOp.AttrOp_Percent);						// 체력
+		setAttr((uint)(GOBAttrType.Type_atk), starAttrUp, GOBAttrOp.AttrOp_Percent);							// 무력
 
 		// 체력
-		hp = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_HP), generalInfo, level);
+		hp = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttrType.Type_hp), generalInfo, level);
 		// 기력
-		mp = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MP), generalInfo, level);
+		mp = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttrType.Type_mp), generalInfo, level);
 		// 무력
-		atk = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_ATK), generalInfo, level);
+		atk = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttrType.Type_atk), generalInfo, level);
 		// 병사수
-		soldierNum = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_SOILDER_NUM), generalInfo, level);
+		soldierNum = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttrType.Type_leadNum), generalInfo, level);
 		// 이동속도
-		speed = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MOVE_SPEED), generalInfo, level);
+		speed = AttrCalculate.getGeneralLevelAttr((uint)(GOBAttrType.Type_speed), generalInfo, level);
 
 		// The level-based HP and MP values become the base of the maxima. Equipment, formation and
 		// assist changes are then applied on top.
@@ -1194,27 +1194,27 @@ public class PlayerGeneral
             if (assistGeneral == null)
                 continue;
 
-            int atkINC = AttrCalculate.getAssistGeneralAttr(this, assistGeneral, (uint)(GOBAttr.ATTR_TYPE.ATTR_ATK));
-            int maxHpINC = AttrCalculate.getAssistGeneralAttr(this, assistGeneral, (uint)(GOBAttr.ATTR_TYPE.ATTR_MAX_HP));
-            changeAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_ATK), atkINC, GOBAttrOp.AttrOp_Value);
-            changeAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MAX_HP), maxHpINC, GOBAttrOp.AttrOp_Value);
+            int atkINC = AttrCalculate.getAssistGeneralAttr(this, assistGeneral, (uint)(GOBAttrType.Type_atk));
+            int maxHpINC = AttrCalculate.getAssistGeneralAttr(this, assistGeneral, (uint)(GOBAttrType.Type_hp_max));
+            changeAttr((uint)(GOBAttrType.Type_atk), atkINC, GOBAttrOp.AttrOp_Value);
+            changeAttr((uint)(GOBAttrType.Type_hp_max), maxHpINC, GOBAttrOp.AttrOp_Value);
         }
         // The flat assist increments stored on this general are added once, after the per-slot
         // assist bonuses.
-        changeAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_ATK), m_assist_general_atk, GOBAttrOp.AttrOp_Value);
-        changeAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MAX_HP), m_assist_general_hp, GOBAttrOp.AttrOp_Value);
+        changeAttr((uint)(GOBAttrType.Type_atk), m_assist_general_atk, GOBAttrOp.AttrOp_Value);
+        changeAttr((uint)(GOBAttrType.Type_hp_max), m_assist_general_hp, GOBAttrOp.AttrOp_Value);
 
 		// 체력계산
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_HP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP, GOBAttrOp.AttrOp_Base), GOBAttrOp.AttrOp_Base);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_HP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP, GOBAttrOp.AttrOp_Value), GOBAttrOp.AttrOp_Value);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_HP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP, GOBAttrOp.AttrOp_Percent), GOBAttrOp.AttrOp_Percent);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_HP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP, GOBAttrOp.Attrop_Current), GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_hp), getAttr((uint)GOBAttrType.Type_hp_max, GOBAttrOp.AttrOp_Base), GOBAttrOp.AttrOp_Base);
+		setAttr((uint)(GOBAttrType.Type_hp), getAttr((uint)GOBAttrType.Type_hp_max, GOBAttrOp.AttrOp_Value), GOBAttrOp.AttrOp_Value);
+		setAttr((uint)(GOBAttrType.Type_hp), getAttr((uint)GOBAttrType.Type_hp_max, GOBAttrOp.AttrOp_Percent), GOBAttrOp.AttrOp_Percent);
+		setAttr((uint)(GOBAttrType.Type_hp), getAttr((uint)GOBAttrType.Type_hp_max, GOBAttrOp.Attrop_Current), GOBAttrOp.Attrop_Current);
 
 		// 기력계산
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP, GOBAttrOp.AttrOp_Base), GOBAttrOp.AttrOp_Base);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP, GOBAttrOp.AttrOp_Value), GOBAttrOp.AttrOp_Value);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP, GOBAttrOp.AttrOp_Percent), GOBAttrOp.AttrOp_Percent);
-		setAttr((uint)(GOBAttr.ATTR_TYPE.ATTR_MP), getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP, GOBAttrOp.Attrop_Current), GOBAttrOp.Attrop_Current);
+		setAttr((uint)(GOBAttrType.Type_mp), getAttr((uint)GOBAttrType.Type_mp_max, GOBAttrOp.AttrOp_Base), GOBAttrOp.AttrOp_Base);
+		setAttr((uint)(GOBAttrType.Type_mp), getAttr((uint)GOBAttrType.Type_mp_max, GOBAttrOp.AttrOp_Value), GOBAttrOp.AttrOp_Value);
+		setAttr((uint)(GOBAttrType.Type_mp), getAttr((uint)GOBAttrType.Type_mp_max, GOBAttrOp.AttrOp_Percent), GOBAttrOp.AttrOp_Percent);
+		setAttr((uint)(GOBAttrType.Type_mp), getAttr((uint)GOBAttrType.Type_mp_max, GOBAttrOp.Attrop_Current), GOBAttrOp.Attrop_Current);
 
 		// 연계무장에 속성 갱신을 통지한다.
 		// 연계무장이나 보좌의 경우 기본속정값 계산을 하는 단계에서 무장의 연계 (부대전투력)을 수정해야 한다.
@@ -1232,8 +1232,8 @@ public class PlayerGeneral
 		// 체크하는 경우 성급에 의한 변화처리가 되지 않는다. 
 		// 베이스값 계산이 실시되어, 성급에 의한 증가처리가 무시되어 버린다. 
 		// 계산순서를 고쳐도 좋지만, 좀더 변경의 영향이 크기 때문에 이것으로 대응한다.
-		if (attrType == (uint)GOBAttr.ATTR_TYPE.ATTR_LV ||
-			attrType == (uint)GOBAttr.ATTR_TYPE.ATTR_STARS)
+		if (attrType == (uint)GOBAttrType.Type_level ||
+			attrType == (uint)GOBAttrType.Type_star)
 			updateAttr();
 	}
 
@@ -1304,8 +1304,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int level
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_LV); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_LV, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_level); }
+		set { setAttr((uint)GOBAttrType.Type_level, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1313,8 +1313,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int hp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_HP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_HP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_hp); }
+		set { setAttr((uint)GOBAttrType.Type_hp, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1322,8 +1322,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int maxHp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_HP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_hp_max); }
+		set { setAttr((uint)GOBAttrType.Type_hp_max, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1331,8 +1331,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int mp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_mp); }
+		set { setAttr((uint)GOBAttrType.Type_mp, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1340,8 +1340,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int maxMp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MAX_MP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_mp_max); }
+		set { setAttr((uint)GOBAttrType.Type_mp_max, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1349,8 +1349,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int atk
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_ATK); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_ATK, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_atk); }
+		set { setAttr((uint)GOBAttrType.Type_atk, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1358,8 +1358,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int soldierNum
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_SOILDER_NUM); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_SOILDER_NUM, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_leadNum); }
+		set { setAttr((uint)GOBAttrType.Type_leadNum, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1371,7 +1371,7 @@ public class PlayerGeneral
 		{
 			// The larger of the level-based soldier count and the current count is used. For
 			// example, level gives 100 and current is 120, so the result is 120.
-			int normalSoldierNum = AttrCalculate.getGeneralLevelAttr((uint)GOBAttr.ATTR_TYPE.ATTR_SOILDER_NUM, generalInfo, level);
+			int normalSoldierNum = AttrCalculate.getGeneralLevelAttr((uint)GOBAttrType.Type_leadNum, generalInfo, level);
 			return Math.Max(normalSoldierNum, soldierNum);
 		}
 	}
@@ -1381,8 +1381,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int speed
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MOVE_SPEED); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_MOVE_SPEED, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_speed); }
+		set { setAttr((uint)GOBAttrType.Type_speed, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1390,8 +1390,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int star
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_STARS); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_STARS, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_star); }
+		set { setAttr((uint)GOBAttrType.Type_star, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1399,8 +1399,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int starExp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_STARS_EXP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_STARS_EXP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_starExp); }
+		set { setAttr((uint)GOBAttrType.Type_starExp, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1408,8 +1408,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int Exp
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_EXP); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_EXP, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_exp); }
+		set { setAttr((uint)GOBAttrType.Type_exp, value, GOBAttrOp.AttrOp_Base); }
 	}
 
 	/// <summary>
@@ -1417,8 +1417,8 @@ public class PlayerGeneral
 	/// </summary>
 	public int Exploit
 	{
-		get { return getAttr((uint)GOBAttr.ATTR_TYPE.ATTR_BOOTY); }
-		set { setAttr((uint)GOBAttr.ATTR_TYPE.ATTR_BOOTY, value, GOBAttrOp.AttrOp_Base); }
+		get { return getAttr((uint)GOBAttrType.Type_exploit); }
+		set { setAttr((uint)GOBAttrType.Type_exploit, value, GOBAttrOp.AttrOp_Base); }
 	}
 	#endregion
 }

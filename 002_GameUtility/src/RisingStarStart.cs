@@ -74,7 +74,7 @@ public class RisingStarStart : MonoBehaviour {
 			Sprite(_sprCard,GameConfig.Instance.GetGloableString(8089));
 			break;
 		}
-		int starnum = _general.getAttr((uint)GeneralAttr.GeneralAttr_BreakStar);
+		int starnum = _general.getAttr((uint)GOBAttrType.Type_star);
 		Sprite(_sprStar,starnum.ToString());
 		foreach(GameObject btn in _btnList){
 			btn.SetActiveRecursively(true);
@@ -229,7 +229,7 @@ public class RisingStarStart : MonoBehaviour {
 	
 	public void ChooseGeneralOnClick() {
 		gameObject.SetActiveRecursively(false);
-		_chooseGeneralFrame.GetComponent<RisingStarChooseGeneral>().Show(_id,_general.generalInfo.Rank,_general.getAttr((uint)GeneralAttr.GeneralAttr_BreakStar),_oblation,DlgChooseCard);
+		_chooseGeneralFrame.GetComponent<RisingStarChooseGeneral>().Show(_id,_general.generalInfo.Rank,_general.getAttr((uint)GOBAttrType.Type_star),_oblation,DlgChooseCard);
 	}
 	
 	/// <summary>

@@ -100,7 +100,7 @@ public class SkillButton : MonoBehaviour
             
             // Not enough mana returns before the cooldown check, so the collider is not re-enabled
             // here; checkSkillState decides it.
-            if (mgeneral.getAttr((uint)BasicTypeID.EBasicTypeID_Mp) < (uint)skill.skillInfo.NeedMp) {
+            if (mgeneral.getAttr((uint)GOBAttrType.Type_mp) < (uint)skill.skillInfo.NeedMp) {
                 if (_objFX != null)
                 {
                     _objFX.SetActiveRecursively(false);

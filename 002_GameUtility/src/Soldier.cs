@@ -108,18 +108,18 @@ public class Soldier : MovableObject
 
         // Aptitude is read from the current attributes, so it has to be set before setSoldier
         // runs.
-        int nAptitude = getAttr(GOBAttrID.GOBATTR_APTITUDE);
+        int nAptitude = getAttr(GOBAttrType.Type_level);
         // 血量
-        int hp = AttrCalculate.getSoldierLevelAttr(GOBAttrID.GOBATTR_HP, m_pSoldierInfo, nAptitude);
-        setAttr(GOBAttrID.GOBATTR_HP, hp, GOBAttrOp.AttrOp_Base);
+        int hp = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_hp, m_pSoldierInfo, nAptitude);
+        setAttr(GOBAttrType.Type_hp, hp, GOBAttrOp.AttrOp_Base);
 
-        int pdef = AttrCalculate.getSoldierLevelAttr(GOBAttrID.GOBATTR_PHYDEF, m_pSoldierInfo, nAptitude);
+        int pdef = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_phyDef, m_pSoldierInfo, nAptitude);
         // The physical defence value is written into both the total damage attribute and magic
         // defence.
-        setAttr(GOBAttrID.GOBATTR_TOTAL_DAMAGE, pdef, GOBAttrOp.AttrOp_Base);
-        setAttr(GOBAttrID.GOBATTR_MAG_DEF, pdef, GOBAttrOp.AttrOp_Base);
+        setAttr(GOBAttrType.Type_totalDamage, pdef, GOBAttrOp.AttrOp_Base);
+        setAttr(GOBAttrType.Type_magDef, pdef, GOBAttrOp.AttrOp_Base);
 
-        int speed = AttrCalculate.getSoldierLevelAttr(GOBAttrID.GOBATTR_MOVE_SPEED, m_pSoldierInfo, nAptitude);
+        int speed = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_speed, m_pSoldierInfo, nAptitude);
         setSpeed(speed);
 
         // Spells are rebuilt from scratch on every setSoldier. Attacks take the slots just after

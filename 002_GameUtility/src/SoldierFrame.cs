@@ -135,16 +135,16 @@ public class SoldierFrame : MonoBehaviour {
 		
 		if (_labHp != null) {
 			label = _labHp.GetComponent<UILabel>();
-			int hp = AttrCalculate.getSoldierLevelAttr((uint)eHeroAttr.eHeroAttr_MaxHP, soldierInfo, m_corpsInfo.lv);
-			int nexthp = AttrCalculate.getSoldierLevelAttr((uint)eHeroAttr.eHeroAttr_MaxHP, soldierInfo, m_corpsInfo.lv + 1);
+			int hp = AttrCalculate.getSoldierLevelAttr((uint)GOBAttrType.Type_hp_max, soldierInfo, m_corpsInfo.lv);
+			int nexthp = AttrCalculate.getSoldierLevelAttr((uint)GOBAttrType.Type_hp_max, soldierInfo, m_corpsInfo.lv + 1);
 			if (label != null)
 				label.text = string.Format("{0:d}       {1:d}", hp, nexthp);
 		}
 		
 		if (_labScore != null) {
 			label = _labScore.GetComponent<UILabel>();
-			int damage = AttrCalculate.getSoldierLevelAttr((uint)eHeroAttr.eHeroAttr_PhyDamage, soldierInfo, m_corpsInfo.lv);
-			int nextdamage = AttrCalculate.getSoldierLevelAttr((uint)eHeroAttr.eHeroAttr_PhyDamage, soldierInfo, m_corpsInfo.lv + 1);
+			int damage = AttrCalculate.getSoldierLevelAttr((uint)GOBAttrType.Type_atk, soldierInfo, m_corpsInfo.lv);
+			int nextdamage = AttrCalculate.getSoldierLevelAttr((uint)GOBAttrType.Type_atk, soldierInfo, m_corpsInfo.lv + 1);
 			if (label != null)
 				label.text = string.Format("{0:d}       {1:d}", damage, nextdamage);
 		}
