@@ -307,7 +307,7 @@ public abstract class AIBehavior
             return tagPos;
         }
 
-        skill_info pSkill = m_pCurWho.getSkill( (int)SkillType.Skill_Common);  //普通攻击的技能
+        skill_info pSkill = m_pCurWho.getSkill( (int)SkillType.Type_Attack);  //普通攻击的技能
         if (pSkill == null || pSkill.id == 0)
         {
             return tagPos;
@@ -588,7 +588,7 @@ public abstract class AIBehavior
 			// is not chased while it comes to engage.
 			if (btarget.getTarget() == m_pCurWho)
 			{
-				if (btarget.getState() == MovableObject.ActionState.Stand)
+				if (btarget.getState() == GOBDefine.OBJ_STATE_IDLE)
 				{
 					return false;
 				}

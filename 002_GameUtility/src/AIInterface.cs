@@ -473,15 +473,15 @@ class AIBehavior_General : AIBehavior
 	public override void OnBattleState()
 	{
 		uint _state = m_pCurWho.getBattleState();
-		if( _state == (uint)GOBManager.eBattleState.BS_Stay )
+		if( _state == GOBDefine.BATTLE_STATE_Stay )
 		{
 			SelectPipe ("send signal", "OnStay");
 		}
-		else if( _state == (uint)GOBManager.eBattleState.BS_MoveForward )
+		else if( _state == GOBDefine.BATTLE_STATE_MoveForward )
 		{
 			SelectPipe ("send signal", "OnMoveForward");
 		}
-		else if( _state == (uint)GOBManager.eBattleState.BS_MoveAssault )
+		else if( _state == GOBDefine.BATTLE_STATE_MoveAssault )
 		{
 			SelectPipe ("send signal", "OnMoveAssault");
 		}
@@ -799,15 +799,15 @@ class AIBehavior_Soldier : AIBehavior
 	public override void OnBattleState()
 	{
 		uint _state = m_pCurWho.getBattleState();
-		if( _state == (uint)GOBManager.eBattleState.BS_Stay )
+		if( _state == GOBDefine.BATTLE_STATE_Stay )
 		{
 			SelectPipe ("send signal", "OnStay");
 		}
-		else if( _state == (uint)GOBManager.eBattleState.BS_MoveForward )
+		else if( _state == GOBDefine.BATTLE_STATE_MoveForward )
 		{
 			SelectPipe ("send signal", "OnMoveForward");
 		}
-		else if( _state == (uint)GOBManager.eBattleState.BS_MoveAssault )
+		else if( _state == GOBDefine.BATTLE_STATE_MoveAssault )
 		{
 			SelectPipe ("send signal", "OnMoveAssault");
 		}

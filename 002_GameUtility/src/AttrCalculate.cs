@@ -267,19 +267,19 @@ public static class AttrCalculate
         HitModulusInfo hitModulusInfo = GameConfig.Instance.GetHitModulusInfo(attackerSoldierInfo.ID);
         if (hitModulusInfo != null)
         {
-            if (targetSoldierInfo.nType == (int)SOLDIER_TYPE.SOLDIER_TYPE_SWORD)
+            if (targetSoldierInfo.nType == (int)SoldierType.SoldierType_Sword)
             {
                 rate = hitModulusInfo.Modulus_Sword;
             }
-            else if (targetSoldierInfo.nType == (int)SOLDIER_TYPE.SOLDIER_TYPE_ARROW)
+            else if (targetSoldierInfo.nType == (int)SoldierType.SoldierType_Bow)
             {
                 rate = hitModulusInfo.Modulus_Bow;
             }
-            else if (targetSoldierInfo.nType == (int)SOLDIER_TYPE.SOLDIER_TYPE_SPEAR)
+            else if (targetSoldierInfo.nType == (int)SoldierType.SoldierType_Spear)
             {
                 rate = hitModulusInfo.Modulus_Spear;
             } 
-            else if (targetSoldierInfo.nType == (int)SOLDIER_TYPE.SOLEIDER_TYPE_MALLET)
+            else if (targetSoldierInfo.nType == (int)SoldierType.SoldierType_Mallet)
             {
                 rate = hitModulusInfo.Modulus_Mallet;
             }

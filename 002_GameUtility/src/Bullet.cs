@@ -471,8 +471,8 @@ public class Bullet : GameObj
 			if (m_pOwner.isSoldier()) {
 				bHit = SkillProxy.isHit(m_pOwner, obj);
 				if (!bHit) {
-					if (obj.getState() == (int)COMMON_STATE.CS_FREE || obj.getState() == (int)COMMON_STATE.CS_DEFENSE) {
-						obj.setAction((uint)GameObjectAction.ACTION_miss);
+					if (obj.getState() == GOBDefine.OBJ_STATE_IDLE || obj.getState() == GOBDefine.OBJ_STATE_PARRY) {
+						obj.setAction(GOBDefine.OBJ_ACTION_PARRY);
 					}
 				}
 			}
@@ -498,7 +498,7 @@ public class Bullet : GameObj
 					obj.PlayVelocity(m_pBulletInfo.Hurt_Result);
 					if (Newhp <= 0) {
 						obj.checkBreak();
-						obj.setAction((uint)GameObjectAction.ACTION_death);
+						obj.setAction(GOBDefine.OBJ_ACTION_DEATH);
 						if (obj.isGeneral()) {
 							obj.BlockAnim(0.0f);
 						} else {
@@ -507,7 +507,7 @@ public class Bullet : GameObj
 					} else if (Newhp < Oldhp && m_pBulletInfo.Hurt_Ani > 0) {
 						obj.checkBreak();
 						obj.setNextAnim(m_pBulletInfo.Hurt_Ani);
-						obj.setAction((uint)GameObjectAction.ACTION_hurt);
+						obj.setAction(GOBDefine.OBJ_ACTION_DAMAGE);
 						obj.BlockAnim(0.15f);
 					}
 					
@@ -546,21 +546,21 @@ public class Bullet : GameObj
 		// A BodySizeX of -1, or an area with at least as many cells as there are objects, scans
 		// the team lists directly instead of walking grid cells.
 		if (m_pBulletInfo.BodySizeX == -1 || (m_pBulletInfo.BodySizeX * m_pBulletInfo.BodySizeY) >= GOBManager.Instance.getObjCount()) {
-			if ((m_pBulletInfo.nTargetType & (int)TargetType.TT_oneself) != 0) {
+			if ((m_pBulletInfo.nTargetType & (int)TargetType.TargetType_Self) != 0) {
 				VisitObjList.Add(m_pOwner);
 			}
-			if ((m_pBulletInfo.nTargetType & (int)TargetType.TT_ally) != 0) {
+			if ((m_pBulletInfo.nTargetType & (int)TargetType.TargetType_SelfNpc) != 0) {
 				List <MovableObject> allySoldierList = GOBManager.Instance.getSoldierList(m_pOwner);
 				VisitObjList.AddRange(allySoldierList);
 			}
-			if ((m_pBulletInfo.nTargetType & (int)TargetType.TT_enemy_general) != 0) {
+			if ((m_pBulletInfo.nTargetType & (int)TargetType.TargetType_Enemy) != 0) {
 				MovableObject enemyObj = GOBManager.Instance.getEnemyPlayer(m_pOwner);
 				// An enemy general under the ShenDun buff is never chosen as a target.
 				if (enemyObj != null && !enemyObj.buffProxy.isShenDun()) {
 					VisitObjList.Add(enemyObj);
 				}
 			}
-			if ((m_pBulletInfo.nTargetType & (int)TargetType.TT_enemy_soldier) != 0) {
+			if ((m_pBulletInfo.nTargetType & (int)TargetType.TargetType_EnemyNpc) != 0) {
 				List<MovableObject> soldierList = GOBManager.Instance.getEnemySoldierList(m_pOwner);
 				VisitObjList.AddRange(soldierList);
 			}
@@ -628,21 +628,21 @@ public class Bullet : GameObj
 					continue;
 				}
 				bool bHit = false;
-				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TT_oneself) != 0 && tObj == m_pOwner) {
+				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TargetType_Self) != 0 && tObj == m_pOwner) {
 					bHit = true;
 				}
 				// 判断是否包含同阵营的
-				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TT_ally) != 0 && tObj != m_pOwner && tObj.getCamp() == m_pOwner.getCamp()) {
+				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TargetType_SelfNpc) != 0 && tObj != m_pOwner && tObj.getCamp() == m_pOwner.getCamp()) {
 					bHit = true;
 				}
 				// 判断是否包含别的将领的
-				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TT_enemy_general) != 0) {
+				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TargetType_Enemy) != 0) {
 					MovableObject enemyObj = GOBManager.Instance.getEnemyPlayer(m_pOwner);
 					if (enemyObj != null && tObj == enemyObj && !enemyObj.buffProxy.isShenDun()) {
 						bHit = true;
 					}
 				}
-				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TT_enemy_soldier) != 0) {
+				if (((int)m_pBulletInfo.nTargetType & (int)TargetType.TargetType_EnemyNpc) != 0) {
 					MovableObject enemyObj = GOBManager.Instance.getEnemyPlayer(m_pOwner);
 					if (tObj != enemyObj && tObj.getCamp() != m_pOwner.getCamp()) {
 						bHit = true;
@@ -713,8 +713,8 @@ public class Bullet : GameObj
 			if (pOwner.isSoldier()) {
 				bHit = SkillProxy.isHit(pOwner, hitObj);
 				if (!bHit) {
-					if (hitObj.getState() == (int)COMMON_STATE.CS_FREE || hitObj.getState() == (int)COMMON_STATE.CS_DEFENSE) {
-						hitObj.setAction((uint)GameObjectAction.ACTION_miss);
+					if (hitObj.getState() == GOBDefine.OBJ_STATE_IDLE || hitObj.getState() == GOBDefine.OBJ_STATE_PARRY) {
+						hitObj.setAction(GOBDefine.OBJ_ACTION_PARRY);
 					}
 				}
 			}
@@ -740,7 +740,7 @@ public class Bullet : GameObj
 					hitObj.PlayVelocity(bulletInfo.Hurt_Result);
 					if (Newhp <= 0) {
 						hitObj.checkBreak();
-						hitObj.setAction((uint)GameObjectAction.ACTION_death);
+						hitObj.setAction(GOBDefine.OBJ_ACTION_DEATH);
 						if (hitObj.isGeneral()) {
 							hitObj.BlockAnim(0.0f);
 						} else {
@@ -749,7 +749,7 @@ public class Bullet : GameObj
 					} else if (Newhp < Oldhp && bulletInfo.Hurt_Ani > 0) {
 						hitObj.checkBreak();
 						hitObj.setNextAnim(bulletInfo.Hurt_Ani);
-						hitObj.setAction((uint)GameObjectAction.ACTION_hurt);
+						hitObj.setAction(GOBDefine.OBJ_ACTION_DAMAGE);
 						hitObj.BlockAnim(0.15f);
 					}
 
@@ -792,17 +792,17 @@ public class Bullet : GameObj
 				if (hitObj != null && !hitObj.isDeath() && !hitObj.isReinGeneral())
 				{
 					bool bHit = false;
-					if ((((int)bulletInfo.nTargetType & (int)TargetType.TT_oneself) != 0) &&
+					if ((((int)bulletInfo.nTargetType & (int)TargetType.TargetType_Self) != 0) &&
 						(hitObj == pOwner)) {
 						bHit = true;
 					}
 					// 判断是否包含同阵营的
-					if ((((int)bulletInfo.nTargetType & (int)TargetType.TT_ally) != 0) &&
+					if ((((int)bulletInfo.nTargetType & (int)TargetType.TargetType_SelfNpc) != 0) &&
 						(hitObj != pOwner) && (hitObj.getCamp() == pOwner.getCamp())) {
 						bHit = true;
 					}
 					// 判断是否包含别的将领的
-					if ((((int)bulletInfo.nTargetType & (int)TargetType.TT_enemy_general) != 0)) {
+					if ((((int)bulletInfo.nTargetType & (int)TargetType.TargetType_Enemy) != 0)) {
 						MovableObject enemyObj = GOBManager.Instance.getEnemyPlayer(pOwner);
 						if (enemyObj != null) {
 							if (hitObj == enemyObj && !enemyObj.buffProxy.isShenDun()) {
@@ -810,7 +810,7 @@ public class Bullet : GameObj
 							}
 						}
 					}
-					if ((((int)bulletInfo.nTargetType & (int)TargetType.TT_enemy_soldier) != 0)) {
+					if ((((int)bulletInfo.nTargetType & (int)TargetType.TargetType_EnemyNpc) != 0)) {
 						MovableObject enemyObj = GOBManager.Instance.getEnemyPlayer(pOwner);
 						if (hitObj != enemyObj) {
 							if (hitObj.getCamp() != pOwner.getCamp()) {
@@ -819,7 +819,7 @@ public class Bullet : GameObj
 						}
 					}
 					// A general casting a skill cannot be hit, except by its own bullet through
-					// TT_oneself.
+					// TargetType_Self.
 					if (hitObj != pOwner && hitObj.isGeneral() && hitObj.isSkillCasting()) {
 						bHit = false;
 					}

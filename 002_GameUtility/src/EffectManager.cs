@@ -462,7 +462,7 @@ public class EffectManager
 
         //兵设置成死亡状态
         pTarget.setAttr(GOBAttrType.Type_hp, 0, GOBAttrOp.Attrop_Current);
-        pTarget.setAction(GActionType.G_ACTION_SPECIAL1);
+        pTarget.setAction(GOBDefine.OBJ_ACTION_DEATH);
 
         //播放效果
         PlayEffect(pTarget, effect.effectInfo);
@@ -730,7 +730,7 @@ public class EffectManager
     }
 
     /// <summary>
-    /// The effect is not tied to owner or target. effectParams[0] is a Skill_Target bit mask, and
+    /// The effect is not tied to owner or target. effectParams[0] is a TargetType bit mask, and
     /// the target list is built from the bits in this order.
     /// </summary>
     public bool eft_Aid_Skill(SkillEffect effect)
@@ -745,28 +745,28 @@ public class EffectManager
         int target_oper = effect.effectParams[3];
 
         List<MovableObject> targetList = new List<MovableObject>();
-        if ((target_goalType & (int)Skill_Target.Target_MainPlayer) != 0)
+        if ((target_goalType & (int)TargetType.TargetType_Self) != 0)
         {
             MovableObject playerOwn = GOBManager.Instance.getMainPlayer();
             targetList.Add(playerOwn);
         }
-        if ((target_goalType & (int)Skill_Target.Target_OwnSoldier) != 0)
+        if ((target_goalType & (int)TargetType.TargetType_SelfNpc) != 0)
         {
             // A soldier-list bit assigns the list returned by GOBManager in place of the list
             // built so far.
             targetList = GOBManager.Instance.getSelfSoldierList();
         }
-        if ((target_goalType & (int)Skill_Target.Target_EnemyPlayer) != 0)
+        if ((target_goalType & (int)TargetType.TargetType_Enemy) != 0)
         {
             MovableObject playerOwn = GOBManager.Instance.getEnemyPlayer();
             targetList.Add(playerOwn);
         }
-        if ((target_goalType & (int)Skill_Target.Target_EnemySoldier) != 0)
+        if ((target_goalType & (int)TargetType.TargetType_EnemyNpc) != 0)
         {
             targetList = GOBManager.Instance.getEnemySoldierList();
         }
         //全军伤害
-        if (target_attrib == (int)Skill_AddAttr.Attr_ActionHp)
+        if (target_attrib == (int)GOBAttrType.Type_leadNum)
         {
             foreach (MovableObject target in targetList)
             {
@@ -777,7 +777,7 @@ public class EffectManager
                 General pGeneral = (General)target;
                 int deathNum = target_value;
                 //手下部队的百分比
-                if (target_oper == (int)Skill_Target_Oper.Type_PercentageHp)
+                if (target_oper == (int)GOBAttrOp.AttrOp_Percent)
                 {
                     deathNum = (int)(pGeneral.soldierNum * (target_value / 100f));
                 }

@@ -390,29 +390,29 @@ public class EquipUpgradeUI : BaseUI
         
         // If any consumed item has either of these two qualities, the player must confirm, and the
         // request is sent from the dialog callback.
-        if( equipCounts[(int)ItemQuality.ItemQuality_椒图] > 0
-        ||  equipCounts[(int)ItemQuality.ItemQuality_饕餮] > 0 )
+        if( equipCounts[(int)ItemQuality.ItemQuality_Orange] > 0
+        ||  equipCounts[(int)ItemQuality.ItemQuality_Red] > 0 )
         {
             //显示确认框
             {
                 string nameStr = string.Empty;
-                if( equipCounts[(int)ItemQuality.ItemQuality_椒图] > 0 )
+                if( equipCounts[(int)ItemQuality.ItemQuality_Orange] > 0 )
                 {
                     // Joins each non-zero quality count with a comma.
                     if( nameStr.Length > 0 )
                     {
                         nameStr += ",";
                     }
-                    nameStr += string.Format(GameConfig.Instance.GetGloableString(2042), equipCounts[(int)ItemQuality.ItemQuality_椒图]);
+                    nameStr += string.Format(GameConfig.Instance.GetGloableString(2042), equipCounts[(int)ItemQuality.ItemQuality_Orange]);
                 }
 
-                if( equipCounts[(int)ItemQuality.ItemQuality_饕餮] > 0 )
+                if( equipCounts[(int)ItemQuality.ItemQuality_Red] > 0 )
                 {
                     if( nameStr.Length > 0 )
                     {
                         nameStr += ",";
                     }
-                    nameStr += string.Format(GameConfig.Instance.GetGloableString(2043), equipCounts[(int)ItemQuality.ItemQuality_饕餮]);
+                    nameStr += string.Format(GameConfig.Instance.GetGloableString(2043), equipCounts[(int)ItemQuality.ItemQuality_Red]);
                 }
 
                 //确认框

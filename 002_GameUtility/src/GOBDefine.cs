@@ -24,6 +24,8 @@ public class GOBDefine
     /// </summary>
     public const uint OBJ_STATE_DIRECT              = 7;    // 击飞
     public const uint OBJ_STATE_PARRY               = 8;    // 格挡
+    public const uint OBJ_STATE_STAND2              = 9;
+    public const uint OBJ_STATE_VICTORY             = 10;
     
     public static string[] OBJ_STATE_NAME = { "idle", "move", "attack", "skill", "damage", "death", "direct", "parry"};
     
@@ -37,11 +39,16 @@ public class GOBDefine
     public const uint OBJ_ACTION_DEATH              = 6;    // 死亡    
     public const uint OBJ_ACTION_DIRECT             = 7;    // 击飞    
     public const uint OBJ_ACTION_PARRY              = 8;    // 格挡
+    public const uint OBJ_ACTION_STAND2             = 9;
+    public const uint OBJ_ACTION_VICTORY            = 10;
 
     /// <summary>
     /// Names cover actions 0 to 6 only; direct and parry have no entry.
     /// </summary>
     public static string[] OBJ_ACTION_NAME = { "idle", "walk", "run", "attack", "skill", "damage", "death" };
+
+// 技能槽: the normal attacks take the slots after it
+    public const int SPELL_NORMAL                   = 0;
 
 // 状态动画
     public const int OBJ_ANI_NULL                   = -1;
@@ -65,12 +72,14 @@ public class GOBDefine
     public const int OBJ_ANI_DEATH                  = 17;   // 死亡  
     public const int OBJ_ANI_DIRECT                 = 18;   // 击飞
     public const int OBJ_ANI_PARRY                  = 19;   // 格挡
+    public const int OBJ_ANI_STAND2                 = 20;
+    public const int OBJ_ANI_WIN                    = 21;
 
     /// <summary>
     /// Indexed by OBJ_ANI_* from 0; DIRECT reuses "skill01", DAMAGE plays "hit" and PARRY plays
     /// "block".
     /// </summary>
-    public static string[] ANI_NAME = { "stand", "walk", "run", "attack01", "attack02", "attack03", "skill01", "skill02", "skill03", "skill04", "skill05", "skill06", "skill07", "skill08", "skill09", "skill10", "hit", "death", "skill01", "block" };
+    public static string[] ANI_NAME = { "stand", "walk", "run", "attack01", "attack02", "attack03", "skill01", "skill02", "skill03", "skill04", "skill05", "skill06", "skill07", "skill08", "skill09", "skill10", "hit", "death", "skill01", "block", "stand02", "win" };
 
     public const string ANI_KEY = "ani_key";    
 

@@ -1384,7 +1384,7 @@ public class GameConfig
     public int getAttackID(int attackID, int generalLevel)
     {
         SkillInfo info = instance.GetSkillInfo(attackID);
-        if (info == null || info.nSkillType != (int)SkillType.Skill_Attack)
+        if (info == null || info.nSkillType != (int)SkillType.Type_Attack)
         {
             return attackID;
         }

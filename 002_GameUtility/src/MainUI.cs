@@ -1048,7 +1048,7 @@ public class MainUI : BaseUI
 		    var mainPlayer = GOBManager.Instance.getMainPlayer();
     		// While the troops are occupying and still alive, the first command button is hidden,
     		// and the third button is re-enabled if it is visible but disabled.
-    		if(mainPlayer != null && mainPlayer.getSoldierBattleState() == (uint)SoldierBattleState.BATTLE_STATE_OCCUPATION && mainPlayer.soldierNum > 0)
+    		if(mainPlayer != null && mainPlayer.getSoldierBattleState() == GOBDefine.BATTLE_STATE_MoveForward && mainPlayer.soldierNum > 0)
     		{
     			if(cmdBtn.gameObject.active)
     			{

@@ -316,9 +316,9 @@ public class MovableObject : GameObj
     {
         // Only stand and the two move animations loop. Every other animation plays once and ends
         // in OnAniEnd.
-        if (anim == (int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_STAND ||
-            anim == (int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_MOVE ||
-            anim == (int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_MOVE_UP)
+        if (anim == GOBDefine.OBJ_ANI_IDLE ||
+            anim == GOBDefine.OBJ_ANI_WALK ||
+            anim == GOBDefine.OBJ_ANI_RUN)
             return true;
         return false;
     }
@@ -378,7 +378,7 @@ public class MovableObject : GameObj
     {
         // A dead unit fades out, or is destroyed if it has no avatar, only after its death
         // velocity has finished. OnVelocityEnd covers the other order.
-        if (m_State == (uint)__STATE.__STATE_DEATH)
+        if (m_State == GOBDefine.OBJ_STATE_DEATH)
         {
             if (Velocity == null || !Velocity.isPlay)
             {
@@ -392,19 +392,19 @@ public class MovableObject : GameObj
         {
             // A reinforcement general's skill end is handed to FriendManager and the unit does not
             // return to standing.
-            if (isGeneral() && ((General)this).reinforcements && m_State == (uint)__STATE.__STATE_SKILL)
+            if (isGeneral() && ((General)this).reinforcements && m_State == GOBDefine.OBJ_STATE_SKILL)
             {
                 FriendManager.Instance.ReinforcementsUseSkillEnd();
                 return;
             }
 
-            setAction((uint)__ACTION.__ACTION_STAND);
+            setAction(GOBDefine.OBJ_ACTION_IDLE);
         }
     }
 
     public void OnVelocityEnd()
     {
-        if (m_State == (uint)__STATE.__STATE_DEATH)
+        if (m_State == GOBDefine.OBJ_STATE_DEATH)
         {
             if (m_gobAvatar != null)
             {
@@ -452,24 +452,24 @@ public class MovableObject : GameObj
         m_Action = action;
         m_bSkillOnset = false;
 
-        if (action == (uint)__ACTION.__ACTION_STAND)
+        if (action == GOBDefine.OBJ_ACTION_IDLE)
         {
-            m_State = (uint)__STATE.__STATE_STAND;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_STAND);
+            m_State = GOBDefine.OBJ_STATE_IDLE;
+            PlayAnim(GOBDefine.OBJ_ANI_IDLE);
         }
-        else if (action == (uint)__ACTION.__ACTION_RUN)
+        else if (action == GOBDefine.OBJ_ACTION_WALK)
         {
-            m_State = (uint)__STATE.__STATE_MOVING;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_MOVE);
+            m_State = GOBDefine.OBJ_STATE_MOVE;
+            PlayAnim(GOBDefine.OBJ_ANI_WALK);
         }
-        else if (action == (uint)__ACTION.__ACTION_RUN_UP)
+        else if (action == GOBDefine.OBJ_ACTION_RUN)
         {
-            m_State = (uint)__STATE.__STATE_MOVING;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_MOVE_UP);
+            m_State = GOBDefine.OBJ_STATE_MOVE;
+            PlayAnim(GOBDefine.OBJ_ANI_RUN);
         }
-        else if (action == (uint)__ACTION.__ACTION_ATTACK)
+        else if (action == GOBDefine.OBJ_ACTION_ATTACK)
         {
-            m_State = (uint)__STATE.__STATE_ATTACK;
+            m_State = GOBDefine.OBJ_STATE_ATTACK;
             // m_NextAnim overrides the default clip once. It is reset after every setAction, so it
             // has to be set right before each call.
             if (m_NextAnim != -1)//×÷ÍÆ¼ö ÕâÀïÔÚÊ©·ÅÉÏÉÆÈô Ë®¡¢ºì Ë«×áÒý±¬ÅÐ¶¨É¨¾±¶¯»­»áÍ»¿ì½ø£¬ËùÒÔ¼ÓÁË¸±¶¯»­½Ð×÷·¢¸úÅÄ¶¯»­ÂíÉÏÇÐ»Ø
@@ -478,14 +478,14 @@ public class MovableObject : GameObj
             }
             else
             {
-                PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_ATTACK_01);
+                PlayAnim(GOBDefine.OBJ_ANI_ATTACK1);
             }
 			// ÓÐ¿ÉÄÜÊÍ·Å¼¼ÄÜµÄÊ±ºòÉèÖÃ»÷´òÅÐ¶¨
 			m_bSkillOnset = true;
         }
-        else if (action == (uint)__ACTION.__ACTION_SKILL)
+        else if (action == GOBDefine.OBJ_ACTION_SKILL)
         {
-            m_State = (uint)__STATE.__STATE_SKILL;
+            m_State = GOBDefine.OBJ_STATE_SKILL;
 
             if (m_NextAnim != -1)
             {
@@ -493,7 +493,7 @@ public class MovableObject : GameObj
             }
             else
             {
-                PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_EFFECT_01);
+                PlayAnim(GOBDefine.OBJ_ANI_SKILL01);
             }
 
             if(isGeneral())
@@ -506,22 +506,22 @@ public class MovableObject : GameObj
 
 			m_bSkillOnset = true;
         }
-        else if (action == (uint)__ACTION.__ACTION_DAMAGE)
+        else if (action == GOBDefine.OBJ_ACTION_DAMAGE)
         {
-            m_State = (uint)__STATE.__STATE_DAMAGE;
+            m_State = GOBDefine.OBJ_STATE_DAMAGE;
             if (m_NextAnim != -1)
             {
                 PlayAnim(m_NextAnim);
             }
             else
             {
-                PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_HURT);
+                PlayAnim(GOBDefine.OBJ_ANI_DAMAGE);
             }
         }
-        else if (action == (uint)__ACTION.__ACTION_DEATH)
+        else if (action == GOBDefine.OBJ_ACTION_DEATH)
         {
-            m_State = (uint)__STATE.__STATE_DEATH;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_DEATH);
+            m_State = GOBDefine.OBJ_STATE_DEATH;
+            PlayAnim(GOBDefine.OBJ_ANI_DEATH);
 
             if (isGeneral())
             {
@@ -551,27 +551,27 @@ public class MovableObject : GameObj
                 Death();
             }
         }
-        else if (action == (uint)__ACTION.__ACTION_VICTORY)
+        else if (action == GOBDefine.OBJ_ACTION_VICTORY)
         {
-            m_State = (uint)__STATE.__STATE_VICTORY;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_WIN);
+            m_State = GOBDefine.OBJ_STATE_VICTORY;
+            PlayAnim(GOBDefine.OBJ_ANI_WIN);
         }
-        else if (action == (uint)__ACTION.__ACTION_STAND2)
+        else if (action == GOBDefine.OBJ_ACTION_STAND2)
         {
-            m_State = (uint)__STATE.__STATE_STAND2;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_STAND_02);
+            m_State = GOBDefine.OBJ_STATE_STAND2;
+            PlayAnim(GOBDefine.OBJ_ANI_STAND2);
         }
 
         m_NextAnim = -1;
         // The skill proxy is kept while attacking, while using a skill, or during a cast, so
         // castSkill on the key frame still finds the skill.
-        if (m_State != (uint)__STATE.__STATE_ATTACK && m_State != (uint)__STATE.__STATE_SKILL && m_skillcast == null)
+        if (m_State != GOBDefine.OBJ_STATE_ATTACK && m_State != GOBDefine.OBJ_STATE_SKILL && m_skillcast == null)
         {
             m_pSkillProxy.reset();
         }
 
         // Any state other than moving clears the target grid to (0,0).
-        if (m_State != (uint)__STATE.__STATE_MOVING)
+        if (m_State != GOBDefine.OBJ_STATE_MOVE)
         {
             setTargetGrid(new MapStage.Point2(0, 0));
         }
@@ -582,10 +582,10 @@ public class MovableObject : GameObj
     {
         // Death can be reached from setAction or called directly, so the state and animation are
         // only set once. The death velocity always plays.
-        if (m_State != (uint)__STATE.__STATE_DEATH)
+        if (m_State != GOBDefine.OBJ_STATE_DEATH)
         {
-            m_State = (uint)__STATE.__STATE_DEATH;
-            PlayAnim((int)ROLE_ANI_INDEX.ROLE_ANI_INDEX_DEATH);
+            m_State = GOBDefine.OBJ_STATE_DEATH;
+            PlayAnim(GOBDefine.OBJ_ANI_DEATH);
         }
 
         if (isGeneral())
@@ -748,7 +748,7 @@ public class MovableObject : GameObj
                 return;
         }
 
-        setAction((uint)__ACTION.__ACTION_STAND);
+        setAction(GOBDefine.OBJ_ACTION_IDLE);
     }
 
     public void Turn()
@@ -807,7 +807,7 @@ public class MovableObject : GameObj
 
         if (base.Moveto(pos))
         {
-            setAction((uint)__ACTION.__ACTION_RUN_UP);
+            setAction(GOBDefine.OBJ_ACTION_RUN);
         }
 
         return true;
@@ -821,7 +821,7 @@ public class MovableObject : GameObj
         {
             if (BattleManager.Instance.currBattleState != BattleState.BattleState_Battle)
             {
-                setAction((uint)__ACTION.__ACTION_STAND);
+                setAction(GOBDefine.OBJ_ACTION_IDLE);
             }
             else if (m_pAiGoalPipe != null && !m_pAiGoalPipe.getCurrentGoal().OnArrived(this))
             {
@@ -856,7 +856,7 @@ public class MovableObject : GameObj
             MovableObject target = getTarget();
             // A soldier stops once it is within 256 units of its target.
             if (target != null && Vector3.Distance(getPosition(), target.getPosition()) <= 256f)
-                setAction((uint)__ACTION.__ACTION_STAND);
+                setAction(GOBDefine.OBJ_ACTION_IDLE);
         }
         else if (isGeneral())
         {
@@ -870,7 +870,7 @@ public class MovableObject : GameObj
 
             // A general still in the moving state without an AI move goal is stopped.
             if (isMoving() && !m_pAiGoalPipe.isAIMove())
-                setAction((uint)__ACTION.__ACTION_STAND);
+                setAction(GOBDefine.OBJ_ACTION_IDLE);
         }
     }
 
@@ -891,29 +891,29 @@ public class MovableObject : GameObj
 
     public bool isStand()
     {
-        return (m_State == (uint)__STATE.__STATE_STAND) ? true : false;
+        return (m_State == GOBDefine.OBJ_STATE_IDLE) ? true : false;
     }
 
     public bool isDamage()
     {
-        return (m_State == (uint)__STATE.__STATE_DAMAGE) ? true : false;
+        return (m_State == GOBDefine.OBJ_STATE_DAMAGE) ? true : false;
     }
 
     public bool isDeath()
     {
-        return (m_State == (uint)__STATE.__STATE_DEATH) ? true : false;
+        return (m_State == GOBDefine.OBJ_STATE_DEATH) ? true : false;
     }
 
     public bool isMoving()
     {
         if (!m_bCheckMoveState)
             return false;
-        return (m_State == (uint)__STATE.__STATE_MOVING) ? true : false;
+        return (m_State == GOBDefine.OBJ_STATE_MOVE) ? true : false;
     }
 
     public bool isAttacking()
     {
-        return (m_State == (uint)__STATE.__STATE_ATTACK || m_State == (uint)__STATE.__STATE_SKILL || m_skillcast != null) ? true : false;
+        return (m_State == GOBDefine.OBJ_STATE_ATTACK || m_State == GOBDefine.OBJ_STATE_SKILL || m_skillcast != null) ? true : false;
     }
 
     public bool isPlayHurtAni()
@@ -975,9 +975,9 @@ public class MovableObject : GameObj
 
     public bool isCanControl()
     {
-        if (m_State == (uint)__STATE.__STATE_VICTORY || m_State == (uint)__STATE.__STATE_STAND2 || m_State == (uint)__STATE.__STATE_DAMAGE)
+        if (m_State == GOBDefine.OBJ_STATE_VICTORY || m_State == GOBDefine.OBJ_STATE_STAND2 || m_State == GOBDefine.OBJ_STATE_DAMAGE)
             return false;
-        if (m_State == (uint)__STATE.__STATE_DEATH)
+        if (m_State == GOBDefine.OBJ_STATE_DEATH)
             return false;
         return true;
     }
@@ -1072,10 +1072,10 @@ public class MovableObject : GameObj
         PlaySound(skill_info.Sound, false);
 
         setNextAnim(skill_info.Ani);
-        setAction((uint)__ACTION.__ACTION_ATTACK);
+        setAction(GOBDefine.OBJ_ACTION_ATTACK);
 
 		// ÐØÓÐ³É×¹
-		if(skill_info.nSkillType == (int)SkillProxy.emSkillType.skilltype_attack)
+		if(skill_info.nSkillType == (int)SkillType.Type_Attack)
 		{
 			MovableObject mainplayer = GOBManager.Instance.getMainPlayer();
 			if(this == mainplayer)
@@ -1127,7 +1127,7 @@ public class MovableObject : GameObj
 			return false;
 
         // ÊÖ¶¯¼¼ÄÜ¼¼ÄÜOK
-        if (skillInfo.nSkillType != (int)(SkillProxy.emSkillType.skilltype_passivity) && isGeneral())
+        if (skillInfo.nSkillType != (int)(SkillType.Type_PassSkill) && isGeneral())
         {
             // ÏûºÄÄÜÁ¿
             ((General)this).ConsumeEnergy();
@@ -1139,7 +1139,7 @@ public class MovableObject : GameObj
             ((General)this).SkillCD(skillInfo.ID);
 
             // ±¬·¢ÐÍÊÍ·Å¼¼ÄÜÊ±Ìø³öÏÔÊ¾
-            if (skillInfo.nSkillType ==(int)(SkillProxy.emSkillType.skilltype_burst))
+            if (skillInfo.nSkillType ==(int)(SkillType.Type_Skill))
             {
                 GameObj followObj = CameraControl.Instance.GetLookFollowGeneral();
                 if (followObj == null)
@@ -1186,7 +1186,7 @@ public class MovableObject : GameObj
 
         // ¶¯×÷×´Ì¬ÉèÖÃ
         setNextAnim(skillInfo.Ani);
-        setAction((uint)__ACTION.__ACTION_SKILL);
+        setAction(GOBDefine.OBJ_ACTION_SKILL);
 
         // ½ÇÉ«ÃüÖÐÉù
         int iSkillCommonSoundID = GameConfig.Instance.getSkillSoundID(getID(), skillInfo.ID);
@@ -1194,9 +1194,9 @@ public class MovableObject : GameObj
             AudioManager.Instance.PlaySound(iSkillCommonSoundID);
 
 		// Only burst skills used by the main player fire Trigger_Skill passives.
-		if(skillInfo.nSkillType != (int)SkillProxy.emSkillType.skilltype_passivity)
+		if(skillInfo.nSkillType != (int)SkillType.Type_PassSkill)
 		{
-			if(skillInfo.nSkillType == (int)SkillProxy.emSkillType.skilltype_burst)
+			if(skillInfo.nSkillType == (int)SkillType.Type_Skill)
 			{
 				MovableObject mainplayer = GOBManager.Instance.getMainPlayer();
 				if(this == mainplayer)
@@ -1233,13 +1233,13 @@ public class MovableObject : GameObj
 
     public bool isSkillCasting()
     {
-        if (m_State != (uint)__STATE.__STATE_SKILL)
+        if (m_State != GOBDefine.OBJ_STATE_SKILL)
             return false;
 
         if (m_pSkillProxy == null || m_pSkillProxy.getSkillInfo() == null)
             return false;
 
-        if (m_pSkillProxy.getSkillInfo().nSkillType == (int)(SkillProxy.emSkillType.skilltype_burst))
+        if (m_pSkillProxy.getSkillInfo().nSkillType == (int)(SkillType.Type_Skill))
             return true;
 
         return false;
@@ -1643,21 +1643,21 @@ public class MovableObject : GameObj
 
         // Self or friend targets are chosen first, and an enemy flag then overrides them. With no
         // matching flag, the previous target is kept.
-        if ((skillInfo.nTargetType & (int)SkillProxy.emTargetType.targetObj_Self) != 0)
+        if ((skillInfo.nTargetType & (int)TargetType.TargetType_Self) != 0)
         {
             m_pTarget = this;
         }
-        else if ((skillInfo.nTargetType & (int)SkillProxy.emTargetType.targetObj_Friend) != 0)
+        else if ((skillInfo.nTargetType & (int)TargetType.TargetType_SelfNpc) != 0)
         {
             m_pTarget = GOBManager.Instance.getAssembleSelfSoldier((MovableObject)this);
             if (m_pTarget == null)
                 m_pTarget = this;
         }
-        if ((skillInfo.nTargetType & (int)SkillProxy.emTargetType.targetObj_Enemy) != 0)
+        if ((skillInfo.nTargetType & (int)TargetType.TargetType_Enemy) != 0)
         {
             m_pTarget = GOBManager.Instance.getEnemyPlayer((MovableObject)this);
         }
-        else if ((skillInfo.nTargetType & (int)SkillProxy.emTargetType.targetObj_EnemyNormal) != 0)
+        else if ((skillInfo.nTargetType & (int)TargetType.TargetType_EnemyNpc) != 0)
         {
             m_pTarget = GOBManager.Instance.getAssembleEnemySoldier((MovableObject)this);
             if (m_pTarget == null)

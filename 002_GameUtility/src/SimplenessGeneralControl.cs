@@ -76,22 +76,22 @@ public class SimplenessGeneralControl : MonoBehaviour
             // falls back to the common badge.
             switch(info.Rank)
             {
-            case (int)GENERAL_RANK.GENERAL_R:
+            case (int)GeneralRank.GeneralRank_red:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8163));
                     break;
-                case (int)GENERAL_RANK.GENERAL_SR:
+                case (int)GeneralRank.GeneralRank_purple:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8165));
                     break;
-                case (int)GENERAL_RANK.GENERAL_SSR:
+                case (int)GeneralRank.GeneralRank_orange:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8164));
                     break;
-                case (int)GENERAL_RANK.GENERAL_SR1:
+                case (int)GeneralRank.GeneralRank_green:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8167));
                     break;
-                case (int)GENERAL_RANK.GENERAL_SSR1:
+                case (int)GeneralRank.GeneralRank_blue:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8166));
                     break;
-                case (int)GENERAL_RANK.GENERAL_COMMON:
+                case (int)GeneralRank.GeneralRank_white:
                 default:
                     GameUtility.Util.setUISpriteImage(_sprLevel, GameConfig.Instance.GetGloableString (8168));
                     break;

@@ -52,7 +52,7 @@ public class SkillProxy
             {
                 if (m_pCurSkillInfo != null)
                 {
-                    if (m_pCurSkillInfo.nSkillType == (int) SkillType.SkillType_Angry)
+                    if (m_pCurSkillInfo.nSkillType == (int) SkillType.Type_Skill)
                     {
                         if (BattleManager.Instance.currSubBattleState == SubBattleState.SubBattleState_Skill)
                         {
@@ -222,7 +222,7 @@ public class SkillProxy
             ptemp = listTargets[i];
 
             // Only normal attacks can miss; other skill types always reach their targets.
-            if (skillInfo.nSkillType == (int) SkillType.SkillType_Normal)
+            if (skillInfo.nSkillType == (int) SkillType.Type_Attack)
             {
                 // In simulation the roll comes from the simulator's own random source so replays
                 // stay reproducible; the attacker is switched before drawing.
@@ -332,7 +332,7 @@ public class SkillProxy
             if (nNewHP <= 0)
             {
                 ptemp.checkBreak();
-                ptemp.setAction(MovableObject.ACTION_DIE);
+                ptemp.setAction(GOBDefine.OBJ_ACTION_DEATH);
                 if (ptemp.isGeneral())
                 {
                     ptemp.BlockAnim(0.0f);
@@ -354,7 +354,7 @@ public class SkillProxy
                     {
                         ptemp.checkBreak();
                         ptemp.setNextAnim(skillInfo.Hurt_Ani);
-                        ptemp.setAction(MovableObject.ACTION_HURT);
+                        ptemp.setAction(GOBDefine.OBJ_ACTION_DAMAGE);
                         ptemp.BlockAnim(0.15f);
                         pOwner.BlockAnim(0.15f);
                     }
@@ -388,19 +388,19 @@ public class SkillProxy
 
         if (skillInfo.RangeX == -1)
         {
-            if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_Self) != 0)
+            if ((skillInfo.nTargetType & (uint) TargetType.TargetType_Self) != 0)
             {
                 listTargets.Add(pOwner);
             }
 
-            if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_FriendSoldier) != 0)
+            if ((skillInfo.nTargetType & (uint) TargetType.TargetType_SelfNpc) != 0)
             {
                 List<MovableObject> listFriendSoldier = GOBManager.Instance.getSoldierList(pOwner);
 
                 listTargets.AddRange(listFriendSoldier);
             }
 
-            if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_FriendGeneral) != 0)
+            if ((skillInfo.nTargetType & (uint) TargetType.TargetType_Enemy) != 0)
             {
                 MovableObject pGeneral = GOBManager.Instance.getEnemyPlayer(pOwner);
                 if (pGeneral != null && pGeneral.isSkillCasting() == false && skillInfo.isNormalAttack() == false && pGeneral.buffProxy.isShenDun() == false)
@@ -409,7 +409,7 @@ public class SkillProxy
                 }
             }
 
-            if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_EnemySoldier) != 0)
+            if ((skillInfo.nTargetType & (uint) TargetType.TargetType_EnemyNpc) != 0)
             {
                 List<MovableObject> listEnemySoldier = GOBManager.Instance.getEnemySoldierList(pOwner);
 
@@ -433,7 +433,7 @@ public class SkillProxy
                 {
                     // Rows run the way the owner faces; a general's third skill (index 2) reaches
                     // backwards instead.
-                    if (pOwner.getDirection() == (uint) MovementDirection.MOVEMENT_LEFT)
+                    if (pOwner.getDirection() == GOBDefine.OBJ_DIR_LEFT)
                     {
                         nLocalRow = -i;
                     }
@@ -484,7 +484,7 @@ public class SkillProxy
 
                     bool bAdd = false;
 
-                    if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_Self) != 0)
+                    if ((skillInfo.nTargetType & (uint) TargetType.TargetType_Self) != 0)
                     {
                         if (ptemp == pOwner)
                         {
@@ -492,7 +492,7 @@ public class SkillProxy
                         }
                     }
 
-                    if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_FriendSoldier) != 0)
+                    if ((skillInfo.nTargetType & (uint) TargetType.TargetType_SelfNpc) != 0)
                     {
                         if (ptemp != pOwner)
                         {
@@ -503,7 +503,7 @@ public class SkillProxy
                         }
                     }
 
-                    if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_FriendGeneral) != 0)
+                    if ((skillInfo.nTargetType & (uint) TargetType.TargetType_Enemy) != 0)
                     {
                         MovableObject pGeneral = GOBManager.Instance.getEnemyPlayer(pOwner);
                         if (pGeneral != null)
@@ -518,7 +518,7 @@ public class SkillProxy
                         }
                     }
 
-                    if ((skillInfo.nTargetType & (uint) SkillTargetType.SkillTargetType_EnemySoldier) != 0)
+                    if ((skillInfo.nTargetType & (uint) TargetType.TargetType_EnemyNpc) != 0)
                     {
                         MovableObject pGeneral = GOBManager.Instance.getEnemyPlayer(pOwner);
                         if (ptemp != pGeneral)

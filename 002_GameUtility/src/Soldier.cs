@@ -64,7 +64,7 @@ public class Soldier : MovableObject
     /// <summary>
     /// With no config loaded the soldier counts as not an archer.
     /// </summary>
-    public override bool isBowSoldier() { return m_pSoldierInfo == null ? false : m_pSoldierInfo.nType == (int)SoldierType.ST_ARCHER; }
+    public override bool isBowSoldier() { return m_pSoldierInfo == null ? false : m_pSoldierInfo.nType == (int)SoldierType.SoldierType_Bow; }
 
     public override bool isSoldier() { return true; }
     public override int getID() { return m_iSoldierID; }
@@ -98,7 +98,7 @@ public class Soldier : MovableObject
         {
             return m_pSoldierInfo.nType;
         }
-        return (int)SoldierType.ST_NONE;
+        return (int)SoldierType.SoldierType_None;
     }
 
     void ResetBaseAttr()

@@ -550,6 +550,7 @@ public enum SoldierType
     /// <summary>
     /// Values start at 1, so the default 0 names no soldier type.
     /// </summary>
+    SoldierType_None = 0,
     SoldierType_Sword = 1,		//剑兵
     SoldierType_Bow = 2,		//弩兵
     SoldierType_Spear = 3,		//枪兵

@@ -281,22 +281,22 @@ namespace GameUtility
 
             switch (itemInfo.nQuality)
             {
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_WHITE:
+                case (int)ItemQuality.ItemQuality_White:
                     setUISpriteImage(spr, "ICON_White");
                     break;
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_GREEN:
+                case (int)ItemQuality.ItemQuality_Green:
                     setUISpriteImage(spr, "ICON_Green");
                     break;
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_BLUE:
+                case (int)ItemQuality.ItemQuality_Blue:
                     setUISpriteImage(spr, "ICON_Blue");
                     break;
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_PURPLE:
+                case (int)ItemQuality.ItemQuality_Purple:
                     setUISpriteImage(spr, "ICON_Purple");
                     break;
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_ORANGE:
+                case (int)ItemQuality.ItemQuality_Orange:
                     setUISpriteImage(spr, "ICON_Orange");
                     break;
-                case (int)EquipmentQuality.EQUIPMENT_QUALITY_RED:
+                case (int)ItemQuality.ItemQuality_Red:
                     setUISpriteImage(spr, "ICON_Red");
                     break;
                 // Unknown qualities fall back to the white frame, as a null item does.
@@ -316,22 +316,22 @@ namespace GameUtility
 
             switch (generalInfo.Rank)
             {
-                case (int)GeneralQuality.GENERAL_QUALITY_WHITE:
+                case (int)GeneralRank.GeneralRank_white:
                     setUISpriteImage(spr, "ICON_White");
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_GREEN:
+                case (int)GeneralRank.GeneralRank_green:
                     setUISpriteImage(spr, "ICON_Green");
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_BLUE:
+                case (int)GeneralRank.GeneralRank_blue:
                     setUISpriteImage(spr, "ICON_Blue");
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_PURPLE:
+                case (int)GeneralRank.GeneralRank_purple:
                     setUISpriteImage(spr, "ICON_Purple");
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_ORANGE:
+                case (int)GeneralRank.GeneralRank_orange:
                     setUISpriteImage(spr, "ICON_Orange");
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_RED:
+                case (int)GeneralRank.GeneralRank_red:
                     setUISpriteImage(spr, "ICON_Red");
                     break;
                 default:
@@ -349,24 +349,24 @@ namespace GameUtility
             spr.enabled = true;
             switch (generalInfo.Rank)
             {
-                case (int)GeneralQuality.GENERAL_QUALITY_RED:
+                case (int)GeneralRank.GeneralRank_red:
                     // Sprite names come from the global string table, one id per rank. An unknown
                     // rank falls back to the white entry.
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8163));
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_PURPLE:
+                case (int)GeneralRank.GeneralRank_purple:
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8165));
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_ORANGE:
+                case (int)GeneralRank.GeneralRank_orange:
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8164));
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_GREEN:
+                case (int)GeneralRank.GeneralRank_green:
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8167));
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_BLUE:
+                case (int)GeneralRank.GeneralRank_blue:
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8166));
                     break;
-                case (int)GeneralQuality.GENERAL_QUALITY_WHITE:
+                case (int)GeneralRank.GeneralRank_white:
                 default:
                     setUISpriteImage(spr, GameConfig.Instance.GetGloableString(8168));
                     break; 
@@ -378,17 +378,17 @@ namespace GameUtility
             switch (rank)
             {
                 // Six-digit hex RGB with no leading '#'. Any rank not listed is white.
-                case (int)GeneralQuality.GENERAL_QUALITY_BLUE:
+                case (int)GeneralRank.GeneralRank_blue:
                     return "3698dd";
-                case (int)GeneralQuality.GENERAL_QUALITY_GREEN:
+                case (int)GeneralRank.GeneralRank_green:
                     return "86a242";
-                case (int)GeneralQuality.GENERAL_QUALITY_ORANGE:
+                case (int)GeneralRank.GeneralRank_orange:
                     return "e37226";
-                case (int)GeneralQuality.GENERAL_QUALITY_PURPLE:
+                case (int)GeneralRank.GeneralRank_purple:
                     return "7c2ad8";
-                case (int)GeneralQuality.GENERAL_QUALITY_RED:
+                case (int)GeneralRank.GeneralRank_red:
                     return "d81212";
-                case (int)GeneralQuality.GENERAL_QUALITY_WHITE:
+                case (int)GeneralRank.GeneralRank_white:
                 default:
                     return "FFFFFF";
             }
