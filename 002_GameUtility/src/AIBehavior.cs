@@ -143,7 +143,7 @@ public abstract class AIBehavior
             return;
         }
         // Only a general of the player camp runs OnAIProcess; every other unit ignores this call.
-        if (m_pCurWho.isGeneral() && m_pCurWho.getCamp() == (uint)GameDefine.TargetCampType.Player)
+        if (m_pCurWho.isGeneral() && m_pCurWho.getCamp() == GOBDefine.CAMP_Tetrarch)
         {
             ((General)m_pCurWho).OnAIProcess();
         }

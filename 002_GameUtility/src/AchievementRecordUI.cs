@@ -130,7 +130,7 @@ public class AchievementRecordUI : MonoBehaviour
 		{
 			if(mAchievementInfo.SceneInterface != -1)
 			{
-                if (mAchievementInfo.SceneInterface == (int)SceneInterfaceID.SceneInterfaceID_BATTLE)//战斗
+                if (mAchievementInfo.SceneInterface == (int)SceneDefine.Scene_Stage)//战斗
 				{
 					// Param1 names the battle map to send the player to.
 					int mapid = mAchievementInfo.Param1;
@@ -182,7 +182,7 @@ public class AchievementRecordUI : MonoBehaviour
 				   
 					SceneManager.Instance.LoadScene(SceneDefine.Scene_SelectMap);
 				}
-                else if (mAchievementInfo.SceneInterface == (int)SceneInterfaceID.SceneInterfaceID_PROPERTY)//属性
+                else if (mAchievementInfo.SceneInterface == (int)SceneDefine.Scene_Property)//属性
                 {
                     if (mAchievementInfo.Type == (int)AchTableType.Ach_3)  //收武成就，进入司马懿升级界面
                     {
@@ -190,7 +190,7 @@ public class AchievementRecordUI : MonoBehaviour
                     }                         
                     SceneManager.Instance.LoadScene(SceneDefine.Scene_Property);
                 }
-                else if (mAchievementInfo.SceneInterface == (int)SceneInterfaceID.SceneInterfaceID_CHALLENGE)//五军决战
+                else if (mAchievementInfo.SceneInterface == (int)SceneDefine.Scene_Challenge)//五军决战
                 {
                     if (!TutorialManager.Instance.isOpenSysFunction(SysFunctions.PVE_Challenge))
                     {

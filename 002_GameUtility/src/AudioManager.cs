@@ -45,8 +45,8 @@ public class AudioManager
         m_soundObj = null;
         m_soundArchive = new SoundArchive();
         // 读取声音开关
-        mbBGMOpen = IsOpenVolume((int)eSoundType.eMusic);
-        mbSoundOpen = IsOpenVolume((int)eSoundType.eSoundEffect);
+        mbBGMOpen = IsOpenVolume((int)SoundResType.SoundResType_BGM);
+        mbSoundOpen = IsOpenVolume((int)SoundResType.SoundResType_Sound);
     }
 
     public void InitAudioSource()
@@ -81,13 +81,13 @@ public class AudioManager
     {
         // Music writes the "Sound_IsOpen" key and effects "BGM_IsOpen"; IsOpenVolume reads them
         // the same way, so the pairing must change in both places together.
-        if (soundType == (int)eSoundType.eMusic)
+        if (soundType == (int)SoundResType.SoundResType_BGM)
         {
             PlayerPrefs.SetInt(SOUND_IS_OPEN, bopen);
             // Any value above zero counts as on.
             mbBGMOpen = bopen > 0 ? true : false;
         }
-        else if (soundType == (int)eSoundType.eSoundEffect)
+        else if (soundType == (int)SoundResType.SoundResType_Sound)
         {
             PlayerPrefs.SetInt(BGM_IS_OPEN, bopen);
             mbSoundOpen = bopen > 0 ? true : false;
@@ -104,16 +104,16 @@ public class AudioManager
             {
                 foreach (Sound musicObj in sounds)
                 {
-                    if (musicObj.getSoundType() == (int)eSoundType.eMusic)
+                    if (musicObj.getSoundType() == (int)SoundResType.SoundResType_BGM)
                     {
-                        if (soundType == (int)eSoundType.eMusic && mbBGMOpen == true)
+                        if (soundType == (int)SoundResType.SoundResType_BGM && mbBGMOpen == true)
                         {
                             musicObj.Play();
                         }
                     }
-                    else if (musicObj.getSoundType() == (int)eSoundType.eSoundEffect)
+                    else if (musicObj.getSoundType() == (int)SoundResType.SoundResType_Sound)
                     {
-                        if (soundType == (int)eSoundType.eSoundEffect && mbSoundOpen == true)
+                        if (soundType == (int)SoundResType.SoundResType_Sound && mbSoundOpen == true)
                         {
                             musicObj.Play();
                         }
@@ -130,11 +130,11 @@ public class AudioManager
     /// <returns>true  开启  false  关闭</returns>
     public bool IsOpenVolume(int soundType)
     {
-        if (soundType == (int)eSoundType.eMusic)
+        if (soundType == (int)SoundResType.SoundResType_BGM)
         {
             return PlayerPrefs.GetInt(SOUND_IS_OPEN, 1) > 0 ? true : false;
         }
-        else if (soundType == (int)eSoundType.eSoundEffect)
+        else if (soundType == (int)SoundResType.SoundResType_Sound)
         {
             return PlayerPrefs.GetInt(BGM_IS_OPEN, 1) > 0 ? true : false;
         }
@@ -155,13 +155,13 @@ public class AudioManager
             {
                 foreach (Sound musicObj in sounds)
                 {
-                    if (musicObj.getSoundType() == (int)eSoundType.eMusic)
+                    if (musicObj.getSoundType() == (int)SoundResType.SoundResType_BGM)
                     {
-						musicObj.setVolume( mbBGMOpen ? getMaxVolume( (int)eSoundType.eMusic ) : 0 );
+						musicObj.setVolume( mbBGMOpen ? getMaxVolume( (int)SoundResType.SoundResType_BGM ) : 0 );
                     }
-                    else if( musicObj.getSoundType() == (int)eSoundType.eSoundEffect )
+                    else if( musicObj.getSoundType() == (int)SoundResType.SoundResType_Sound )
                     {
-						musicObj.setVolume( mbSoundOpen ? getMaxVolume( (int)eSoundType.eSoundEffect ) : 0 );
+						musicObj.setVolume( mbSoundOpen ? getMaxVolume( (int)SoundResType.SoundResType_Sound ) : 0 );
                     }
                 }
             }
@@ -175,13 +175,13 @@ public class AudioManager
 	public float getMaxVolume( int soundType )
 	{
 		float result = 1.0f;
-        if (soundType == (int)eSoundType.eMusic)
+        if (soundType == (int)SoundResType.SoundResType_BGM)
         {	
 			result = 0.75f;
 			if( !mbBGMOpen )
 				result = 0.0f;
         }
-        else if( soundType == (int)eSoundType.eSoundEffect )
+        else if( soundType == (int)SoundResType.SoundResType_Sound )
         {
 			result = 1.0f;
 			if( !mbSoundOpen )

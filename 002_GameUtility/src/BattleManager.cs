@@ -1108,7 +1108,7 @@ public class BattleManager
 		else if(m_eBattleResult == BattleResult.BattleResult_Lost)
 		{
 			m_bShowUpgradeDialog = false;
-			if (m_gameBattleMode == GameBattleMode.GameBattleMode_Main)
+			if (m_gameBattleMode == GameBattleMode.GameBattleMode_PVE)
 			{
 				m_bShowUpgradeDialog = true;
 			}
@@ -1121,7 +1121,7 @@ public class BattleManager
 	{
 		if( m_eBattleResult == BattleResult.BattleResult_Win  )
 		{
-			if( m_gameBattleMode == GameBattleMode.GameBattleMode_Main ||
+			if( m_gameBattleMode == GameBattleMode.GameBattleMode_PVE ||
 				m_gameBattleMode == GameBattleMode.GameBattleMode_Challenge )
 			{
 				Player.Instance.updateRegionialMapStar(m_iRegionalID, m_iCurrStar);
@@ -1355,7 +1355,7 @@ public class BattleManager
 	
 	public BattleMode getBattleMode()
 	{
-		if ( getGameBattleMode() == GameBattleMode.GameBattleMode_Main ||
+		if ( getGameBattleMode() == GameBattleMode.GameBattleMode_PVE ||
 		    getGameBattleMode() == GameBattleMode.GameBattleMode_Challenge )
 		{
 			if( RegionalInfo != null && RegionalInfo.IsPvP )
@@ -1601,7 +1601,7 @@ public class BattleManager
 		// or not.
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode );
 			if ( Instance.getGameBattleMode() == GameBattleMode.GameBattleMode_Challenge )
@@ -1651,7 +1651,7 @@ public class BattleManager
 		
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode );
 			SceneManager.Instance.LoadScene( SceneDefine.Scene_SelectMap, SceneEffect.SceneEffect_FadeInOut_Black, 3.0f );
@@ -1685,7 +1685,7 @@ public class BattleManager
 		
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode ); 
 			SceneManager.Instance.LoadScene( SceneDefine.Scene_Manor, SceneEffect.SceneEffect_FadeInOut_Black, 3.0f );
@@ -1715,7 +1715,7 @@ public class BattleManager
 		
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode ); 
 			SceneManager.Instance.LoadScene( SceneDefine.Scene_Compose, SceneEffect.SceneEffect_FadeInOut_Black, 3.0f );
@@ -1745,7 +1745,7 @@ public class BattleManager
 		
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode ); 
 			ActivityManager.Instance.setActivityType(ActivityType.Activity_Runaway);
@@ -1779,7 +1779,7 @@ public class BattleManager
 		
 		m_eBattleState = BattleState.BattleState_Request_Reward_End;
 		
-		if ( Errcode != ErrorCode.SUCCESS ) 
+		if ( Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR ) 
 		{ 
 			InterfaceManager.Instance.NoticeErrcode( Errcode ); 
 			ActivityManager.Instance.setActivityType(ActivityType.Activity_Ikkitousen);
@@ -2142,7 +2142,7 @@ public class BattleManager
 					loadFxResource(skill.skillInfo.Hurt_Fx);
 				}
 
-				if (skill.skillInfo.Effect_Type == (int)SkillEffect.Effect_Fx)
+				if (skill.skillInfo.Effect_Type == (int)EffectType.Type_Create_Bullet)
 				{
 					BulletInfo bulletInfo = GameConfig.Instance.GetBulletInfo((int)skill.skillInfo.EffectParams[0]);
 					if (bulletInfo != null)

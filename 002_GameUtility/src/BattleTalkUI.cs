@@ -190,7 +190,7 @@ public class BattleTalkUI : BaseUI	//战斗中的对话
         }
     }
 	
-	public void showTalkContent( GeneralInfo generalInfo, string talkText, CallBack callback )
+	public void showTalkContent( GeneralInfo generalInfo, string talkText, CallBack callback = null )
 	{
 		_start();
 		//-- 设置 Callback 

@@ -232,7 +232,7 @@ public class CashShopUI : BaseUI
 
     private void generalRecruitOnClick(GameObject sender)
     {
-        if (SceneManager.Instance.sceneID == (int)SceneDefine.Scene_CashShopUI)
+        if (SceneManager.Instance.sceneID == (int)SceneDefine.Scene_CashShop)
         {
             Hide();
         }

@@ -75,7 +75,7 @@ public class CreateGeneralUI : BaseUI
             m_controlList[control.name] = control;
         }
 
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             m_generalList[etype] = new List<GeneralInfo>();
             m_generalControlList[etype] = new List<UISprite>();
@@ -196,7 +196,7 @@ public class CreateGeneralUI : BaseUI
         sele[2] = getGeneralIDByIndex(GeneralType.GeneralType_Physical, m_selectGeneralIndex[GeneralType.GeneralType_Physical]).ID;
 
 
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             List<GeneralInfo> l = m_generalList[etype];
             List<GeneralInfo> b = new List<GeneralInfo>();
@@ -223,7 +223,7 @@ public class CreateGeneralUI : BaseUI
         }
         // After shuffling, the hero chosen before the shuffle is swapped to the front and the
         // selection reset to 0, so the shown hero does not change when rolling starts.
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             int index = (int)etype - 1;
             List<GeneralInfo> l = m_generalList[etype];
@@ -270,7 +270,7 @@ public class CreateGeneralUI : BaseUI
     void startRoll()
     {
         RandomSortGeneral();
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             int index = (int)etype - 1;
             RollGroupData rgd = m_rollGroupData[etype];
@@ -294,7 +294,7 @@ public class CreateGeneralUI : BaseUI
     
     bool isRollCompleted()
     {
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             if (!m_rollGroupData[etype].bRollCompleted)
             {
@@ -306,7 +306,7 @@ public class CreateGeneralUI : BaseUI
     
     void updateRollAnim()
     {
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             RollGroupData rgd = m_rollGroupData[etype];
             if (rgd.bRollCompleted)
@@ -548,7 +548,7 @@ public class CreateGeneralUI : BaseUI
     {
         NetworkManager.Instance.sendLock = false;
         InterfaceManager.Instance.EndNoticeWaiting();
-        if (Errcode == (int)ErrorCode.Success)
+        if (Errcode == (int)torvaro.AsClErrorCode.ERR_NO_ERROR)
         {
             TutorialManager.Instance.SendAccountState(PlayerGameStep.GameStep_New_General_Succeed);
             // All existing heroes are removed before the new one is added, so the created hero is
@@ -575,7 +575,7 @@ public class CreateGeneralUI : BaseUI
 
     void updateGeneralInfo()
     {
-        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GeneralType_Max; ++etype)
+        for (GeneralType etype = GeneralType.GeneralType_Warrior; etype < GeneralType.GenaralType_Max; ++etype)
         {
             int index = (int)etype - 1;
             GeneralInfo gInfo = getGeneralIDByIndex(etype, m_selectGeneralIndex[etype]);

@@ -83,7 +83,7 @@ public class EquipTip : BaseUI {
 		
         icon = m_controlList[STR_EQUIP_EQUIP_ICON].GetComponent<UISprite>();
         if (icon != null) {
-            icon.setUISpriteImage(itemInfo.Icon);
+            Util.setUISpriteImage(icon, itemInfo.Icon);
         }
         
         label = m_controlList[STR_EQUIP_EQUIP_NAME].GetComponent<UILabel>();

@@ -235,7 +235,7 @@ public class EquipUpgradeUI : BaseUI
     /// </summary>
     public void OnRecvEquipUpgradeNtf(Int32 Errcode, UInt32 equipUID, Int32 level, Int32 oldLevel)
     {
-        if (Errcode != GameErrorCode.ErrorCode_Sucess)
+        if (Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR)
         {
             InterfaceManager.Instance.NoticeErrcode(Errcode);
             return;

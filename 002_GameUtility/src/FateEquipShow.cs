@@ -53,7 +53,7 @@ public class FateEquipShow : MonoBehaviour
 		if (equip != null)
 		{
 			//兵刃
-			if(equip.itemInfo.nSubType == (int)equip_sub_type.EQUIP_TYPE_WEAPON)
+			if(equip.itemInfo.nSubType == (int)ItemSubType.ItemSubType_Weapon)
 			{
 				name = GameConfig.Instance.GetGloableString(1036);
 				if(eInfo != null)
@@ -75,7 +75,7 @@ public class FateEquipShow : MonoBehaviour
 				
 				attr = string.Format(GameConfig.Instance.GetGloableString(1045), general.generalInfo.FateWeaponBonus);
 			}
-			else if(equip.itemInfo.nSubType == (int)equip_sub_type.EQUIP_TYPE_ADDON)
+			else if(equip.itemInfo.nSubType == (int)ItemSubType.ItemSubType_Mount)
 			{
 			
 				name = GameConfig.Instance.GetGloableString(1037);

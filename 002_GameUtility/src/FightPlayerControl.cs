@@ -82,12 +82,12 @@ public class FightPlayerControl : MonoBehaviour
 		// The daily count at or above the hard limit blocks the challenge; between the free limit
 		// and the hard limit each fight must be bought first, with startFight as the purchase
 		// callback.
-		if(Player.Instance.getFlag(DayFlagType.MILITARY) >= AttrDefine.MAX_PIECE_CHALLENGE_COUNT)
+		if(Player.Instance.getFlag((int)torvaro.PlayerFlagId.DFLAG_MOLOBOOK_PIECES_CHALLENGE_COUNT) >= AttrDefine.MAX_PIECE_CHALLENGE_COUNT)
 		{
 			InterfaceManager.Instance.NoticeMessage(4000);
 			return;
 	    }
-	    else if (Player.Instance.getFlag(DayFlagType.MILITARY) >= AttrDefine.MAX_PIECE_CHALLENGE_FREE_COUNT) 
+	    else if (Player.Instance.getFlag((int)torvaro.PlayerFlagId.DFLAG_MOLOBOOK_PIECES_CHALLENGE_COUNT) >= AttrDefine.MAX_PIECE_CHALLENGE_FREE_COUNT) 
 		{
 			InterfaceManager.Instance.QuickCommonBuy(QuickCommonBuyDialog.QuickCommonBuyType.MiliBookCount, startFight);
 			return;

@@ -82,7 +82,7 @@ public class FriendUIAddFriendModels : MonoBehaviour
     {
         InterfaceManager.Instance.EndNoticeWaiting();
 
-        if (Errcode != GameDefine.GameErrorCode.ErrorCode_Sucess)
+        if (Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR)
         {
             InterfaceManager.Instance.NoticeErrcode(Errcode);
         }

@@ -68,7 +68,7 @@ public class FriendUIBookFarme : MonoBehaviour
     {
         InterfaceManager.Instance.EndNoticeWaiting();
 
-        if (Errcode != GameDefine.GameErrorCode.ErrorCode_Sucess)
+        if (Errcode != (int)torvaro.AsClErrorCode.ERR_NO_ERROR)
         {
             InterfaceManager.Instance.NoticeErrcode(Errcode);
         }

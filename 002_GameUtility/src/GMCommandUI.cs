@@ -134,7 +134,7 @@ public class GMCommandUI : BaseUI
 			return ;
 		}
 		
-		NetMsg.SendChatRpt((int)chat_channle.CH_WORLD, strText, string.Empty);
+		NetMsg.SendChatRpt((int)torvaro.ChatChannelType.CHAT_CHANNEL_PUBLIC, strText, string.Empty);
 		showCharPanel(false);
 	}
 	

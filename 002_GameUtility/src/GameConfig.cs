@@ -22,6 +22,16 @@ public class GameConfig
         get { if (instance == null)instance = new GameConfig(); return instance; }
 	}
 
+    // stringinfo ids of the reward notices that skill effects show
+    public const int GLOABLE_REWARD_TIPS = 8700;
+    public const int GLOABLE_ITEM_AWARD = 8701;
+    public const int GLOABLE_SILVER_AWARD = 8702;
+    public const int GLOABLE_GOLD_AWARD = 8703;
+    public const int GLOABLE_EXP_AWARD = 8704;
+    public const int GLOABLE_EXPLOIT_AWARD = 8705;
+    public const int GLOABLE_RECRUIT_GENERAL = 8706;
+    public const int GLOABLE_APOINT_AWARD = 8707;
+
     /**
      * 初始化
      */
@@ -477,7 +487,7 @@ public class GameConfig
         {
             GeneralInfo info = pair.Value;
 
-            if (info.Class != (int)GeneralClass.GeneralClass_Player)
+            if (info.Class != (int)GeneralClass.Class_General)
             {
                 continue;
             }
@@ -511,7 +521,7 @@ public class GameConfig
         {
             GeneralInfo info = pair.Value;
 
-            if (info.Class != (int)GeneralClass.GeneralClass_Player)
+            if (info.Class != (int)GeneralClass.Class_General)
             {
                 continue;
             }
@@ -541,7 +551,7 @@ public class GameConfig
         {
             GeneralInfo info = pair.Value;
 
-            if (info.Class != (int)GeneralClass.GeneralClass_Player)
+            if (info.Class != (int)GeneralClass.Class_General)
             {
                 continue;
             }
@@ -2733,15 +2743,15 @@ public class GameConfig
             // whatever generalType AidSkillInfo starts with.
             if (pInfo.ID == 2001)
             {
-                pInfo.generalType = (int)GeneralType.GenaralType_Support;
+                pInfo.generalType = (int)GeneralType.GeneralType_Technique;
             }
             else if (pInfo.ID == 2002)
             {
-                pInfo.generalType = (int)GeneralType.GenaralType_Attack;
+                pInfo.generalType = (int)GeneralType.GeneralType_Warrior;
             }
             else if (pInfo.ID == 2003)
             {
-                pInfo.generalType = (int)GeneralType.GenaralType_Speed;
+                pInfo.generalType = (int)GeneralType.GeneralType_Physical;
             }
 
             int iffectID = Convert.ToInt32(row["Num1Result"].ToString());

@@ -50,14 +50,14 @@ public class GameMain: MonoBehaviour
 			
 			// Data is loaded here only when the game starts directly in a gameplay scene, not in
 			// the empty or preload scene.
-			if (Application.loadedLevel != (int)SceneDefine.Scene_None && Application.loadedLevel != (int)SceneDefine.Scene_PreLoad)
+			if (Application.loadedLevel != (int)SceneDefine.Scene_Null && Application.loadedLevel != (int)SceneDefine.Scene_Start)
 			{
 				LoadData();
 			}
 			
 			// Starting straight in the major city marks the guide as already checked, so
 			// CheckGuide does not restart it.
-			if (Application.loadedLevel == (int)SceneDefine.Scene_MajorCity)
+			if (Application.loadedLevel == (int)SceneDefine.Scene_Info)
 			{
 				isCheckGuide = true;
 			}
@@ -335,17 +335,17 @@ public class GameMain: MonoBehaviour
 	{
 		if (SceneManager.Instance.loading == false && SceneManager.Instance.isLoadingScene() == false)
 		{
-			if (SceneManager.Instance.sceneID == (int)EnSceneList.SCENE_ID_LOGIN)
+			if (SceneManager.Instance.sceneID == (int)SceneDefine.Scene_Login)
 			{
 				TutorialManager.Instance.clearGameSpeedValue();
 				TutorialManager.Instance.clearGuideSystemFunction();
 			}
-			else if (SceneManager.Instance.sceneID == (int)EnSceneList.SCENE_ID_CreatePlayer)
+			else if (SceneManager.Instance.sceneID == (int)SceneDefine.Scene_Lobby)
 			{
 				isCheckGuide = false;
 			}
 			
-			if (false == isCheckGuide && SceneManager.Instance.sceneID == (int)EnSceneList.SCENE_ID_MAJOR_CITY)
+			if (false == isCheckGuide && SceneManager.Instance.sceneID == (int)SceneDefine.Scene_Info)
 			{
 				isCheckGuide = true;
 				TutorialManager.Instance.sendPlayerGameStep = false;
@@ -391,15 +391,15 @@ public class GameMain: MonoBehaviour
 	/// </summary>
 	public void OnRecvCustomData(int key, int value)
 	{
-		if (key == (int)SC_Role.ERoleInfoTypeId.SystemFuncMan)
+		if (key == (int)customDataKey.Key_SysFunction)
 		{
 			TutorialManager.Instance.sysFunctionValue = (uint)value;
 		}
-		else if (key == (int)SC_Role.ERoleInfoTypeId.FinisheGuildId)
+		else if (key == (int)customDataKey.Key_FinishGuide)
 		{
 			TutorialManager.Instance.finishGuideID = value;
 		}
-		else if (key == (int)SC_Role.ERoleInfoTypeId.StartGuildId)
+		else if (key == (int)customDataKey.Key_CurrentGuide)
 		{
 			TutorialManager.Instance.startGuideID = value;
 		}

@@ -298,7 +298,7 @@ public class GeneralListControlUI : BaseUI
         m_generalFilterList.Clear();
 
         // Always limited to owned generals. The quality mask set by general_filter stays in force.
-        m_generalFilter.State_Filter = (uint)(GeneralFilter.PlayerGeneralStates.HAVE_GENERAL);
+        m_generalFilter.State_Filter = (GeneralFilter.State_All);
         m_generalFilterList = m_generalFilter.getFilterGeneralList();
     }
 

@@ -305,7 +305,7 @@ public class GeneralSellUI : BaseUI
 		
 		
 		//应用筛选器，仅显示可出售的武将类型
-		m_generalFilter.State_Filter = (uint)PlayerGeneral.GeneralState.NORMAL + (uint)PlayerGeneral.GeneralState.SILVER + (uint)PlayerGeneral.GeneralState.GOLD;
+		m_generalFilter.State_Filter = GeneralFilter.State_Active + GeneralFilter.State_Manor + GeneralFilter.State_Assist;
 		
 		//获取筛选结果
 		List<PlayerGeneral> playerGenerals = m_generalFilter.getFilterGeneralList();

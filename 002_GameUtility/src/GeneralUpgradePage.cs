@@ -311,10 +311,10 @@ public class GeneralUpgradePage : MonoBehaviour
 			CheckManager.Instance.setGeneralListControlUID(m_selectPlayerGeneral.uid);
 		}
 		
-		// returnSceneID stays 0 when the previous scene was Scene_Playing; otherwise it is the
+		// returnSceneID stays 0 when the previous scene was Scene_Stage; otherwise it is the
 		// current scene.
 		SceneManager.Instance.returnSceneID = 0;
-		if( SceneManager.Instance.prevSceneID != ( int )( SceneDefine.Scene_Playing ) )
+		if( SceneManager.Instance.prevSceneID != ( int )( SceneDefine.Scene_Stage ) )
 		{
 			SceneManager.Instance.returnSceneID = SceneManager.Instance.sceneID;
 		}

@@ -213,7 +213,7 @@ public class MessageBox : BaseUI {
         NGUITools.SetActive(m_controlList[STR_BUTTON_CANCEL].gameObject, false);
 
         // A single OK button is centred by setting its x to 0.
-        if (m_boxType == MsgBoxType.MsgBoxType_Ok)
+        if (m_boxType == MsgBoxType.MsgBoxType_OK)
         {
             NGUITools.SetActive(m_controlList[STR_BUTTON_CONFIRM].gameObject, true);
             Vector3 pos = m_confirmButtonPos;

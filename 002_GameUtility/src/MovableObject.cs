@@ -1671,7 +1671,7 @@ public class MovableObject : GameObj
     public void UpdateAI()
     {
         // The AI stops once the battle reaches the reward state or any later one.
-        if (BattleManager.Instance.currBattleState >= BattleState.BattleState_GetReward)
+        if (BattleManager.Instance.currBattleState >= BattleState.BattleState_Request_Reward)
         {
             return;
         }

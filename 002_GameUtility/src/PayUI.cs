@@ -122,7 +122,7 @@ public class PayUI : BaseUI
     }
     public void goToShopOnClick()
     {
-        if(SceneManager.Instance.sceneID == (int)SceneDefine.Scene_Shop)
+        if(SceneManager.Instance.sceneID == (int)SceneDefine.Scene_CashShop)
         {
             this.Hide();
         }

@@ -121,7 +121,7 @@ public class PlatformInterface : MonoBehaviour
     {
         if (Application.platform == RuntimePlatform.Android)
         {
-            return AndroidInterface.StartUpdateApp_MIROVIA();
+            return AndroidInterface.StartUpdateApp_SDG();
         }
         else if (Application.platform == RuntimePlatform.IPhonePlayer)
         {

@@ -1027,7 +1027,7 @@ public class Player
     {
       
         GeneralFilter filter = new GeneralFilter();
-        filter.State_Filter = (uint)FilterFlag.Filter_All;
+        filter.State_Filter = GeneralFilter.State_All;
         filter.currentGeneral = filterGeneral;
         List<PlayerGeneral> lsGeneral = filter.getFilterGeneralList();
         if ((lsGeneral == null) || (lsGeneral.Count == 0))

@@ -166,7 +166,7 @@ public class corps_info
 		if (soldieInfo != null)
 		{
 			// 크리스탈판정
-			UpgradeCostInfo upgradeCostInfo = GameConfig.Instance.GetUpgradeCostInfo((int)UpgradeCostInfo.UpgradeType.UpgradeType_SoldierLv, lv);
+			UpgradeCostInfo upgradeCostInfo = GameConfig.Instance.GetUpgradeCostInfo((int)CharUpgradeCostType.soldier, lv);
 			if (upgradeCostInfo != null)
 			{
 				int costCrystal = upgradeCostInfo.CostMoney;
@@ -896,7 +896,7 @@ public class PlayerGeneral
 			// The sell price is the extra sell money plus the cost of every level step up to the
 			// current level. For example, at level 3 it adds the general-level costs indexed 2, 1
 			// and 0. The sum stops at the first missing cost entry.
-			UpgradeCostInfo upgradeCostInfo = GameConfig.Instance.GetUpgradeCostInfo((int)UpgradeCostInfo.UpgradeType.UpgradeType_GeneralLv, currLevel-1);
+			UpgradeCostInfo upgradeCostInfo = GameConfig.Instance.GetUpgradeCostInfo((int)CharUpgradeCostType.general, currLevel-1);
 			if (upgradeCostInfo == null)
 				break;
 

@@ -114,7 +114,7 @@ public class QuickCommonBuyDialog : BaseUI {
         string strPrice = string.Empty;
 
         if (mBuyType == QuickCommonBuyType.ActionPoint) {
-            int nexpIndex = Player.Instance.getFlag((int)HORIZONTAL_UI_TYPE.HORIZONTALUI_EXPPOWER_BUY_TIME);
+            int nexpIndex = Player.Instance.getFlag((int)torvaro.PlayerFlagId.DFLAG_ACTION_POINT_BUY_COUNT);
             int nextCount = vipInfo.Physical;
             int price = vip.getActionPointPrice();
             // Remaining purchases, floored at 0. For example, a limit of 5 with 7 already used
@@ -150,7 +150,7 @@ public class QuickCommonBuyDialog : BaseUI {
         }
         else if (mBuyType == QuickCommonBuyType.ManorCount)
         {
-            int challengeTimes = Player.Instance.getFlag((int)HORIZONTAL_UI_TYPE.HORIZONTALUI_GOLD_BUY_TIME);
+            int challengeTimes = Player.Instance.getFlag((int)torvaro.PlayerFlagId.DFLAG_MANORS_CHALLENGE_COUNT);
             int maxChallengeTimes = AttrDefine.MAX_MANOR_CHALLENGE_COUNT;
             int freeCount = AttrDefine.MAX_MANOR_CHALLENGE_FREE_COUNT;
             int price = vip.getManorCountPrice();
@@ -163,7 +163,7 @@ public class QuickCommonBuyDialog : BaseUI {
         }
         else if (mBuyType == QuickCommonBuyType.MiliBookCount)
         {
-            int challengeTimes = Player.Instance.getFlag((int)HORIZONTAL_UI_TYPE.HORIZONTALUI_COUNTER_TIME);
+            int challengeTimes = Player.Instance.getFlag((int)torvaro.PlayerFlagId.DFLAG_MOLOBOOK_PIECES_CHALLENGE_COUNT);
             int maxChallengeTimes = AttrDefine.MAX_PIECE_CHALLENGE_COUNT;
             int freeCount = AttrDefine.MAX_PIECE_CHALLENGE_FREE_COUNT;
             int price = vip.getMiliBookCountPrice();

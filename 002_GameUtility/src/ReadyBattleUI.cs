@@ -1159,7 +1159,7 @@ public class ReadyBattleUI : BaseUI
             ActivityManager.Instance.setActivityType(ActivityType.Activity_Ikkitousen);
             SceneManager.Instance.LoadScene(SceneDefine.Scene_Activity, SceneEffect.SceneEffect_FadeInOut_Black);
         }
-        else if (BattleManager.Instance.getGameBattleMode() == GameBattleMode.GameBattleMode_Stage)
+        else if (BattleManager.Instance.getGameBattleMode() == GameBattleMode.GameBattleMode_PVE)
         {
             SceneManager.Instance.LoadScene(SceneDefine.Scene_SelectMap, SceneEffect.SceneEffect_FadeInOut_Black);
         }

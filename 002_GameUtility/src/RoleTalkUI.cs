@@ -169,11 +169,11 @@ public class RoleTalkUI : BaseUI {
 		// Class 1 heroes and ID 10001 speak from the left; all others from the right.
 		if(generalInfo.Class == 1 || generalInfo.ID == 10001)
 		{
-			return (int)NPC_ORIENTATION.ORIE_LEFT;
+			return (int)GOBDefine.OBJ_DIR_LEFT;
 		}
 		else
 		{
-			return (int)NPC_ORIENTATION.ORIE_RIGHT;
+			return (int)GOBDefine.OBJ_DIR_RIGHT;
 		}
 	}
 	
@@ -192,7 +192,7 @@ public class RoleTalkUI : BaseUI {
 		
 		if(bgObj != null && textObj != null)
 		{
-			if(nIsLeft == (int)NPC_ORIENTATION.ORIE_LEFT)
+			if(nIsLeft == (int)GOBDefine.OBJ_DIR_LEFT)
 			{
 				// 左右偏移一段距离
 				frameObj.gameObject.transform.localPosition = new Vector3(-420f, -125f, -3f);

@@ -4,7 +4,7 @@ using GameUtility;
 
 /// <summary>
 /// Transition lifecycle: Null, Init, Wait, Start, Loading, LoadCompleted, then back to Null.
-/// LoadScene only accepts a request in Null. Wait is skipped when the effect is SceneEffect_None.
+/// LoadScene only accepts a request in Null. Wait is skipped when the effect is SceneEffect_Null.
 /// </summary>
 public enum SceneState {
 	SceneState_Null = 0,
@@ -201,7 +201,7 @@ public class SceneManager
 	}
     public bool isBattleScene()
 	{
-		if(m_iCurSceneID == (int)SceneDefine.Scene_Battle || Application.loadedLevel == (int)SceneDefine.Scene_Battle) {
+		if(m_iCurSceneID == (int)SceneDefine.Scene_Stage || Application.loadedLevel == (int)SceneDefine.Scene_Stage) {
 			return true;
 		}
 		return false;
@@ -298,7 +298,7 @@ public class SceneManager
 	{
 		// Unused assets are unloaded before every load for None and Loading, but for the black
 		// fades only before async loads. FadeOut_BG never unloads here.
-		if(m_eSceneEffect == SceneEffect.SceneEffect_None || m_eSceneEffect == SceneEffect.SceneEffect_Loading) {
+		if(m_eSceneEffect == SceneEffect.SceneEffect_Null || m_eSceneEffect == SceneEffect.SceneEffect_Loading) {
 			ResourceManager.UnloadUnusedAssets(false);
 		}
 		else if(m_eSceneEffect == SceneEffect.SceneEffect_FadeInOut_Black || m_eSceneEffect == SceneEffect.SceneEffect_FadeInOut_Black_Loading) {
@@ -319,7 +319,7 @@ public class SceneManager
 		createSceneDestroy();
 		string name = SceneName.getSceneName((SceneDefine)iScene);
 		
-		if(m_eSceneEffect == SceneEffect.SceneEffect_None || m_eSceneEffect == SceneEffect.SceneEffect_Loading) {
+		if(m_eSceneEffect == SceneEffect.SceneEffect_Null || m_eSceneEffect == SceneEffect.SceneEffect_Loading) {
 			if(bAsync) {
 				Application.LoadLevelAsync(name);
 			} else {
@@ -397,7 +397,7 @@ public class SceneManager
 		
 		Util.Log("SceneManager LoadScene:" + eScene);
 		
-		if(!m_bUsingSceneEffect && sEffect != SceneEffect.SceneEffect_None) {
+		if(!m_bUsingSceneEffect && sEffect != SceneEffect.SceneEffect_Null) {
 			sEffect = SceneEffect.SceneEffect_Loading;
 		}
 		
@@ -453,7 +453,7 @@ public class SceneManager
 			m_eSceneState = SceneState.SceneState_LoadCompleted;
 			
 			// The scene just entered is saved as the last scene on the server.
-			NetMsg.SendSaveCustomDataRpt((int)CustomDataSaveType.LastSceneID, m_iCurSceneID);
+			NetMsg.SendSaveCustomDataRpt((int)customDataKey.Key_CurrentScene, m_iCurSceneID);
 			
 			Util.Log("SceneManager LoadCompleted:" + m_iCurSceneID);
 		}
@@ -573,7 +573,7 @@ public class SceneManager
 				}
 
 				// With None, no Loading scene is used and the target loads directly in Start.
-				if(m_eSceneEffect == SceneEffect.SceneEffect_None) {
+				if(m_eSceneEffect == SceneEffect.SceneEffect_Null) {
 					m_eSceneState = SceneState.SceneState_Start;
 				}
 				else if(m_eSceneEffect == SceneEffect.SceneEffect_Loading) {

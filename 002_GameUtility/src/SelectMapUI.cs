@@ -552,7 +552,7 @@ public class SelectMapUI : BaseUI
 	/// </summary>
 	public void FriendDlg(MsgBoxResult result)
 	{
-		if(result==MsgBoxResult.Yes)
+		if(result==MsgBoxResult.MsgBoxResult_OK)
 		{
 			Reinforcements reinforcements = FriendManager.Instance.getReinforcements ();
 			NetMsg.SendAddFriendRpt (reinforcements.simplePlayer.Name);

@@ -14,29 +14,29 @@ public class SetUI : BaseUI
     public void Awake ()
     {
         // Channel 1 is music and channel 2 is voice, the same indices as the handlers below.
-        _switchMusic.Init ((AudioManager.Instance.IsOpenVolume(1)) ? CUISwitch.SwitchStatus.ON : CUISwitch.SwitchStatus.OFF,
+        _switchMusic.Init ((AudioManager.Instance.IsOpenVolume(1)) ? CUISwitch.SwitchStatus.On : CUISwitch.SwitchStatus.Off,
                            MusicOnSelect);
-        _switchVoice.Init ((AudioManager.Instance.IsOpenVolume(2)) ? CUISwitch.SwitchStatus.ON : CUISwitch.SwitchStatus.OFF,
+        _switchVoice.Init ((AudioManager.Instance.IsOpenVolume(2)) ? CUISwitch.SwitchStatus.On : CUISwitch.SwitchStatus.Off,
                            VoiceOnSelect);
 		
-		_switchSkipEnter.Init(CheckManager.Instance.IsSkipBattleEnter()?CUISwitch.SwitchStatus.ON : CUISwitch.SwitchStatus.OFF, SkipEnterOnSelect);
+		_switchSkipEnter.Init(CheckManager.Instance.IsSkipBattleEnter()?CUISwitch.SwitchStatus.On : CUISwitch.SwitchStatus.Off, SkipEnterOnSelect);
     }
 
     //小写音乐开关
     public void MusicOnSelect (CUISwitch.SwitchStatus statu)
     {
-        AudioManager.Instance.OpenVolume (1, (statu == CUISwitch.SwitchStatus.ON) ? 1 : 0);
+        AudioManager.Instance.OpenVolume (1, (statu == CUISwitch.SwitchStatus.On) ? 1 : 0);
     }
     // 小写声音开关
     public void VoiceOnSelect (CUISwitch.SwitchStatus statu)
     {
-        AudioManager.Instance.OpenVolume (2, (statu == CUISwitch.SwitchStatus.ON) ? 1 : 0);
+        AudioManager.Instance.OpenVolume (2, (statu == CUISwitch.SwitchStatus.On) ? 1 : 0);
     }
 	
 	// 跳入战斗(跳过筛子)开关
 	public void SkipEnterOnSelect(CUISwitch.SwitchStatus statu)
 	{
-		CheckManager.Instance.SetSkipBattleEnter((statu == CUISwitch.SwitchStatus.ON) ? true : false);
+		CheckManager.Instance.SetSkipBattleEnter((statu == CUISwitch.SwitchStatus.On) ? true : false);
 	}
 
     //退出游戏

@@ -175,7 +175,7 @@ public class SkillProxy
     {
         // Nothing is applied once the battle has reached the result state or beyond, since this
         // comparison relies on the enum order.
-        if (BattleManager.Instance.currBattleState >= BattleState.BattleState_Result)
+        if (BattleManager.Instance.currBattleState >= BattleState.BattleState_Completed)
         {
             return;
         }
@@ -185,7 +185,7 @@ public class SkillProxy
             return;
         }
 
-        if (skillInfo.Effect_Type == (uint) EffectType.EffectType_Replace)
+        if (skillInfo.Effect_Type == (uint) EffectType.Type_Displacement)
         {
             if (pTarget == null)
             {
@@ -203,7 +203,7 @@ public class SkillProxy
 
         // A skill with no main effect type and no extra effects has nothing to apply, so the
         // target search is skipped.
-        if (skillInfo.Effect_Type == (uint) EffectType.EffectType_None)
+        if (skillInfo.Effect_Type == (uint) EffectType.Type_Null)
         {
             if (!skillInfo.isExistEffect())
             {
@@ -251,12 +251,12 @@ public class SkillProxy
 
             // HP is read before and after the effects so the damage shown and the hurt or death
             // reaction come from the real change.
-            nHP = ptemp.getAttr((int) EffectType.EffectType_Equilibriumattr);
+            nHP = ptemp.getAttr((int) GOBAttrType.Type_hp);
 
-            if (skillInfo.Effect_Type != (uint) EffectType.EffectType_None)
+            if (skillInfo.Effect_Type != (uint) EffectType.Type_Null)
             {
                 // Replace was already applied once above and must not run again for each target.
-                if (skillInfo.Effect_Type != (uint) EffectType.EffectType_Replace)
+                if (skillInfo.Effect_Type != (uint) EffectType.Type_Displacement)
                 {
                     SkillEffect effect_0 = new SkillEffect();
                     effect_0.effectType       = (EffectType) skillInfo.Effect_Type;
@@ -287,7 +287,7 @@ public class SkillProxy
                 EffectManager.Instance.ExecEffect(effect);
             }
 
-            nNewHP = ptemp.getAttr((int) EffectType.EffectType_Equilibriumattr);
+            nNewHP = ptemp.getAttr((int) GOBAttrType.Type_hp);
 
             // No HP loss and still alive, as with buffs or heals: show the hurt effect only if no
             // sub-effect has its own, and skip damage numbers and animations.

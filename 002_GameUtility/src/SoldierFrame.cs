@@ -157,7 +157,7 @@ public class SoldierFrame : MonoBehaviour {
 		
 		if (_labMoneyCost != null) {
 			int costMoney = 0;
-			UpgradeCostInfo upgradeInfo = GameConfig.Instance.GetUpgradeCostInfo((int) eUpgradeCostType.eUpgradeCostType_Troop, m_corpsInfo.lv);
+			UpgradeCostInfo upgradeInfo = GameConfig.Instance.GetUpgradeCostInfo((int) CharUpgradeCostType.soldier, m_corpsInfo.lv);
 			if (upgradeInfo != null) {
 				costMoney = upgradeInfo.CostMoney;
 			}

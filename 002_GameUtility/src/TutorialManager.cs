@@ -132,7 +132,7 @@ public class TutorialManager
     /// </summary>
     public void Update()
     {
-        if (m_currGuideInfo != null && m_currGuideInfo.GuideType == (int)GuideType.Guide_Wait)
+        if (m_currGuideInfo != null && m_currGuideInfo.GuideType == (int)GuideTypes.waitTime)
         {
             m_currGuideTime += Time.deltaTime;
             // Wait guides keep their duration in milliseconds in TypeID; integer division drops
@@ -334,7 +334,7 @@ public class TutorialManager
             || guideInfo.Stage == (int)SceneDefine.Scene_Build_All || guideInfo.Stage == (int)SceneDefine.Scene_Build_Attack
             || guideInfo.Stage == (int)SceneDefine.Scene_Build_Defense || guideInfo.Stage == (int)SceneDefine.Scene_Build_Support
             || guideInfo.Stage == (int)SceneDefine.Scene_Build_Job || guideInfo.Stage == (int)SceneDefine.Scene_Build_IS 
-            || guideInfo.Stage == (int)SceneDefine.Scene_Build_Equip || guideInfo.Stage == (int)SceneDefine.Scene_Battle
+            || guideInfo.Stage == (int)SceneDefine.Scene_Build_Equip || guideInfo.Stage == (int)SceneDefine.Scene_Stage
             || guideInfo.Stage == (int)SceneDefine.Scene_Android_Creator || guideInfo.Stage == (int)SceneDefine.Scene_Android_Information 
             || guideInfo.Stage == (int)SceneDefine.Scene_Android_InterSystem || guideInfo.Stage == (int)SceneDefine.Scene_Lair
             || guideInfo.Stage == (int)SceneDefine.Scene_Lair_Boss || guideInfo.Stage == (int)SceneDefine.Scene_Lair_Cave
@@ -350,7 +350,7 @@ public class TutorialManager
     {
         get
         {
-            if (m_currGuideInfo == null || m_currGuideInfo.GuideType != (int)GuideType.Guide_Cutscene)
+            if (m_currGuideInfo == null || m_currGuideInfo.GuideType != (int)GuideTypes.cutscene)
                 return string.Empty;
 
             string num = m_currGuideInfo.TypeID.ToString();
@@ -397,7 +397,7 @@ public class TutorialManager
         // finished ID in slot 1.
         NetMsg.SendSaveCustomDataRpt(2, guideID);
 
-        if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Null)
+        if (m_currGuideInfo.GuideType == (int)GuideTypes.Null)
         {
             CompletedGuide();//直接完成
             return true;
@@ -412,7 +412,7 @@ public class TutorialManager
 
             if (m_currGuideInfo.ChangeStage == 1 || isLoadStage(m_currGuideInfo))
             {
-                if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Cutscene)
+                if (m_currGuideInfo.GuideType == (int)GuideTypes.cutscene)
                 {
                     SceneManager.Instance.LoadScene((SceneDefine)m_currGuideInfo.Stage, SceneEffect.SceneEffect_FadeInOut_Black_Loading);
                 }
@@ -428,7 +428,7 @@ public class TutorialManager
             // a second time.
             m_iNextGuideID = 0;
 
-            if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Help)
+            if (m_currGuideInfo.GuideType == (int)GuideTypes.prefab)
             {
                 if (m_currGuideInfo.TypeID > 0)
                 {
@@ -439,7 +439,7 @@ public class TutorialManager
                     CompletedGuide();
                 }
             }
-            else if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Talk)
+            else if (m_currGuideInfo.GuideType == (int)GuideTypes.talk)
             {
                 GameObject obj = InterfaceManager.Instance.LoadUI("TalkUI", 0);
                 CTalkUI talkUI = obj.GetComponent<CTalkUI>();
@@ -449,7 +449,7 @@ public class TutorialManager
                 // NextGuide.
                 talkUI.Init(m_currGuideInfo.TypeID, new CTalkUI.CallBack(CompletedGuide), true);
             }
-            else if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Open)
+            else if (m_currGuideInfo.GuideType == (int)GuideTypes.newFunction)
             {
                 // Guide_Open does not complete itself; it stays current until some other path
                 // calls CompletedGuide.
@@ -483,7 +483,7 @@ public class TutorialManager
         if (m_currGuideInfo == null)
             return;
 
-        if (m_currGuideInfo.GuideType == (int)GuideType.Guide_Do && m_currGuideInfo.TypeID == (int)waitType)
+        if (m_currGuideInfo.GuideType == (int)GuideTypes.waitFinish && m_currGuideInfo.TypeID == (int)waitType)
         {
             CompletedGuide();
         }

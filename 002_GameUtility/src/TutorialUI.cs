@@ -68,7 +68,7 @@ public class TutorialUI : BaseUI
 		
 		// Story 1 runs on a fresh tutorial, story 2 once story 1 has ended; any other step shows
 		// nothing.
-		if(TutorialManager.Instance.tutorialStep == TutorialSteps.tutorialStep_none)
+		if(TutorialManager.Instance.tutorialStep == TutorialSteps.start)
 		{
 			ShowStory_1();
 		}

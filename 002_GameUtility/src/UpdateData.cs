@@ -209,7 +209,7 @@ public class UpdateData : BaseUI {
 	}
 	
 	private static void OnUpdateResult(MsgBoxResult result) {
-		if (result == MsgBoxResult.MsgBoxResult_Yes) {
+		if (result == MsgBoxResult.MsgBoxResult_OK) {
 			CheckUpdate();
 		} else if (result == MsgBoxResult.MsgBoxResult_Cancel) {
 			CheckAppUpdate();

@@ -99,6 +99,27 @@ public enum SceneDefine
     Scene_SignIn = 26,
     Scene_Activity = 27,
     Scene_Update = 28,
+    /// <summary>
+    /// Scenes that CashShopUI and TutorialManager still name but this game does not have; their
+    /// ids match no scene.
+    /// </summary>
+    Scene_Tower = 100,
+    Scene_Team_creator = 101,
+    Scene_Gamble = 102,
+    Scene_Build_All = 103,
+    Scene_Build_Attack = 104,
+    Scene_Build_Defense = 105,
+    Scene_Build_Support = 106,
+    Scene_Build_Job = 107,
+    Scene_Build_IS = 108,
+    Scene_Build_Equip = 109,
+    Scene_Android_Creator = 110,
+    Scene_Android_Information = 111,
+    Scene_Android_InterSystem = 112,
+    Scene_Lair = 113,
+    Scene_Lair_Boss = 114,
+    Scene_Lair_Cave = 115,
+    Scene_Lair_Nian = 116,
 }
 
 /// <summary>

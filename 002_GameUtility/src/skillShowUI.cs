@@ -85,11 +85,11 @@ public class skillShowUI : BaseUI {
 	}
 	
 	private int getOrientation(GeneralInfo generalInfo) {
-		if (generalInfo.Class == (int) eGeneralClass.eGeneralClass_1 ||
+		if (generalInfo.Class == (int) GeneralClass.Class_General ||
 			 generalInfo.ID == 10001) {
-			return (int) eGeneralGender.eGeneralGender_boy;
+			return (int) GeneralSex.Man;
 		}
-		return (int) eGeneralGender.eGeneralGender_girl;
+		return (int) GeneralSex.Woman;
 	}
 	
 	public void showSkill(GeneralInfo generalInfo, SkillInfo skillInfo) {
@@ -98,7 +98,7 @@ public class skillShowUI : BaseUI {
 		int orientation = getOrientation(_generalInfo);
 		
 		if (_frame != null) {
-			if (orientation == (int) eGeneralGender.eGeneralGender_boy) {
+			if (orientation == (int) GeneralSex.Man) {
 				_frame.transform.localPosition = mFramePosition;
 				_frame.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
 				_labName.transform.localRotation = Quaternion.Euler(0f, 0f, 0f);
