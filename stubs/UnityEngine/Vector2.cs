@@ -1,0 +1,42 @@
+// Stand-in for the Unity engine: a point or direction in 2D.
+using System;
+
+namespace UnityEngine
+{
+	public struct Vector2
+	{
+		public float x;
+		public float y;
+
+		public Vector2(float x, float y)
+		{
+			this.x = x;
+			this.y = y;
+		}
+
+		public static Vector2 zero
+		{
+			get { return new Vector2(0f, 0f); }
+		}
+
+		public static Vector2 one
+		{
+			get { return new Vector2(1f, 1f); }
+		}
+
+		public float magnitude
+		{
+			get { return MathF.Sqrt(x * x + y * y); }
+		}
+
+		public static Vector2 operator *(Vector2 a, float d)
+		{
+			return new Vector2(a.x * d, a.y * d);
+		}
+
+		public static implicit operator Vector3(Vector2 v)
+		{
+			return new Vector3(v.x, v.y, 0f);
+		}
+	}
+}
