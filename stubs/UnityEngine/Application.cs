@@ -7,22 +7,22 @@ namespace UnityEngine
 	{
 		public static string dataPath
 		{
-			get { return Engine.DataPath; }
+			get { return EngineHost.DataPath; }
 		}
 
 		public static string streamingAssetsPath
 		{
-			get { return Engine.StreamingAssetsPath; }
+			get { return EngineHost.StreamingAssetsPath; }
 		}
 
 		public static string persistentDataPath
 		{
-			get { return Engine.PersistentDataPath; }
+			get { return EngineHost.PersistentDataPath; }
 		}
 
 		public static RuntimePlatform platform
 		{
-			get { return Engine.Platform; }
+			get { return EngineHost.Platform; }
 		}
 
 		public static int loadedLevel { get; internal set; }
@@ -35,27 +35,27 @@ namespace UnityEngine
 
 		public static void LoadLevel(string name)
 		{
-			Engine.RequestLoad(name, false);
+			EngineHost.RequestLoad(name, false);
 		}
 
 		public static AsyncOperation LoadLevelAsync(string levelName)
 		{
-			return Engine.RequestLoad(levelName, false);
+			return EngineHost.RequestLoad(levelName, false);
 		}
 
 		public static void LoadLevelAdditive(string name)
 		{
-			Engine.RequestLoad(name, true);
+			EngineHost.RequestLoad(name, true);
 		}
 
 		public static AsyncOperation LoadLevelAdditiveAsync(string levelName)
 		{
-			return Engine.RequestLoad(levelName, true);
+			return EngineHost.RequestLoad(levelName, true);
 		}
 
 		public static void Quit()
 		{
-			Engine.QuitRequested = true;
+			EngineHost.QuitRequested = true;
 		}
 
 		public static void OpenURL(string url)

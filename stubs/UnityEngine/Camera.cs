@@ -7,7 +7,7 @@ namespace UnityEngine
 		{
 			get
 			{
-				foreach (Camera c in Engine.Live<Camera>())
+				foreach (Camera c in EngineHost.Live<Camera>())
 					if (c.on && c.gameObject.tag == "MainCamera")
 						return c;
 				return null;
@@ -16,7 +16,7 @@ namespace UnityEngine
 
 		public static Camera[] allCameras
 		{
-			get { return Engine.Live<Camera>().FindAll(c => c.on).ToArray(); }
+			get { return EngineHost.Live<Camera>().FindAll(c => c.on).ToArray(); }
 		}
 
 		public float aspect { get; set; } = (float)Screen.width / Screen.height;

@@ -71,17 +71,17 @@ namespace UnityEngine
 
 		public void SendMessage(string methodName, object value, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			Engine.Send(go, methodName, value, true, options, false);
+			EngineHost.Send(go, methodName, value, true, options, false);
 		}
 
 		public void SendMessage(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			Engine.Send(go, methodName, null, false, options, false);
+			EngineHost.Send(go, methodName, null, false, options, false);
 		}
 
 		public void SendMessageUpwards(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver)
 		{
-			Engine.Send(go, methodName, null, false, options, true);
+			EngineHost.Send(go, methodName, null, false, options, true);
 		}
 
 		internal override void Kill()
@@ -93,8 +93,8 @@ namespace UnityEngine
 				if (m.awoken)
 				{
 					if (m.on && go.activeSelf)
-						Engine.Call(m, "OnDisable");
-					Engine.Call(m, "OnDestroy");
+						EngineHost.Call(m, "OnDisable");
+					EngineHost.Call(m, "OnDestroy");
 				}
 				m.StopAll();
 			}
@@ -116,7 +116,7 @@ namespace UnityEngine
 					return;
 				on = value;
 				if (this is MonoBehaviour m && m.awoken && go.activeSelf)
-					Engine.Call(m, value ? "OnEnable" : "OnDisable");
+					EngineHost.Call(m, value ? "OnEnable" : "OnDisable");
 			}
 		}
 	}

@@ -53,7 +53,7 @@ namespace UnityEngine
 		// Runs the routine to its next yield; an exception is logged and ends it.
 		internal void Step()
 		{
-			frame = Engine.frame;
+			frame = EngineHost.frame;
 			try
 			{
 				done = !routine.MoveNext();

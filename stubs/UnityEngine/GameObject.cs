@@ -22,7 +22,7 @@ namespace UnityEngine
 			Attach(transform);
 			inScene = scene;
 			if (scene)
-				Engine.objects.Add(this);
+				EngineHost.objects.Add(this);
 		}
 
 		public Transform transform { get; }
@@ -63,7 +63,7 @@ namespace UnityEngine
 						if (c is MonoBehaviour m)
 						{
 							if (m.awoken && m.on)
-								Engine.Call(m, "OnDisable");
+								EngineHost.Call(m, "OnDisable");
 							m.StopAll();
 						}
 			}
@@ -79,7 +79,7 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			string[] path = name.TrimStart('/').Split('/', 2);
-			foreach (GameObject g in Engine.objects)
+			foreach (GameObject g in EngineHost.objects)
 				if (g.activeSelf && g.name == path[0] && (path.Length == 1 || g.transform.parentT is null))
 				{
 					if (path.Length == 1)
@@ -96,7 +96,7 @@ namespace UnityEngine
 			T c = (T)Activator.CreateInstance(typeof(T), true);
 			Attach(c);
 			if (inScene && activeSelf && c is MonoBehaviour m)
-				Engine.Wake(m);
+				EngineHost.Wake(m);
 			return c;
 		}
 
@@ -139,7 +139,7 @@ namespace UnityEngine
 
 		public void SendMessageUpwards(string methodName, SendMessageOptions options)
 		{
-			Engine.Send(this, methodName, null, false, options, true);
+			EngineHost.Send(this, methodName, null, false, options, true);
 		}
 
 		// Awake (once) and OnEnable for the scripts of an object that has become active.
@@ -147,7 +147,7 @@ namespace UnityEngine
 		{
 			foreach (Component c in components.ToArray())
 				if (c is MonoBehaviour m && !m.destroyed)
-					Engine.Wake(m);
+					EngineHost.Wake(m);
 		}
 
 		internal void WakeTree()
@@ -194,7 +194,7 @@ namespace UnityEngine
 			foreach (Component c in components.ToArray())
 				c.Kill();
 			transform.parentT?.children.Remove(transform);
-			Engine.objects.Remove(this);
+			EngineHost.objects.Remove(this);
 			transform.destroyed = true;
 			destroyed = true;
 		}

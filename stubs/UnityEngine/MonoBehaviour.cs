@@ -43,20 +43,20 @@ namespace UnityEngine
 			yield return new WaitForSeconds(time);
 			while (true)
 			{
-				Engine.Call(this, methodName);
+				EngineHost.Call(this, methodName);
 				yield return new WaitForSeconds(repeatRate);
 			}
 		}
 
 		Coroutine Run(string methodName, object value, bool hasValue)
 		{
-			MethodInfo m = Engine.Pick(Engine.Methods(GetType(), methodName), value, hasValue);
+			MethodInfo m = EngineHost.Pick(EngineHost.Methods(GetType(), methodName), value, hasValue);
 			if (m is null)
 			{
 				Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
 				return null;
 			}
-			return Run(Engine.Invoke(this, m, value) as IEnumerator, methodName);
+			return Run(EngineHost.Invoke(this, m, value) as IEnumerator, methodName);
 		}
 
 		Coroutine Run(IEnumerator routine, string methodName)

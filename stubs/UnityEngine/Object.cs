@@ -43,7 +43,7 @@ namespace UnityEngine
 		public static void Destroy(Object obj, float t = 0f)
 		{
 			if (Alive(obj))
-				Engine.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
+				EngineHost.destroys.Add(new KeyValuePair<Object, float>(obj, Time.time + t));
 		}
 
 		public static void DestroyObject(Object obj)
@@ -67,7 +67,7 @@ namespace UnityEngine
 		public static Object[] FindSceneObjectsOfType(Type type)
 		{
 			List<Object> found = new List<Object>();
-			foreach (GameObject g in Engine.objects)
+			foreach (GameObject g in EngineHost.objects)
 			{
 				if (type.IsInstanceOfType(g))
 					found.Add(g);
@@ -135,7 +135,7 @@ namespace UnityEngine
 		{
 			for (; t != stop && t != null; t = t.BaseType)
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!f.IsInitOnly && (f.Attributes & FieldAttributes.NotSerialized) == 0 && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Serialized(f.FieldType))
+					if (!f.IsInitOnly && !f.IsDefined(typeof(NonSerializedAttribute), false) && (f.IsPublic || f.IsDefined(typeof(SerializeField), false)) && Serialized(f.FieldType))
 						f.SetValue(dst, CopyValue(f.GetValue(src), map, depth));
 		}
 
@@ -146,7 +146,7 @@ namespace UnityEngine
 			if (t.IsGenericType)
 				return t.GetGenericTypeDefinition() == typeof(List<>) && Serialized(t.GetGenericArguments()[0]);
 			return t.IsValueType || t == typeof(string) || typeof(Object).IsAssignableFrom(t)
-				|| (t.Attributes & TypeAttributes.Serializable) != 0 && t.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(t);
+				|| t.IsDefined(typeof(SerializableAttribute), false) && t.Assembly != typeof(object).Assembly && !typeof(Delegate).IsAssignableFrom(t);
 		}
 
 		static object CopyValue(object v, Dictionary<Object, Object> map, int depth)

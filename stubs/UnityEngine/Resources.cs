@@ -20,7 +20,7 @@ namespace UnityEngine
 			string key = path + "|" + systemTypeInstance.FullName;
 			if (loaded.TryGetValue(key, out Object asset))
 				return asset;
-			string file = Engine.ResourcesFolder is null ? null : Path.Combine(Engine.ResourcesFolder, path);
+			string file = EngineHost.ResourcesFolder is null ? null : Path.Combine(EngineHost.ResourcesFolder, path);
 			string dir = file is null ? null : Path.GetDirectoryName(file);
 			if (dir is null || !Directory.Exists(dir) || Directory.GetFiles(dir, Path.GetFileName(file) + ".*").Length == 0 && !File.Exists(file))
 				return null;

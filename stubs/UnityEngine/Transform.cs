@@ -21,6 +21,8 @@ namespace UnityEngine
 			get { return parentT; }
 			set
 			{
+				if (ReferenceEquals(value, parentT))
+					return;
 				Vector3 p = position, s = lossyScale;
 				Quaternion r = rotation;
 				parentT?.children.Remove(this);

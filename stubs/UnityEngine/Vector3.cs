@@ -114,10 +114,5 @@ namespace UnityEngine
 		{
 			return !(a == b);
 		}
-
-		public override string ToString()
-		{
-			return "(" + x.ToString("F1") + ", " + y.ToString("F1") + ", " + z.ToString("F1") + ")";
-		}
 	}
 }

@@ -6,7 +6,7 @@ using System.Reflection;
 
 namespace UnityEngine
 {
-	public static class Engine
+	public static class EngineHost
 	{
 		// Seconds of a frame; 0 follows Application.targetFrameRate (60 when it is unset).
 		public static float Step;
