@@ -308,6 +308,7 @@ public class UIRoot : MonoBehaviour
 	}
 }
 
+// Sends no UI events of its own: the engine stand-in's rays hit nothing, and the project sends its clicks by message.
 public class UICamera : MonoBehaviour
 {
 }
