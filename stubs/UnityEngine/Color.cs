@@ -70,6 +70,11 @@ namespace UnityEngine
 			return new Color(x.r - y.r, x.g - y.g, x.b - y.b, x.a - y.a);
 		}
 
+		public static Color operator *(Color x, Color y)
+		{
+			return new Color(x.r * y.r, x.g * y.g, x.b * y.b, x.a * y.a);
+		}
+
 		public static Color operator /(Color c, float d)
 		{
 			return new Color(c.r / d, c.g / d, c.b / d, c.a / d);
