@@ -29,13 +29,13 @@ namespace UnityEngine
 		static Action<int, string> build;
 		static float fixedTime;
 
-		// Names the scenes by index and loads the first; buildScene makes a scene's objects when it loads.
-		public static void SetScenes(string[] names, Action<int, string> buildScene)
+		// Names the scenes by index and loads the first (or the one named, as the editor plays any scene); buildScene makes a scene's objects when it loads.
+		public static void SetScenes(string[] names, Action<int, string> buildScene, string first = null)
 		{
 			scenes = names;
 			build = buildScene;
-			if (names.Length > 0)
-				Load(names[0], false);
+			if (first != null || names.Length > 0)
+				Load(first ?? names[0], false);
 		}
 
 		public static void Frame()
