@@ -1,0 +1,89 @@
+using UnityEngine;
+
+/// <summary>
+/// 援军
+/// Another player's general who helps in a stage: the player (simplePlayer) and the general
+/// (basicGeneral). At the start of the battle its aid skill, chosen by the general's type, works on
+/// the main general; later the general itself can come onto the stage.
+/// </summary>
+public class Reinforcements
+{
+    public SimpleFriendInfo simplePlayer;
+    public BasicGeneralInfo basicGeneral;
+
+    /// <summary>
+    /// True when the helping player is in the friend list.
+    /// </summary>
+    public bool isFriend()
+    {
+        if (simplePlayer == null)
+            return false;
+
+        foreach (SimpleFriendInfo friend in FriendManager.Instance.getFriendList())
+        {
+            if (friend.Name == simplePlayer.Name)
+                return true;
+        }
+        return false;
+    }
+
+    /// <summary>
+    /// The general enters from behind the main general and walks up to it; it fights on the main
+    /// general's side and stays off the mini map.
+    /// </summary>
+    public void generalToStage()
+    {
+        General mainPlayer = GOBManager.Instance.getMainPlayer();
+        if (basicGeneral == null || mainPlayer == null)
+            return;
+
+        BattleGeneral battleGeneral = BattleGeneral.CreateBattleGeneral(basicGeneral);
+        General general = General.CreateCeneral((int)mainPlayer.getCamp());
+        if (battleGeneral == null || general == null)
+            return;
+        if (!general.setGeneral(battleGeneral.generalID, battleGeneral.level, battleGeneral.star))
+            return;
+
+        general.setGUID(battleGeneral.guid);
+        general.reinforcements = true;
+        general.updateGeneral(battleGeneral);
+
+        Vector3 pos = mainPlayer.getPosition();
+        float back = mainPlayer.getDirection() == GOBDefine.OBJ_DIR_RIGHT ? -1f : 1f;
+        general.setDirection(mainPlayer.getDirection());
+        general.setPosition(pos.x + back * MapStage.CHAR_BIRTH_OFFSET_X / 2, pos.z);
+        GOBManager.Instance.addGeneral(general);
+
+        pos.x += back * MapStage.MAP_GRID_SX;
+        general.Moveto(pos);
+    }
+
+    /// <summary>
+    /// Works the aid skill of the general's type on the main general and shows it in the aid tip.
+    /// False when there is no such skill.
+    /// </summary>
+    public bool AidSkill()
+    {
+        if (basicGeneral == null)
+            return false;
+
+        GeneralInfo generalInfo = GameConfig.Instance.GetGeneralInfo(basicGeneral.simpleGeneral.id);
+        General mainPlayer = GOBManager.Instance.getMainPlayer();
+        if (generalInfo == null || mainPlayer == null)
+            return false;
+
+        AidSkillInfo aidInfo = GameConfig.Instance.GetAidSkillInfoByGeneralType(generalInfo.nType);
+        if (aidInfo == null || aidInfo.effectInfo == null)
+            return false;
+
+        SkillEffect effect = new SkillEffect();
+        effect.setEffect(mainPlayer, mainPlayer, aidInfo.effectInfo);
+        EffectManager.Instance.ExecEffect(effect);
+
+        if (InterfaceManager.Instance.aidTip != null)
+        {
+            InterfaceManager.Instance.aidTip.setContent(generalInfo, string.Format("[FF0000]{0}:[-] {1}", aidInfo.Name, aidInfo.Des));
+        }
+        return true;
+    }
+}
