@@ -5,14 +5,11 @@ using System.Collections.Generic;
 /// 武将对象类
 /// The general on the battlefield: its attributes, attacks and skills come from the general tables
 /// (setGeneral) and then from its BattleGeneral (updateGeneral). It leads its soldiers, counts the
-/// skill cooldowns and fills an energy gauge at its energy recover rate.
+/// skill cooldowns and fills its energy: Type_energy is 1 when full, and the energy recover
+/// attribute is the hundredths of a full gauge gained each second.
 /// </summary>
 public class General : MovableObject
 {
-    /// <summary>
-    /// A full energy gauge.
-    /// </summary>
-    const int ENERGY_MAX = 100;
 
     int m_iGeneralID;
     GeneralInfo m_pGeneralInfo;
@@ -95,6 +92,7 @@ public class General : MovableObject
         }
         setAttr(GOBAttrType.Type_hp, getAttr(GOBAttrType.Type_hp_max), GOBAttrOp.AttrOp_Base);
         setAttr(GOBAttrType.Type_mp, getAttr(GOBAttrType.Type_mp_max), GOBAttrOp.AttrOp_Base);
+        setAttr(GOBAttrType.Type_leadNum_max, getAttr(GOBAttrType.Type_leadNum), GOBAttrOp.AttrOp_Base);
         m_iSoldierNum = getAttr(GOBAttrType.Type_leadNum);
 
         m_spells.Clear();
@@ -123,7 +121,8 @@ public class General : MovableObject
         setAttr(GOBAttrType.Type_hp, battleGeneral.hp, GOBAttrOp.AttrOp_Base);
         setAttr(GOBAttrType.Type_mp_max, battleGeneral.maxMp, GOBAttrOp.AttrOp_Base);
         setAttr(GOBAttrType.Type_mp, battleGeneral.mp, GOBAttrOp.AttrOp_Base);
-        setAttr(GOBAttrType.Type_leadNum, battleGeneral.maxSoldierNum, GOBAttrOp.AttrOp_Base);
+        setAttr(GOBAttrType.Type_leadNum, battleGeneral.soldierNum, GOBAttrOp.AttrOp_Base);
+        setAttr(GOBAttrType.Type_leadNum_max, battleGeneral.maxSoldierNum, GOBAttrOp.AttrOp_Base);
         setSpeed(battleGeneral.speed);
         m_iSoldierNum = battleGeneral.soldierNum;
         setSkills(battleGeneral.getSkills());
@@ -374,11 +373,11 @@ public class General : MovableObject
     }
 
     /// <summary>
-    /// How full the energy gauge is, 0 to 1.
+    /// How full the energy is, 0 to 1.
     /// </summary>
     public float getEnergyRecoverRate()
     {
-        return m_fEnergy / ENERGY_MAX;
+        return getAttr(GOBAttrType.Type_energy) >= 1 ? 1f : m_fEnergy;
     }
 
     /// <summary>
@@ -410,11 +409,14 @@ public class General : MovableObject
             cd.update();
         }
 
-        // The gauge fills by the energy recover attribute every second.
-        if (m_fEnergy < ENERGY_MAX)
+        if (getAttr(GOBAttrType.Type_energy) < 1)
         {
-            m_fEnergy = Mathf.Min(ENERGY_MAX, m_fEnergy + getAttr(GOBAttrType.Type_energy_recover) * Time.deltaTime);
-            setAttr(GOBAttrType.Type_energy, (int)m_fEnergy, GOBAttrOp.Attrop_Current);
+            m_fEnergy += getAttr(GOBAttrType.Type_energy_recover) / 100f * Time.deltaTime;
+            if (m_fEnergy >= 1)
+            {
+                m_fEnergy = 0;
+                setAttr(GOBAttrType.Type_energy, 1, GOBAttrOp.Attrop_Current);
+            }
         }
     }
 } // END OF CLASS.

@@ -2,14 +2,15 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// On-screen debug log (GameMain adds it when showDebugGui is set): shows the last lines that
-/// Util.Log wrote, newest at the bottom.
+/// On-screen debug log (GameMain adds it when showDebugGui is set): a label that shows the last
+/// lines Util.Log wrote, newest at the bottom.
 /// </summary>
 public class GuiTextDebug : MonoBehaviour
 {
     const int MAX_LINES = 20;
 
     List<string> m_lines = new List<string>();
+    UILabel m_label;
 
     public void Log(string text)
     {
@@ -18,10 +19,11 @@ public class GuiTextDebug : MonoBehaviour
         {
             m_lines.RemoveAt(0);
         }
-    }
 
-    public void OnGUI()
-    {
-        GUI.Label(new Rect(0, 0, Screen.width, Screen.height), string.Join("\n", m_lines.ToArray()));
+        if (m_label == null)
+        {
+            m_label = NGUITools.AddWidget<UILabel>(gameObject);
+        }
+        m_label.text = string.Join("\n", m_lines.ToArray());
     }
 }

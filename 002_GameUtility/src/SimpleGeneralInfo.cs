@@ -1,10 +1,10 @@
 /// <summary>
-/// A general in short: id, level, star and unit id.
+/// A general in short: id, level, star and unit id (uid).
 /// </summary>
 public class SimpleGeneralInfo
 {
     public int id;
     public int lv;
     public int star;
-    public int uid;
+    public uint uid;
 }
