@@ -654,7 +654,7 @@ public class MovableObject : GameObj
     }
 	
 	// ¹¥»÷¸ø²ÎÊý
-    public void updateTriggerEffectInfo(MovableObject owner, MovableObject target,  int damage)
+    public void updateTriggerEffectInfo(MovableObject owner, MovableObject target,  int damage = 0)
     {
         if (triggerEffectInfo == null)
             return;

@@ -4,12 +4,14 @@ using UnityEngine;
 /// 援军
 /// Another player's general who helps in a stage: the player (simplePlayer) and the general
 /// (basicGeneral). At the start of the battle its aid skill, chosen by the general's type, works on
-/// the main general; later the general itself can come onto the stage.
+/// the main general; later the general itself can come onto the stage and use its skill there.
 /// </summary>
 public class Reinforcements
 {
     public SimpleFriendInfo simplePlayer;
     public BasicGeneralInfo basicGeneral;
+
+    General m_general;
 
     /// <summary>
     /// True when the helping player is in the friend list.
@@ -44,6 +46,7 @@ public class Reinforcements
         if (!general.setGeneral(battleGeneral.generalID, battleGeneral.level, battleGeneral.star))
             return;
 
+        m_general = general;
         general.setGUID(battleGeneral.guid);
         general.reinforcements = true;
         general.updateGeneral(battleGeneral);
@@ -59,11 +62,22 @@ public class Reinforcements
     }
 
     /// <summary>
-    /// Works the aid skill of the general's type on the main general and shows it in the aid tip.
-    /// False when there is no such skill.
+    /// The general on the stage uses its first active skill; before it has come, the aid skill of
+    /// its type works on the main general and the aid tip shows it. False when nothing was used.
     /// </summary>
     public bool AidSkill()
     {
+        if (m_general != null && !m_general.isDeath())
+        {
+            for (int i = 1; i <= 3; i++)
+            {
+                skill_info skill = m_general.getSkill(MovableObject.skill_index_s + i);
+                if (skill != null && skill.skillInfo != null && !skill.skillInfo.isPassivitySkill())
+                    return m_general._useSkill(i);
+            }
+            return false;
+        }
+
         if (basicGeneral == null)
             return false;
 
