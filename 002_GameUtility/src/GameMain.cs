@@ -255,11 +255,7 @@ public class GameMain: MonoBehaviour
 	
 	void FixedUpdate()
 	{
-		// Networking is pumped here only while waiting for player creation.
-		if (SceneManager.Instance.sceneState == EnSceneState.WaitCreatePlayer)
-		{
-			NetworkManager.Instance.Update();
-		}
+		NetworkManager.Instance.Update();
 		
 		if (Player.Instance.fAPRecover > 0.0f)
 		{

@@ -1,5 +1,3 @@
-using UnityEngine;
-
 /// <summary>
 /// RC4加密解密
 /// </summary>

@@ -1,0 +1,350 @@
+// Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
+// keeps accounts and roles in memory for the run. Login, account, role and first-general requests
+// get their real answers; any other request gets its paired notification, error code 0, with the
+// fields of the same name copied back.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using torvaro;
+
+public class GameServer
+{
+	class Role
+	{
+		public string password;
+		public string name = string.Empty;
+		public List<GeneralSavedData> generals = new List<GeneralSavedData>();
+	}
+
+	class Client
+	{
+		public TcpClient tcp;
+		public string account;
+		public RC4 sendKey;
+		public RC4 recvKey;
+	}
+
+	TcpListener listener;
+	readonly Dictionary<string, Role> roles = new Dictionary<string, Role>();
+	readonly List<Client> clients = new List<Client>();
+	readonly TorvaroNetProtocolsSerializer serializer = new TorvaroNetProtocolsSerializer();
+	int lastUuid;
+
+	public int Port
+	{
+		get { return ((IPEndPoint)listener.LocalEndpoint).Port; }
+	}
+
+	public static void Main(string[] args)
+	{
+		GameServer server = Start(int.Parse(args[0]));
+		Console.WriteLine("Listening on 127.0.0.1:" + server.Port);
+		Thread.Sleep(Timeout.Infinite);
+	}
+
+	// Port 0 takes a free one.
+	public static GameServer Start(int port)
+	{
+		GameServer server = new GameServer();
+		server.listener = new TcpListener(IPAddress.Loopback, port);
+		server.listener.Start();
+		new Thread(server.Accept) { IsBackground = true }.Start();
+		return server;
+	}
+
+	public void Stop()
+	{
+		listener.Stop();
+		lock (clients)
+		{
+			foreach (Client c in clients)
+			{
+				c.tcp.Close();
+			}
+		}
+	}
+
+	public void AddAccount(string account, string password, string roleName)
+	{
+		lock (roles)
+		{
+			roles[account] = new Role { password = password, name = roleName };
+		}
+	}
+
+	// Sends a message to the client logged in as the account; false when there is none.
+	public bool Push(string account, object message)
+	{
+		lock (clients)
+		{
+			foreach (Client c in clients)
+			{
+				if (c.account == account)
+				{
+					Send(c, message);
+					return true;
+				}
+			}
+		}
+		return false;
+	}
+
+	void Accept()
+	{
+		try
+		{
+			while (true)
+			{
+				Client c = new Client { tcp = listener.AcceptTcpClient() };
+				lock (clients)
+				{
+					clients.Add(c);
+				}
+				new Thread(() => Serve(c)) { IsBackground = true }.Start();
+			}
+		}
+		catch (SocketException)
+		{
+		}
+	}
+
+	void Serve(Client c)
+	{
+		byte[] data = new byte[Packet.HEAD_SIZE + 65536];
+		int len = 0;
+		Packet packet = null;
+		List<Packet> done = new List<Packet>();
+		try
+		{
+			NetworkStream stream = c.tcp.GetStream();
+			int n;
+			while ((n = stream.Read(data, len, data.Length - len)) > 0)
+			{
+				len += n;
+				packet = Packet.Read(packet, data, ref len, done);
+				foreach (Packet p in done)
+				{
+					if (c.recvKey != null)
+					{
+						c.recvKey.EnDecrypt(p.content, p.content.Length);
+					}
+					Handle(c, (AsClMessageId)p.id, p.content);
+				}
+				done.Clear();
+			}
+		}
+		catch (Exception e)
+		{
+			Console.WriteLine("client closed: " + e.Message);
+		}
+		lock (clients)
+		{
+			clients.Remove(c);
+		}
+		c.tcp.Close();
+	}
+
+	static Type MessageType(AsClMessageId id)
+	{
+		return typeof(AsClMessageId).Assembly.GetType("torvaro." + id.ToString().Substring(4));
+	}
+
+	void Handle(Client c, AsClMessageId id, byte[] body)
+	{
+		Type type = MessageType(id);
+		if (type == null)
+		{
+			Console.WriteLine("recv unknown message " + (int)id);
+			return;
+		}
+		object rpt = serializer.Deserialize(new MemoryStream(body), null, type);
+		Console.WriteLine("recv " + type.Name);
+
+		if (rpt is CaLoginRpt)
+		{
+			Login(c, (CaLoginRpt)rpt);
+		}
+		else if (rpt is CaCreateAccountRpt)
+		{
+			CaCreateAccountRpt r = (CaCreateAccountRpt)rpt;
+			string account = Encoding.UTF8.GetString(r.account);
+			CaCreateAccountNtf ntf = new CaCreateAccountNtf();
+			lock (roles)
+			{
+				if (roles.ContainsKey(account))
+				{
+					ntf.errcode = (int)AsClErrorCode.ERR_INVALID_ACCOUNT_OR_PASSWORD;
+				}
+				else
+				{
+					roles[account] = new Role { password = Encoding.UTF8.GetString(r.password) };
+				}
+			}
+			Send(c, ntf);
+		}
+		else if (rpt is CaCreateRoleRpt)
+		{
+			string name = Encoding.UTF8.GetString(((CaCreateRoleRpt)rpt).name);
+			CaCreateRoleNtf ntf = new CaCreateRoleNtf();
+			Role role = RoleOf(c);
+			lock (roles)
+			{
+				if (role == null || name == string.Empty)
+				{
+					ntf.errcode = (int)AsClErrorCode.ERR_INVALID_ROLE_NAME;
+				}
+				else
+				{
+					foreach (Role other in roles.Values)
+					{
+						if (other.name == name)
+						{
+							ntf.errcode = (int)AsClErrorCode.ERR_DUPLICATE_ROLE_NAME;
+						}
+					}
+				}
+				if (ntf.errcode == 0)
+				{
+					role.name = name;
+				}
+			}
+			Send(c, ntf);
+			if (ntf.errcode == 0)
+			{
+				Send(c, BasicInfo(role));
+			}
+		}
+		else if (rpt is CaCreateGeneralRpt)
+		{
+			Role role = RoleOf(c);
+			CaCreateGeneralNtf ntf = new CaCreateGeneralNtf();
+			if (role == null)
+			{
+				ntf.errcode = (int)AsClErrorCode.ERR_ROLE_NOT_EXIST;
+				Send(c, ntf);
+				return;
+			}
+			GeneralSavedData general = new GeneralSavedData();
+			general.uuid = Interlocked.Increment(ref lastUuid);
+			general.id = ((CaCreateGeneralRpt)rpt).general_id;
+			general.level = 1;
+			general.star = 1;
+			general.is_equipped = true;
+			lock (roles)
+			{
+				role.generals.Add(general);
+			}
+			ntf.general_uuid = general.uuid;
+			Send(c, ntf);
+			Send(c, new CaUpdateGeneralNtf { pet = general });
+		}
+		else
+		{
+			Answer(c, type, rpt);
+		}
+	}
+
+	void Login(Client c, CaLoginRpt r)
+	{
+		string account = Encoding.UTF8.GetString(r.account);
+		Role role;
+		CaLoginNtf ntf = new CaLoginNtf();
+		lock (roles)
+		{
+			if (!roles.TryGetValue(account, out role))
+			{
+				ntf.errcode = (int)AsClErrorCode.ERR_ACCOUNT_NOT_EXIST;
+			}
+			else if (role.password != Encoding.UTF8.GetString(r.password))
+			{
+				ntf.errcode = (int)AsClErrorCode.ERR_INVALID_ACCOUNT_OR_PASSWORD;
+			}
+		}
+		if (ntf.errcode != 0)
+		{
+			Send(c, ntf);
+			return;
+		}
+		byte[] key = new byte[16];
+		new Random().NextBytes(key);
+		ntf.time = (int)DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+		ntf.secret_key = key;
+		ntf.account = r.account;
+		lock (c)
+		{
+			Send(c, ntf);
+			c.account = account;
+			c.sendKey = new RC4();
+			c.sendKey.initialize(key);
+			c.recvKey = new RC4();
+			c.recvKey.initialize(key);
+		}
+		Send(c, BasicInfo(role));
+		Send(c, new CaStartGameNtf());
+	}
+
+	Role RoleOf(Client c)
+	{
+		lock (roles)
+		{
+			Role role;
+			return c.account != null && roles.TryGetValue(c.account, out role) ? role : null;
+		}
+	}
+
+	CaBasicInfoNtf BasicInfo(Role role)
+	{
+		CaBasicInfoNtf ntf = new CaBasicInfoNtf();
+		lock (roles)
+		{
+			ntf.is_new_character = role.name == string.Empty;
+			ntf.role_name = Encoding.UTF8.GetBytes(role.name);
+			ntf.level = 1;
+			ntf.generals.AddRange(role.generals);
+		}
+		return ntf;
+	}
+
+	// The paired notification, with the request's fields of the same name.
+	void Answer(Client c, Type type, object rpt)
+	{
+		AsClMessageId ntfId;
+		if (!type.Name.EndsWith("Rpt") || !Enum.TryParse("PID_" + type.Name.Substring(0, type.Name.Length - 3) + "Ntf", out ntfId))
+		{
+			return;
+		}
+		Type ntfType = MessageType(ntfId);
+		object ntf = Activator.CreateInstance(ntfType);
+		foreach (PropertyInfo p in ntfType.GetProperties())
+		{
+			PropertyInfo q = type.GetProperty(p.Name);
+			if (p.Name != "id" && p.CanWrite && q != null && q.PropertyType == p.PropertyType)
+			{
+				p.SetValue(ntf, q.GetValue(rpt));
+			}
+		}
+		Send(c, ntf);
+	}
+
+	void Send(Client c, object message)
+	{
+		MemoryStream ms = new MemoryStream();
+		serializer.Serialize(ms, message);
+		byte[] body = ms.ToArray();
+		ushort id = (ushort)(AsClMessageId)message.GetType().GetProperty("id").GetValue(message);
+		lock (c)
+		{
+			if (c.sendKey != null)
+			{
+				c.sendKey.EnDecrypt(body, body.Length);
+			}
+			c.tcp.GetStream().Write(Packet.Frame(id, body));
+		}
+		Console.WriteLine("send " + message.GetType().Name);
+	}
+}
