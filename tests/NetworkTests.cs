@@ -1,0 +1,122 @@
+extern alias server;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class NetworkTests : IDisposable
+{
+	readonly server::GameServer gameServer = server::GameServer.Start(0);
+
+	public NetworkTests()
+	{
+		EngineHost.Reset();
+		string[] scenes = new string[(int)SceneDefine.Scene_Update + 1];
+		for (int i = 0; i < scenes.Length; i++)
+			scenes[i] = SceneName.getSceneName((SceneDefine)i);
+		EngineHost.SetScenes(scenes, (index, name) =>
+		{
+			GameObject camera = new GameObject("Main Camera");
+			camera.tag = "MainCamera";
+			camera.AddComponent<Camera>();
+			camera.AddComponent<GameMain>();
+		});
+	}
+
+	public void Dispose()
+	{
+		NetworkManager.Instance.Disconnect();
+		gameServer.Stop();
+		EngineHost.Reset();
+	}
+
+	// Runs frames until the condition holds, for up to ten seconds of wall time.
+	static void RunUntil(Func<bool> condition)
+	{
+		Stopwatch watch = Stopwatch.StartNew();
+		while (!condition())
+		{
+			Assert.True(watch.Elapsed.TotalSeconds < 10, "timed out");
+			EngineHost.Frame();
+			Thread.Sleep(1);
+		}
+	}
+
+	static void RunSeconds(float seconds)
+	{
+		float end = Time.realtimeSinceStartup + seconds;
+		while (Time.realtimeSinceStartup < end)
+			EngineHost.Frame();
+	}
+
+	static void Login(int port, string account, string password)
+	{
+		NetworkManager.Instance.setServerInfo("127.0.0.1", port);
+		NetworkManager.Instance.SetUserInfo(account, password, LoginTypes.AccountLogin);
+		NetworkManager.Instance.StartLogin();
+	}
+
+	[Fact]
+	public void LoginThroughTheStandInSetsTheRole()
+	{
+		gameServer.AddAccount("liubei", "peach", "Xuande");
+		EngineHost.Frame();
+		Login(gameServer.Port, "liubei", "peach");
+
+		RunUntil(() => Player.Instance.name == "Xuande");
+		Assert.True(NetworkManager.Instance.loginSucceed);
+		Assert.True(NetworkManager.Instance.isConnecded());
+	}
+
+	[Fact]
+	public void WrongPasswordReachesOnLoginNtfAndDropsTheConnectionAfterItsDelay()
+	{
+		gameServer.AddAccount("caocao", "wei", "Mengde");
+		EngineHost.Frame();
+		NetworkManager.Instance.loginSucceed = true;	// left from an earlier session
+		Login(gameServer.Port, "caocao", "shu");
+
+		RunUntil(() => !NetworkManager.Instance.loginSucceed);
+		Assert.True(NetworkManager.Instance.isConnecded());
+		RunSeconds(3.1f);
+		Assert.False(NetworkManager.Instance.isConnecded());
+		Assert.NotEqual("Mengde", Player.Instance.name);
+	}
+
+	[Fact]
+	public void FrameSplitAcrossTwoReceivesIsDispatchedWhole()
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		EngineHost.Frame();
+		NetworkManager.Instance.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		using (TcpClient peer = listener.AcceptTcpClient())
+		{
+			listener.Stop();
+			byte[] first = Frame(new torvaro.CaUpdateCrystalNtf { crystal = 7 });
+			byte[] second = Frame(new torvaro.CaUpdateCrystalNtf { crystal = 9 });
+			NetworkStream stream = peer.GetStream();
+			stream.Write(first);
+			stream.Write(second, 0, Packet.HEAD_SIZE + 1);
+			RunUntil(() => Player.Instance.crystal == 7);
+			Thread.Sleep(50);
+			EngineHost.Frame();
+			Assert.Equal(7, Player.Instance.crystal);
+
+			stream.Write(second, Packet.HEAD_SIZE + 1, second.Length - Packet.HEAD_SIZE - 1);
+			RunUntil(() => Player.Instance.crystal == 9);
+		}
+	}
+
+	static byte[] Frame(torvaro.CaUpdateCrystalNtf message)
+	{
+		MemoryStream body = new MemoryStream();
+		new TorvaroNetProtocolsSerializer().Serialize(body, message);
+		return Packet.Frame((ushort)message.id, body.ToArray());
+	}
+}
