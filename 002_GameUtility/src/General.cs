@@ -10,7 +10,6 @@ using System.Collections.Generic;
 /// </summary>
 public class General : MovableObject
 {
-
     int m_iGeneralID;
     GeneralInfo m_pGeneralInfo;
     BattleGeneral m_pBattleGeneral;
