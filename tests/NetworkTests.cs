@@ -1,6 +1,5 @@
 extern alias server;
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
@@ -15,36 +14,19 @@ public class NetworkTests : IDisposable
 
 	public NetworkTests()
 	{
-		EngineHost.Reset();
-		string[] scenes = new string[(int)SceneDefine.Scene_Update + 1];
-		for (int i = 0; i < scenes.Length; i++)
-			scenes[i] = SceneName.getSceneName((SceneDefine)i);
-		EngineHost.SetScenes(scenes, (index, name) =>
-		{
-			GameObject camera = new GameObject("Main Camera");
-			camera.tag = "MainCamera";
-			camera.AddComponent<Camera>();
-			camera.AddComponent<GameMain>();
-		});
+		GameHost.Start("login");
+		EngineHost.Frame();
 	}
 
 	public void Dispose()
 	{
 		NetworkManager.Instance.Disconnect();
 		gameServer.Stop();
-		EngineHost.Reset();
 	}
 
-	// Runs frames until the condition holds, for up to ten seconds of wall time.
 	static void RunUntil(Func<bool> condition)
 	{
-		Stopwatch watch = Stopwatch.StartNew();
-		while (!condition())
-		{
-			Assert.True(watch.Elapsed.TotalSeconds < 10, "timed out");
-			EngineHost.Frame();
-			Thread.Sleep(1);
-		}
+		Assert.True(GameHost.RunUntil(condition), "timed out");
 	}
 
 	static void RunSeconds(float seconds)
@@ -65,7 +47,6 @@ public class NetworkTests : IDisposable
 	public void LoginThroughTheStandInSetsTheRole()
 	{
 		gameServer.AddAccount("liubei", "peach", "Xuande");
-		EngineHost.Frame();
 		Login(gameServer.Port, "liubei", "peach");
 
 		RunUntil(() => Player.Instance.name == "Xuande");
@@ -77,7 +58,6 @@ public class NetworkTests : IDisposable
 	public void WrongPasswordReachesOnLoginNtfAndDropsTheConnectionAfterItsDelay()
 	{
 		gameServer.AddAccount("caocao", "wei", "Mengde");
-		EngineHost.Frame();
 		NetworkManager.Instance.loginSucceed = true;	// left from an earlier session
 		Login(gameServer.Port, "caocao", "shu");
 
@@ -93,7 +73,6 @@ public class NetworkTests : IDisposable
 	{
 		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 		listener.Start();
-		EngineHost.Frame();
 		NetworkManager.Instance.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
 		using (TcpClient peer = listener.AcceptTcpClient())
 		{
