@@ -23,6 +23,11 @@ namespace UnityEngine
 			{
 				if (ReferenceEquals(value, parentT))
 					return;
+				if (ReferenceEquals(value, this))
+				{
+					Debug.LogError("Cannot make " + gameObject.name + " its own parent");
+					return;
+				}
 				Vector3 p = position, s = lossyScale;
 				Quaternion r = rotation;
 				parentT?.children.Remove(this);
