@@ -68,6 +68,7 @@ public class LoginUI : BaseUI
 
     public void OnRegister()
     {
+        showRegisterUI(true);
     }
 
     public void showRegisterUI(bool bShow)

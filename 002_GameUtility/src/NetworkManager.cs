@@ -150,6 +150,7 @@ public class NetworkManager
 	string mServerIP = string.Empty;
 	int mServerPort;
 	int mTimeOffset;			// server time less local time, in seconds
+	readonly List<KeyValuePair<ushort, byte[]>> mWaiting = new List<KeyValuePair<ushort, byte[]>>();	// sent before the connection was up
 
 	public bool connectingSrv;
 	public bool loginSucceed;
@@ -180,6 +181,15 @@ public class NetworkManager
 			bool account = loginType == LoginTypes.AccountLogin;
 			NetMsg.SendLoginRpt(account ? accounts : userid, account ? password : logingTicket,
 				(int)GameVersion.Client_Version, ChannelICPName.getChannelName(PlatformInterface.APP_ChannelICP));
+		}
+		if (mOnline && mWaiting.Count > 0)
+		{
+			var waiting = mWaiting.ToArray();
+			mWaiting.Clear();
+			foreach (var message in waiting)
+			{
+				Send(message.Key, message.Value);
+			}
 		}
 
 		while (state == mSocketState)
@@ -232,7 +242,14 @@ public class NetworkManager
 		mServerIP = ip;
 	}
 
+	// Connects and, once the connection is up, logs in with the stored account (PanelLogin sets it first).
 	public void Connect(string ip, int port)
+	{
+		Open(ip, port);
+		mLogin = true;
+	}
+
+	void Open(string ip, int port)
 	{
 		Disconnect();
 		connectingSrv = true;
@@ -253,7 +270,6 @@ public class NetworkManager
 	public void StartLogin()
 	{
 		Connect(mServerIP, mServerPort);
-		mLogin = true;
 	}
 
 	public void Disconnect()
@@ -265,6 +281,7 @@ public class NetworkManager
 		mLogin = false;
 		connectingSrv = false;
 		mDisconnectTime = 0.0f;
+		mWaiting.Clear();
 		mSendKey = null;
 		mRecvKey = null;
 	}
@@ -331,6 +348,17 @@ public class NetworkManager
 	{
 		if (!isConnecded())
 		{
+			// Before any login (the register screen) a message opens the connection to the stored
+			// server and goes out once it is up.
+			if (!mOnline && !loginSucceed && mServerIP != string.Empty)
+			{
+				if (!connectingSrv)
+				{
+					Open(mServerIP, mServerPort);
+				}
+				mWaiting.Add(new KeyValuePair<ushort, byte[]>(id, body));
+				return;
+			}
 			GameUtility.Util.Log("Not connected; message " + id + " dropped");
 			return;
 		}

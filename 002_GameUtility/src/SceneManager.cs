@@ -593,8 +593,8 @@ public class SceneManager
 			// 如果加载场景(Loading...)
 			if(m_eSceneEffect == SceneEffect.SceneEffect_FadeInOut_Black
 						|| m_eSceneEffect == SceneEffect.SceneEffect_FadeInOut_Black_Loading) {
-				if(InterfaceManager.Instance.screenTexUI != null 
-					&& InterfaceManager.Instance.screenTexUI.fadeInCompleted) {
+				if(InterfaceManager.Instance.screenTexUI == null 
+					|| InterfaceManager.Instance.screenTexUI.fadeInCompleted) {
 					m_eSceneState = SceneState.SceneState_Start;
 				}
 			}

@@ -77,6 +77,14 @@ public class GameServer
 		}
 	}
 
+	public bool HasAccount(string account)
+	{
+		lock (roles)
+		{
+			return roles.ContainsKey(account);
+		}
+	}
+
 	// Sends a message to the client logged in as the account; false when there is none.
 	public bool Push(string account, object message)
 	{

@@ -1,0 +1,52 @@
+using System.Data;
+using UnityEngine;
+using Xunit;
+
+[Collection("Engine")]
+public class StartTests
+{
+	[Fact]
+	public void TheStartInTheLoginSceneLoadsTheTablesAndWakesTheManagers()
+	{
+		using (new GameSession())
+		{
+		Assert.Equal((int)SceneDefine.Scene_Login, SceneManager.Instance.sceneID);
+		Assert.NotNull(GameUtility.Util.gameMain);
+		Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
+		Assert.Equal(1001, GameConfig.Instance.GetRegionalMapInfo(1001001).WorldMapID);
+		foreach (string table in new[] { "config/loadingtips.csv", "config/name.csv" })
+		{
+			DataTable rows = null;
+			Assert.True(GameConfig.Instance.OpenCSVFile(ref rows, table));
+			Assert.NotEmpty(rows.Rows);
+		}
+		Assert.NotNull(ChatManager.Instance.getChatInfoList());
+		}
+	}
+
+	[Fact]
+	public void NewAccountGetsItsRoleAndFirstGeneralAndEntersTheCity()
+	{
+		using (var session = new GameSession())
+		{
+			// RegisterUI, then its OnCreateAccount
+			NetMsg.SendCreateAccountRpt("zilong", "spear");
+			GameSession.Run(() => session.Server.HasAccount("zilong"));
+			NetworkManager.Instance.SetUserInfo("zilong", "spear", LoginTypes.AccountLogin);
+			NetworkManager.Instance.StartLogin();
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Lobby));
+
+			// CreateNameUI, then CreateGeneralUI after the tutorial
+			NetMsg.SendCreateRoleRpt("Zilong", "");
+			GameSession.Run(() => Player.Instance.name == "Zilong");
+			NetMsg.SendCreateGeneralRpt(1085);
+			GameSession.Run(() => Player.Instance.getGeneralArray().Count == 1);
+			Assert.Equal(1085, Player.Instance.getGeneralArray()[0].generalInfo.ID);
+
+			// the next login goes to the main city
+			NetworkManager.Instance.StartLogin();
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Info));
+			Assert.Equal("Zilong", Player.Instance.name);
+		}
+	}
+}
