@@ -39,6 +39,15 @@ public sealed class GameSession : IDisposable
 		GameMain.isCheckGuide = GameMain.isAutoLogin = false;
 	}
 
+	// An account with a role and the general 1085, logged in; the login ends in the main city.
+	public void EnterCity(string account = "liubei")
+	{
+		Server.AddAccount(account, "peach", account, 1085);
+		NetworkManager.Instance.SetUserInfo(account, "peach", LoginTypes.AccountLogin);
+		NetworkManager.Instance.StartLogin();
+		Run(() => InScene(SceneDefine.Scene_Info));
+	}
+
 	public static void Run(Func<bool> done, float seconds = 10f)
 	{
 		Assert.True(GameHost.RunUntil(done, seconds), "timed out");

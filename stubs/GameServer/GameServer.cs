@@ -69,12 +69,29 @@ public class GameServer
 		}
 	}
 
-	public void AddAccount(string account, string password, string roleName)
+	// An account with its role and generals (equipped, level 1, one star).
+	public void AddAccount(string account, string password, string roleName, params int[] generalIds)
 	{
+		Role role = new Role { password = password, name = roleName };
+		foreach (int id in generalIds)
+		{
+			role.generals.Add(NewGeneral(id));
+		}
 		lock (roles)
 		{
-			roles[account] = new Role { password = password, name = roleName };
+			roles[account] = role;
 		}
+	}
+
+	GeneralSavedData NewGeneral(int id)
+	{
+		GeneralSavedData general = new GeneralSavedData();
+		general.uuid = Interlocked.Increment(ref lastUuid);
+		general.id = id;
+		general.level = 1;
+		general.star = 1;
+		general.is_equipped = true;
+		return general;
 	}
 
 	public bool HasAccount(string account)
@@ -237,12 +254,7 @@ public class GameServer
 				Send(c, ntf);
 				return;
 			}
-			GeneralSavedData general = new GeneralSavedData();
-			general.uuid = Interlocked.Increment(ref lastUuid);
-			general.id = ((CaCreateGeneralRpt)rpt).general_id;
-			general.level = 1;
-			general.star = 1;
-			general.is_equipped = true;
+			GeneralSavedData general = NewGeneral(((CaCreateGeneralRpt)rpt).general_id);
 			lock (roles)
 			{
 				role.generals.Add(general);
