@@ -182,15 +182,6 @@ public class UIFilledSprite : UISprite
 }
 
 // A filled bar whose fraction the project calls its duration.
-public class UIProgressSprite : UIFilledSprite
-{
-	public float duration
-	{
-		get { return fillAmount; }
-		set { fillAmount = value; }
-	}
-}
-
 public class UILabel : UIWidget
 {
 	public UIFont font;
