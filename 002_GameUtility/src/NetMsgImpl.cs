@@ -144,6 +144,10 @@ public class NetMsgImpl {
         {
             InterfaceManager.Instance.selectMapUI.OnRecvChallengeRegionalNtf(data);
         }
+        else if (InterfaceManager.Instance.mapLevelDetailUI != null)
+            InterfaceManager.Instance.mapLevelDetailUI.OnRecvChallengeRegionalNtf(data);
+        else if (InterfaceManager.Instance.bossLevelDetailUI != null)
+            InterfaceManager.Instance.bossLevelDetailUI.OnRecvChallengeRegionalNtf(data);
 
         Util.Log("OnChallengeRegionalNtf");
     }
@@ -307,6 +311,8 @@ public class NetMsgImpl {
             BattleManager.Instance.OnRecvEnterRegionalNtf(data.errcode, data.reward_type, data.reward_id, data.reward_count, data.reward_level);
         else if (InterfaceManager.Instance.selectMapDetailUI != null)
             InterfaceManager.Instance.selectMapDetailUI.CaEnterRegionalNtf(data.errcode, data.reward_type, data.reward_id, data.reward_count,data.reward_level);
+        else if (InterfaceManager.Instance.mapLevelDetailUI != null)
+            InterfaceManager.Instance.mapLevelDetailUI.CaEnterRegionalNtf(data.errcode, data.reward_type, data.reward_id, data.reward_count, data.reward_level);
         else
             BattleManager.Instance.OnRecvEnterRegionalNtf(data.errcode, data.reward_type, data.reward_id, data.reward_count, data.reward_level);
 
