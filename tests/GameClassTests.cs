@@ -43,7 +43,7 @@ public class GameClassTests
 			Corps = 97101, CorpsLv = 1, FateWeapon = 97001,
 			Attacks = new int[] { 0, 0, 0 },
 			Skills = new int[] { 97311, 97321, 97331 },
-			SkillsCoolTime = new int[] { 10, 15, 20 },
+			SkillsCoolTime = new int[] { 10000, 15000, 20000 },
 		});
 	}
 

@@ -145,12 +145,13 @@ public class General : MovableObject
         }
     }
 
+    // The table gives milliseconds, as for the lock, cast and attack times.
     float getSkillCoolTime(int skillID)
     {
         for (int i = 0; i < m_pGeneralInfo.Skills.Length; i++)
         {
             if (GameConfig.Instance.isSameSkill(m_pGeneralInfo.Skills[i], skillID))
-                return m_pGeneralInfo.SkillsCoolTime[i];
+                return m_pGeneralInfo.SkillsCoolTime[i] / 1000f;
         }
         return 0;
     }
