@@ -13,14 +13,16 @@ using GameUtility;
 public static class GameHost
 {
 	public static readonly string StreamingAssets = FindStreamingAssets();
+	// Where the game writes (its log): a setting, so that each test run has its own.
+	public static string PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-persistent");
 
 	static bool firstScene;
 
-	public static void Start(string scene = null, string persistentDataPath = null)
+	public static void Start(string scene = null)
 	{
 		EngineHost.Reset();
 		EngineHost.StreamingAssetsPath = StreamingAssets.TrimEnd('/');
-		EngineHost.PersistentDataPath = persistentDataPath ?? Path.Combine(Path.GetTempPath(), "game-persistent");
+		EngineHost.PersistentDataPath = PersistentDataPath;
 		Directory.CreateDirectory(EngineHost.PersistentDataPath);
 		var names = new List<string>();
 		foreach (SceneDefine s in Enum.GetValues(typeof(SceneDefine)))

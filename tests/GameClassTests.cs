@@ -5,6 +5,7 @@ using torvaro;
 using UnityEngine;
 using Xunit;
 
+[Collection("Engine")]
 public class GameClassTests
 {
 	// Table rows are put straight into GameConfig's dictionaries; the ids are this file's own.

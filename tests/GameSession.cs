@@ -1,6 +1,5 @@
 extern alias server;
 using System;
-using System.IO;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
@@ -13,14 +12,11 @@ public sealed class GameSession : IDisposable
 {
 	public readonly server::GameServer Server = server::GameServer.Start(0);
 
-	// The game's files (its log, opened for this process alone) apart from other test runs on the machine.
-	static readonly string PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-persistent-" + Environment.ProcessId);
-
 	public GameSession(string scene = "login")
 	{
 		GameLog.Instance.Close();	// a log left open by a test before this one
 		Restart();
-		GameHost.Start(scene, PersistentDataPath);
+		GameHost.Start(scene);
 		EngineHost.Frame();
 		NetworkManager.Instance.setServerInfo("127.0.0.1", Server.Port);
 	}
