@@ -14,6 +14,7 @@ public sealed class GameSession : IDisposable
 
 	public GameSession(string scene = "login")
 	{
+		GameLog.Instance.Close();	// a game started outside a session still holds the log file
 		Restart();
 		GameHost.Start(scene);
 		EngineHost.Frame();
