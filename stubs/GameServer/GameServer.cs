@@ -32,6 +32,7 @@ public class GameServer
 	TcpListener listener;
 	readonly Dictionary<string, Role> roles = new Dictionary<string, Role>();
 	readonly List<Client> clients = new List<Client>();
+	readonly List<object> answered = new List<object>();
 	readonly TorvaroNetProtocolsSerializer serializer = new TorvaroNetProtocolsSerializer();
 	int lastUuid;
 
@@ -99,6 +100,16 @@ public class GameServer
 		lock (roles)
 		{
 			return roles.ContainsKey(account);
+		}
+	}
+
+	// The last request of the type that got the generic answer, or null. The answer is sent
+	// first, so a push made after this arrives after it.
+	public T Received<T>() where T : class
+	{
+		lock (answered)
+		{
+			return answered.FindLast(r => r is T) as T;
 		}
 	}
 
@@ -266,6 +277,10 @@ public class GameServer
 		else
 		{
 			Answer(c, type, rpt);
+			lock (answered)
+			{
+				answered.Add(rpt);
+			}
 		}
 	}
 
