@@ -30,6 +30,7 @@ public class ActivityManager
 
     Activity_MenghuoInfo m_menghuoInfo;
     Activity_DongzhuoInfo m_dongzhuoInfo;
+    bool m_dongzhuoReported;
     Activity_FirstRechargeInfo m_firstRechargeInfo;
     Activity_TotalRechargeInfo m_totalRechargeInfo;
     int m_swornBrotherCount;
@@ -47,6 +48,7 @@ public class ActivityManager
         taoyuanInfo = new Activity_TaoyuanInfo();
         m_menghuoInfo = new Activity_MenghuoInfo();
         m_dongzhuoInfo = new Activity_DongzhuoInfo();
+        m_dongzhuoReported = false;
         m_firstRechargeInfo = new Activity_FirstRechargeInfo();
         m_totalRechargeInfo = new Activity_TotalRechargeInfo();
         m_swornBrotherCount = 0;
@@ -230,7 +232,7 @@ public class ActivityManager
     {
         if (serverNow().Hour < Activity_DongzhuoInfo.startHour)
             return false;
-        return m_dongzhuoInfo.bossMaxHP <= 0 || m_dongzhuoInfo.bossHP > 0;
+        return !m_dongzhuoReported || m_dongzhuoInfo.bossHP > 0;
     }
 
     public bool CheckActivityOpen_Runaway()
@@ -510,6 +512,7 @@ public class ActivityManager
     {
         m_dongzhuoInfo.bossHP = bossHP;
         m_dongzhuoInfo.bossMaxHP = bossMaxHP;
+        m_dongzhuoReported = true;
     }
 
     /// <summary>
