@@ -23,14 +23,14 @@ public sealed class GameSession : IDisposable
 	public void Dispose()
 	{
 		NetworkManager.Instance.Disconnect();
-		GameLog.Instance.Close();
 		Server.Stop();
 		Restart();
 	}
 
-	// A new process for the game: its singletons and first-start flag begin again.
+	// A new process for the game: its log file is let go, its singletons and first-start flag begin again.
 	static void Restart()
 	{
+		GameLog.Instance.Close();
 		foreach (Type type in typeof(GameMain).Assembly.GetTypes())
 			foreach (FieldInfo field in type.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
 				if (field.FieldType == type && !field.IsInitOnly && !field.IsLiteral)
