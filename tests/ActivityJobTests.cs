@@ -1,0 +1,265 @@
+using System;
+using torvaro;
+using Xunit;
+
+// The activities, achievements and the daily sign-in: each request goes out as its screen or the
+// battle sends it, the stand-in answers it, and the state the server then pushes reaches the
+// managers.
+[Collection("Engine")]
+public class ActivityJobTests
+{
+	const string Account = "liubei";
+
+	static ActivityManager Activities
+	{
+		get { return ActivityManager.Instance; }
+	}
+
+	static T Sent<T>(GameSession s) where T : class
+	{
+		GameSession.Run(() => s.Server.Received<T>() != null);
+		return s.Server.Received<T>();
+	}
+
+	static int marks;
+
+	// Runs until the client has handled all that the stand-in sent before: a flag that no table uses.
+	static void Settle(GameSession s)
+	{
+		int mark = ++marks;
+		s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = 999, value = mark });
+		GameSession.Run(() => Player.Instance.getFlag(999) == mark);
+	}
+
+	static void ServerTimeAt(DateTime time)
+	{
+		NetworkManager.Instance.SetServerTime(GameUtility.Util.ConvertDateTimeStamp(time));
+	}
+
+	[Fact]
+	public void StartGameAsksForEveryActivityAndANewServerDayAsksAgain()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Sent<CaActivityFirstRechargeRpt>(s);
+			Sent<CaActivityTotalRechargeRpt>(s);
+			Sent<CaActivityGuanyuRpt>(s);
+			Sent<CaActivityTaoyuanRpt>(s);
+			Sent<CaActivityYiQiDangXianRpt>(s);
+			Sent<CaActivityBaozouRpt>(s);
+			Sent<CaActivityMenghuoRpt>(s);
+
+			s.Server.Push(Account, new CaActivityMenghuoNtf { day = 1, finished_today = true });
+			GameSession.Run(() => !Activities.CheckActivityOpen_Menghuo());
+			// the next day's answer: today's reward not taken yet
+			ServerTimeAt(DateTime.Now.AddDays(1));
+			GameSession.Run(() => Activities.CheckActivityOpen_Menghuo());
+		}
+	}
+
+	[Fact]
+	public void RechargeRewardsStayOpenUntilTheServerSaysTheyAreTaken()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Sent<CaActivityFirstRechargeRpt>(s);
+			s.Server.Push(Account, new CaActivityFirstRechargeNtf { first_recharge_yuanbao = 60 });
+			GameSession.Run(() => Activities.CheckActivityOpen_FirstCharge());
+			Assert.Equal(60, Activities.GetFirstChargeReward().recharge);
+			NetMsg.SendActivityFirstRechargeRewardRpt();
+			Sent<CaActivityFirstRechargeRewardRpt>(s);
+			s.Server.Push(Account, new CaActivityFirstRechargeNtf { first_recharge_yuanbao = 60, has_get_reward = true });
+			GameSession.Run(() => !Activities.CheckActivityOpen_FirstCharge());
+
+			Sent<CaActivityTotalRechargeRpt>(s);
+			CaActivityTotalRechargeNtf total = new CaActivityTotalRechargeNtf { total_recharge_yuanbao = 600 };
+			total.has_get_reward.Add(true);
+			s.Server.Push(Account, total);
+			GameSession.Run(() => Activities.CheckActivityOpen_TotalCharge());
+			Assert.False(Activities.IsCanGetTChargeReward(0));
+			Assert.True(Activities.IsCanGetTChargeReward(1));
+			Assert.False(Activities.IsCanGetTChargeReward(2));
+
+			// AcitvityChargeReward counts its tiers from 1
+			NetMsg.SendActivityTotalRechargeRewardRpt(1 + 1);
+			Assert.Equal(2, Sent<CaActivityTotalRechargeRewardRpt>(s).reward_index);
+			total.has_get_reward.Add(true);
+			s.Server.Push(Account, total);
+			GameSession.Run(() => !Activities.CheckActivityOpen_TotalCharge());
+		}
+	}
+
+	[Fact]
+	public void SwornBrothersMenghuoAndGuanyuFollowTheServersAnswers()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Sent<CaActivityTaoyuanRpt>(s);
+			CaActivityTaoyuanNtf sworn = new CaActivityTaoyuanNtf();
+			sworn.info.Add(new SwornBrotherInfo { gold = 2000 });
+			s.Server.Push(Account, sworn);
+			GameSession.Run(() => Activities.CheckActivityOpen_Taoyuan());
+			NetMsg.SendActivityTaoyuanRewardRpt();
+			Sent<CaActivityTaoyuanRewardRpt>(s);
+			sworn.has_taken_reward = true;
+			s.Server.Push(Account, sworn);
+			GameSession.Run(() => !Activities.CheckActivityOpen_Taoyuan());
+
+			Assert.True(Activities.CheckActivityOpen_Menghuo());
+			NetMsg.SendActivityMenghuoRewardRpt();
+			Sent<CaActivityMenghuoRewardRpt>(s);
+			s.Server.Push(Account, new CaActivityMenghuoNtf { day = 2, finished_today = true });
+			// a refused answer leaves the day as it was
+			s.Server.Push(Account, new CaActivityMenghuoNtf { errcode = (int)AsClErrorCode.ERR_ALREADY_FINISH_ACTIVITY_TODAY });
+
+			// the first meal, on the server's clock
+			ServerTimeAt(DateTime.Now.Date.AddHours(12).AddMinutes(30));
+			s.Server.Push(Account, new CaActivityGuanyuNtf { can_get_reward1 = true });
+			GameSession.Run(() => Activities.CheckActivityOpen_Guanyu());
+			Assert.False(Activities.CheckActivityOpen_Menghuo());
+			NetMsg.SendActivityGuanyuRewardRpt();
+			Sent<CaActivityGuanyuRewardRpt>(s);
+			s.Server.Push(Account, new CaActivityGuanyuNtf());
+			GameSession.Run(() => !Activities.CheckActivityOpen_Guanyu());
+		}
+	}
+
+	[Fact]
+	public void IkkitousenBattleReportsItsModeAndTakesItsReward()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Activities.Activity_Ikkitousen(IkkitousenMode.JIN_GUO_YING_JIE);
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
+			// the battle's end
+			BattleManager.Instance.RequestBattleReward();
+			CaActivityYiQiDangXianRewardRpt report = Sent<CaActivityYiQiDangXianRewardRpt>(s);
+			Assert.Equal((int)IkkitousenMode.JIN_GUO_YING_JIE, report.index);
+			Assert.False(report.is_success);
+
+			s.Server.Push(Account, new CaActivityYiQiDangXianRewardNtf { item_id = 10102, item_level = 2, count = 1 });
+			GameSession.Run(() => BattleManager.Instance.drawRewoadData.drawLotteryID == 10102);
+			Assert.Equal(1, BattleManager.Instance.drawRewoadData.drawLotteryType);
+			Assert.Equal(2, BattleManager.Instance.drawRewoadData.drawLotteryLevel);
+
+			s.Server.Push(Account, new CaActivityYiQiDangXianRewardNtf { errcode = (int)AsClErrorCode.ERR_ACTIVITY_MAX_COUNT });
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Activity));
+			Assert.Equal(ActivityType.Activity_Ikkitousen, Activities.checkActivityType());
+		}
+	}
+
+	[Fact]
+	public void RunawayBattleReportsItsModeAndTakesItsReward()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Sent<CaActivityBaozouRpt>(s);
+			s.Server.Push(Account, new CaActivityBaozouNtf { max_count = 3, current_level = 5 });
+			GameSession.Run(() => Activities.CheckActivityOpen_Runaway());
+			Activities.Activity_Runaway(RunawayMode.LI_ZHAN);
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
+			BattleManager.Instance.RequestBattleReward();
+			CaActivityBaozouStartRpt report = Sent<CaActivityBaozouStartRpt>(s);
+			Assert.Equal((int)RunawayMode.LI_ZHAN, report.mode);
+			Assert.False(report.is_success);
+
+			s.Server.Push(Account, new CaActivityBaozouStartNtf { exponent_reward = 4, gold_reward = 300, yuanbao_reward = 2 });
+			GameSession.Run(() => BattleManager.Instance.drawRewoadData.exponent == 4);
+			Assert.Equal(300, BattleManager.Instance.drawRewoadData.money);
+			Assert.Equal(2, BattleManager.Instance.drawRewoadData.yuanbao);
+
+			s.Server.Push(Account, new CaActivityBaozouStartNtf { errcode = (int)AsClErrorCode.ERR_ACTIVITY_LACK_EXPONENT });
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Activity));
+			Assert.Equal(ActivityType.Activity_Runaway, Activities.checkActivityType());
+		}
+	}
+
+	[Fact]
+	public void ZhaoyunRewardAndCooldownComeFromTheBattlesAnswer()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			// BattleManager after a won battle
+			NetMsg.SendActivityZhaoyunRpt(1);
+			Assert.Equal(1, Sent<CaActivityZhaoyunRpt>(s).action);
+			s.Server.Push(Account, new CaActivityZhaoyunNtf { reward_crystal = 20, reward_item = 10102, cd_seconds = 600 });
+			GameSession.Run(() => Activities.cbpInfo.reward_item == 10102);
+			Assert.Equal(20, Activities.cbpInfo.reward_crystal);
+			Assert.True(Activities.cbpInfo.cdTime > 590f);
+
+			NetMsg.SendActivityZhaoyunRewardRpt();
+			Sent<CaActivityZhaoyunRewardRpt>(s);
+			s.Server.Push(Account, new CaActivityZhaoyunNtf { errcode = (int)AsClErrorCode.ERR_IN_ACTIVITY_CD_TIME });
+			Settle(s);
+			Assert.Equal(10102, Activities.cbpInfo.reward_item);
+			Assert.True(Activities.cbpInfo.cdTime > 0f);
+		}
+	}
+
+	[Fact]
+	public void DongzhuoClosesWhenAHitLeavesTheBossDead()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			ServerTimeAt(DateTime.Now.Date.AddHours(Activity_DongzhuoInfo.startHour).AddMinutes(30));
+			s.Server.Push(Account, new CaActivityDongzhuoInfoNtf { boss_hp = 100, boss_full_hp = 100 });
+			GameSession.Run(() => Activities.CheckActivityOpen_Dongzhuo());
+			// BeatDongUI's first attack; the stand-in answers with the boss's hp at 0
+			NetMsg.SendActivityDongzhuoRpt(1);
+			Assert.Equal(1, Sent<CaActivityDongzhuoRpt>(s).action);
+			GameSession.Run(() => !Activities.CheckActivityOpen_Dongzhuo());
+		}
+	}
+
+	[Fact]
+	public void AchievementIsClaimableFromItsFlagUntilTheServerMarksItTaken()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			Achievement achievements = Player.Instance.PlayerAchievement;
+			AchievementInfo generalsLevel = achievements.Get(3);
+			Assert.False(achievements.CanComplete(generalsLevel));
+			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = 100, value = generalsLevel.Param1 });
+			GameSession.Run(() => generalsLevel.bCompleted);
+			Assert.True(achievements.IsShowTip);
+
+			// AchievementRecordUI's claim
+			NetMsg.SendGetAchievementRewardRpt(generalsLevel.ID);
+			Assert.Equal(3, Sent<CaGetAchievementRewardRpt>(s).achievement_id);
+			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = generalsLevel.Flag, value = 1 << (generalsLevel.FlagBit - 1) });
+			GameSession.Run(() => achievements.IsComplete(generalsLevel));
+			Assert.False(achievements.CanComplete(generalsLevel));
+			Assert.False(achievements.IsShowTip);
+		}
+	}
+
+	[Fact]
+	public void StartGameGoesToTheSignInWhileTheDaysDrawsAreLeft()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			// the stage that opens the sign-in, won
+			Player.Instance.addRegionialMap(AttrDefine.REGIONAL_ACTIVITY_QD_MAP_ID);
+			s.Server.Push(Account, new CaContinueLoginInfoNtf { continue_login_days = 2, get_reward_count = 1 });
+			s.Server.Push(Account, new CaStartGameNtf());
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_SignIn));
+			// SignInUI.Lottery
+			NetMsg.SendGetLoginRewardRpt();
+			Sent<CaGetLoginRewardRpt>(s);
+
+			// the first login day has one draw
+			s.Server.Push(Account, new CaContinueLoginInfoNtf { continue_login_days = 1, get_reward_count = 1 });
+			s.Server.Push(Account, new CaStartGameNtf());
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Info));
+		}
+	}
+}
