@@ -14,7 +14,6 @@ public sealed class GameSession : IDisposable
 
 	public GameSession(string scene = "login")
 	{
-		GameLog.Instance.Close();	// a log left open by a test before this one
 		Restart();
 		GameHost.Start(scene);
 		EngineHost.Frame();
