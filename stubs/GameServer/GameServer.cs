@@ -1,7 +1,7 @@
 // Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
-// keeps accounts and roles in memory for the run. Login, account, role and first-general requests
-// get their real answers; any other request gets its paired notification, error code 0, with the
-// fields of the same name copied back.
+// keeps accounts and roles in memory for the run. Login, account, role and first-general requests,
+// chat, an enemy's info and the recommended friends get their real answers; any other request gets
+// its paired notification, error code 0, with the fields of the same name copied back.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -194,6 +194,40 @@ public class GameServer
 		{
 			Login(c, (CaLoginRpt)rpt);
 		}
+		else if (rpt is CaChatRpt)
+		{
+			Chat(c, (CaChatRpt)rpt);
+		}
+		else if (rpt is CaEnemyInfoRpt)
+		{
+			Role enemy = Named(Encoding.UTF8.GetString(((CaEnemyInfoRpt)rpt).enemy_name));
+			CaEnemyInfoNtf ntf = new CaEnemyInfoNtf();
+			if (enemy == null)
+			{
+				ntf.errcode = (int)AsClErrorCode.ERR_ROLE_NOT_EXIST;
+			}
+			else
+			{
+				ntf.enemy = Target(enemy);
+			}
+			Send(c, ntf);
+		}
+		else if (rpt is CaRecommendFriendsRpt)
+		{
+			CaRecommendFriendsNtf ntf = new CaRecommendFriendsNtf();
+			Role self = RoleOf(c);
+			lock (roles)
+			{
+				foreach (Role other in roles.Values)
+				{
+					if (other != self && other.name != string.Empty)
+					{
+						ntf.friends.Add(new FriendSavedData { name = Encoding.UTF8.GetBytes(other.name), level = 1 });
+					}
+				}
+			}
+			Send(c, ntf);
+		}
 		else if (rpt is CaCreateAccountRpt)
 		{
 			CaCreateAccountRpt r = (CaCreateAccountRpt)rpt;
@@ -315,6 +349,64 @@ public class GameServer
 			Role role;
 			return c.account != null && roles.TryGetValue(c.account, out role) ? role : null;
 		}
+	}
+
+	// The line goes back to its sender, and to the receiver when one is named and logged in.
+	void Chat(Client c, CaChatRpt r)
+	{
+		Role sender = RoleOf(c);
+		CaChatNtf ntf = new CaChatNtf { channel = r.channel, content = r.content };
+		ntf.sender_name = Encoding.UTF8.GetBytes(sender == null ? string.Empty : sender.name);
+		Send(c, ntf);
+		Role receiver = Named(Encoding.UTF8.GetString(r.receiver_name ?? new byte[0]));
+		if (receiver == null)
+		{
+			return;
+		}
+		lock (clients)
+		{
+			foreach (Client other in clients)
+			{
+				if (other != c && RoleOf(other) == receiver)
+				{
+					Send(other, ntf);
+				}
+			}
+		}
+	}
+
+	Role Named(string name)
+	{
+		lock (roles)
+		{
+			foreach (Role role in roles.Values)
+			{
+				if (name != string.Empty && role.name == name)
+				{
+					return role;
+				}
+			}
+		}
+		return null;
+	}
+
+	// Another player as a battle sees them: the name and the first three generals.
+	TargetBasicInfo Target(Role role)
+	{
+		TargetBasicInfo target = new TargetBasicInfo { name = Encoding.UTF8.GetBytes(role.name), level = 1 };
+		lock (roles)
+		{
+			GeneralBasicData[] slots = new GeneralBasicData[3];
+			for (int i = 0; i < slots.Length && i < role.generals.Count; i++)
+			{
+				GeneralSavedData g = role.generals[i];
+				slots[i] = new GeneralBasicData { id = g.id, level = g.level, star = g.star };
+			}
+			target.general1 = slots[0];
+			target.general2 = slots[1];
+			target.general3 = slots[2];
+		}
+		return target;
 	}
 
 	CaBasicInfoNtf BasicInfo(Role role)
