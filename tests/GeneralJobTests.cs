@@ -82,6 +82,8 @@ public class GeneralJobTests
 
 			Assert.Equal(3, Player.Instance.getActiveGeneralCount());
 			Assert.False(Player.Instance.getGeneral(9).isActive());
+			// one order report a general taken in: the last one names the three
+			GameSession.Run(() => Sent<CaSetGeneralOrderRpt>(s).general3_uuid != 0);
 			Assert.Equal(new[] { 1, 7, 8 }, Order(Sent<CaSetGeneralOrderRpt>(s)));
 		}
 	}
