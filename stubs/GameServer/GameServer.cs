@@ -1,7 +1,7 @@
 // Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
 // keeps accounts and roles in memory for the run. Login, account, role and first-general requests
 // get their real answers; any other request gets its paired notification, error code 0, with the
-// fields of the same name copied back.
+// fields of the same name copied back. It keeps the requests of each logged-in account for the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,6 +32,7 @@ public class GameServer
 	TcpListener listener;
 	readonly Dictionary<string, Role> roles = new Dictionary<string, Role>();
 	readonly List<Client> clients = new List<Client>();
+	readonly List<KeyValuePair<string, object>> received = new List<KeyValuePair<string, object>>();
 	readonly TorvaroNetProtocolsSerializer serializer = new TorvaroNetProtocolsSerializer();
 	int lastUuid;
 
@@ -102,6 +103,23 @@ public class GameServer
 		}
 	}
 
+	// The requests of a type that the account sent once logged in, oldest first.
+	public List<T> Received<T>(string account)
+	{
+		List<T> found = new List<T>();
+		lock (received)
+		{
+			foreach (KeyValuePair<string, object> r in received)
+			{
+				if (r.Key == account && r.Value is T)
+				{
+					found.Add((T)r.Value);
+				}
+			}
+		}
+		return found;
+	}
+
 	// Sends a message to the client logged in as the account; false when there is none.
 	public bool Push(string account, object message)
 	{
@@ -135,6 +153,10 @@ public class GameServer
 		}
 		catch (SocketException)
 		{
+		}
+		catch (InvalidOperationException)
+		{
+			// stopped between two accepts
 		}
 	}
 
@@ -189,6 +211,13 @@ public class GameServer
 		}
 		object rpt = serializer.Deserialize(new MemoryStream(body), null, type);
 		Console.WriteLine("recv " + type.Name);
+		if (c.account != null)
+		{
+			lock (received)
+			{
+				received.Add(new KeyValuePair<string, object>(c.account, rpt));
+			}
+		}
 
 		if (rpt is CaLoginRpt)
 		{
