@@ -348,9 +348,9 @@ public class NetworkManager
 	{
 		if (!isConnecded())
 		{
-			// Before any login (the register screen) a message opens the connection to the stored
-			// server and goes out once it is up.
-			if (!mOnline && !loginSucceed && mServerIP != string.Empty)
+			// In the login scene before any login (the register screen) a message opens the connection
+			// to the stored server and goes out once it is up; elsewhere only a login reconnects.
+			if (!mOnline && !loginSucceed && mServerIP != string.Empty && SceneManager.Instance.isLoginScene())
 			{
 				if (!connectingSrv)
 				{
