@@ -53,6 +53,7 @@ public class GameLog
             Log("end.");
             Log(str, false);
             m_logfs.Close();
+            m_logfs = null;
         }
     }
 
