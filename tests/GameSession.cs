@@ -12,10 +12,10 @@ public sealed class GameSession : IDisposable
 {
 	public readonly server::GameServer Server = server::GameServer.Start(0);
 
-	public GameSession(string scene = "login")
+	public GameSession(string scene = "login", string home = null)
 	{
 		Restart();
-		GameHost.Start(scene);
+		GameHost.Start(scene, home);
 		EngineHost.Frame();
 		NetworkManager.Instance.setServerInfo("127.0.0.1", Server.Port);
 	}
