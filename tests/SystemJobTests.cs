@@ -16,11 +16,12 @@ public class SystemJobTests
 		string cdn = Directory.CreateTempSubdirectory("cdn").FullName + "/";
 		string home = Directory.CreateTempSubdirectory("home").FullName;
 		string downloadPath = AutoUpdateManager.DOWNLOAD_PATH;
+		server::GameServer listed = server::GameServer.Start(0);
 		using (var s = new GameSession("startLoading", home))
 		{
 			File.WriteAllText(cdn + "start.ini", "{\"app\":{\"name\":\"game.apk\",\"version\":\"1.0.1\",\"versioncode\":2},\"serverlist\":["
-				+ "{\"server\":{\"no\":1,\"name\":\"a\",\"address\":\"127.0.0.1:1\",\"status\":\"2,1\",\"selected\":true}},"
-				+ "{\"server\":{\"no\":2,\"name\":\"b\",\"address\":\"127.0.0.1:" + s.Server.Port + "\",\"status\":\"2,1\",\"selected\":false}}]}");
+				+ "{\"server\":{\"no\":1,\"name\":\"a\",\"address\":\"127.0.0.1:" + s.Server.Port + "\",\"status\":\"2,1\",\"selected\":true}},"
+				+ "{\"server\":{\"no\":2,\"name\":\"b\",\"address\":\"127.0.0.1:" + listed.Port + "\",\"status\":\"2,1\",\"selected\":false}}]}");
 			File.WriteAllText(cdn + "version.ini", "Streaming/config.ast:2\r\n");
 			Directory.CreateDirectory(cdn + "Streaming");
 			File.Copy(GameHost.StreamingAssets + "Streaming/config.ast", cdn + "Streaming/config.ast");
@@ -37,16 +38,20 @@ public class SystemJobTests
 				Assert.True(File.Exists(home + "/data/Streaming/config.ast"));
 				Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
 
-				// GameAreaUI: the first server, a number not in the list, then the second
+				// GameAreaUI: the first server, a number not in the list, then the second, which has the account
 				Assert.True(AutoUpdateManager.Instance.setCurrentGameArea(1));
 				Assert.False(AutoUpdateManager.Instance.setCurrentGameArea(3));
 				Assert.True(AutoUpdateManager.Instance.setCurrentGameArea(2));
-				s.EnterCity();
+				listed.AddAccount("liubei", "peach", "liubei", 1085);
+				NetworkManager.Instance.SetUserInfo("liubei", "peach", LoginTypes.AccountLogin);
+				NetworkManager.Instance.StartLogin();
+				GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Info));
 			}
 			finally
 			{
 				GameMain.UseGamePlusLogin = false;
 				AutoUpdateManager.DOWNLOAD_PATH = downloadPath;
+				listed.Stop();
 			}
 		}
 	}
@@ -74,6 +79,7 @@ public class SystemJobTests
 			{
 				s.EnterCity();
 				new GameObject(GameUtility.Util.UI_ROOT_2D);
+				// a stage won since the login; the name comes back with the basic info
 				Player.Instance.addRegionialMap(1001001);
 				Player.Instance.name = string.Empty;
 
@@ -86,12 +92,14 @@ public class SystemJobTests
 				Assert.True(Player.Instance.isCompletedRegionialMap(1001001));
 				Assert.True(GameSession.InScene(SceneDefine.Scene_Info));
 
-				// the password changed meanwhile: the login is refused and the game goes back to the login
+				// the password changed meanwhile: the first login is refused and the game goes back to the login
 				s.Server.AddAccount("liubei", "plum", "liubei", 1085);
+				float start = Time.time;
 				NetworkManager.Instance.Disconnect();
 				Assert.True(ReConnection.StartReconnection());
 				ReConnectionScreen();
 				GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Login));
+				Assert.True(Time.time - start < 10f, "the screen went on trying");
 				Assert.False(GameMain.isAutoLogin);
 				Assert.False(NetworkManager.Instance.loginSucceed);
 			}
@@ -111,8 +119,9 @@ public class SystemJobTests
 			s.EnterCity("kongming");
 			GameSession.Run(() => Saved(s, "kongming").Contains("1=10101"));
 			Assert.True(TutorialManager.Instance.isFinishGuide(10101));
+			// the guide keys, the scene key (4) aside
 			Assert.Equal(new[] { "2=10101", "2=0", "1=10101" }, Saved(s, "kongming").FindAll(k => k[0] != '4'));
-			Assert.False(TutorialManager.Instance.StartGuide(99999));
+			Assert.False(TutorialManager.Instance.StartGuide(99999));	// not in guideinfo
 
 			// a guide's jump screen opens the activities, which open friends and achievements too
 			TutorialManager.Instance.OpenSysFunction(SysFunctions.Activity);
@@ -143,13 +152,14 @@ public class SystemJobTests
 			gm._inputText = gm._chatPanel.AddComponent<UIInput>();
 			panel.active = true;
 
+			// an unknown command is not chat
 			foreach (string text in new[] { "~nosuch 1", "hello all" })
 			{
 				gm._inputText.text = text;
 				gm.SendMessage("OnSend");
 			}
 			GameSession.Run(() => ChatManager.Instance.getChatInfoList().Count == 1);
-			CaChatRpt chat = s.Server.Received<CaChatRpt>("liubei")[0];
+			CaChatRpt chat = Assert.Single(s.Server.Received<CaChatRpt>("liubei"));
 			Assert.Equal((int)ChatChannelType.CHAT_CHANNEL_PUBLIC, chat.channel);
 			Assert.Equal("hello all", ChatManager.Instance.getChatInfoList()[0].content);
 
@@ -161,7 +171,6 @@ public class SystemJobTests
 			gm.SendMessage("OnSend");
 			Assert.False(NetworkManager.Instance.isConnecded());
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Login));
-			Assert.Single(s.Server.Received<CaChatRpt>("liubei"));
 		}
 	}
 
@@ -178,7 +187,7 @@ public class SystemJobTests
 				GameSession.Run(() => !AudioManager.Instance.isExistMusic("bgm_login"));
 				AudioSource music = GameObject.Find("bgm_city").GetComponent<AudioSource>();
 				GameSession.Run(() => music.volume == 0.75f);
-				Assert.False(AudioManager.Instance.PlayMusic(999, true));
+				Assert.False(AudioManager.Instance.PlayMusic(999, true));	// not in soundinfo
 
 				// SetUI's music switch
 				AudioManager.Instance.OpenVolume(1, 0);
