@@ -52,6 +52,8 @@ public class SystemJobTests
 				GameMain.UseGamePlusLogin = false;
 				AutoUpdateManager.DOWNLOAD_PATH = downloadPath;
 				listed.Stop();
+				Directory.Delete(cdn, true);
+				Directory.Delete(home, true);
 			}
 		}
 	}
@@ -106,6 +108,7 @@ public class SystemJobTests
 		}
 		finally
 		{
+			Directory.Delete(EngineHost.ResourcesFolder, true);
 			EngineHost.ResourcesFolder = null;
 		}
 	}
@@ -202,6 +205,7 @@ public class SystemJobTests
 		finally
 		{
 			AudioManager.Instance.OpenVolume(1, 1);
+			Directory.Delete(EngineHost.ResourcesFolder, true);
 			EngineHost.ResourcesFolder = null;
 		}
 	}
@@ -220,6 +224,7 @@ public class SystemJobTests
 			Assert.Contains("game end", log);
 			Assert.True(SpinWait.SpinUntil(() => s.Server.Received<CaLogoutRpt>("liubei").Count == 1, 10000));
 		}
+		Directory.Delete(home, true);
 	}
 
 	// The custom data the account saved, as "key=value", oldest first.
