@@ -12,10 +12,13 @@ public sealed class GameSession : IDisposable
 {
 	public readonly server::GameServer Server = server::GameServer.Start(0);
 
-	public GameSession(string scene = "login")
+	public GameSession(string scene = "login", string home = null)
 	{
 		Restart();
+		string shared = GameHost.PersistentDataPath;
+		GameHost.PersistentDataPath = home ?? shared;
 		GameHost.Start(scene);
+		GameHost.PersistentDataPath = shared;
 		EngineHost.Frame();
 		NetworkManager.Instance.setServerInfo("127.0.0.1", Server.Port);
 	}

@@ -1,7 +1,8 @@
 // Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
 // keeps accounts and roles in memory for the run. Login, account, role and first-general requests,
 // chat, an enemy's info and the recommended friends get their real answers; any other request gets
-// its paired notification, error code 0, with the fields of the same name copied back.
+// its paired notification, error code 0, with the fields of the same name copied back. It keeps the
+// requests it has answered for the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -32,7 +33,7 @@ public class GameServer
 	TcpListener listener;
 	readonly Dictionary<string, Role> roles = new Dictionary<string, Role>();
 	readonly List<Client> clients = new List<Client>();
-	readonly List<object> answered = new List<object>();
+	readonly List<KeyValuePair<string, object>> received = new List<KeyValuePair<string, object>>();
 	readonly TorvaroNetProtocolsSerializer serializer = new TorvaroNetProtocolsSerializer();
 	int lastUuid;
 
@@ -103,14 +104,31 @@ public class GameServer
 		}
 	}
 
-	// The last request of the type that got the generic answer, or null. The answer is sent
-	// first, so a push made after this arrives after it.
+	// The last request of the type, or null. The answer is sent first, so a push made after this
+	// arrives after it.
 	public T Received<T>() where T : class
 	{
-		lock (answered)
+		lock (received)
 		{
-			return answered.FindLast(r => r is T) as T;
+			return received.FindLast(r => r.Value is T).Value as T;
 		}
+	}
+
+	// The requests of a type that the account sent once logged in, oldest first.
+	public List<T> Received<T>(string account)
+	{
+		List<T> found = new List<T>();
+		lock (received)
+		{
+			foreach (KeyValuePair<string, object> r in received)
+			{
+				if (r.Key == account && r.Value is T)
+				{
+					found.Add((T)r.Value);
+				}
+			}
+		}
+		return found;
 	}
 
 	// Sends a message to the client logged in as the account; false when there is none.
@@ -146,6 +164,10 @@ public class GameServer
 		}
 		catch (SocketException)
 		{
+		}
+		catch (InvalidOperationException)
+		{
+			// stopped between two accepts
 		}
 	}
 
@@ -200,6 +222,7 @@ public class GameServer
 		}
 		object rpt = serializer.Deserialize(new MemoryStream(body), null, type);
 		Console.WriteLine("recv " + type.Name);
+		string sender = c.account;
 
 		if (rpt is CaLoginRpt)
 		{
@@ -311,10 +334,10 @@ public class GameServer
 		else
 		{
 			Answer(c, type, rpt);
-			lock (answered)
-			{
-				answered.Add(rpt);
-			}
+		}
+		lock (received)
+		{
+			received.Add(new KeyValuePair<string, object>(sender, rpt));
 		}
 	}
 
