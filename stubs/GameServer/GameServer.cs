@@ -1,8 +1,8 @@
 // Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
 // keeps accounts and roles in memory for the run. Login, account, role and first-general requests,
 // chat, an enemy's info and the recommended friends get their real answers; any other request gets
-// its paired notification, error code 0, with the fields of the same name copied back. It keeps the
-// requests it has answered for the tests.
+// its paired notification: the one a test has set, or else error code 0 with the fields of the same
+// name copied back. It keeps the requests it has answered for the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -34,6 +34,7 @@ public class GameServer
 	readonly Dictionary<string, Role> roles = new Dictionary<string, Role>();
 	readonly List<Client> clients = new List<Client>();
 	readonly List<KeyValuePair<string, object>> received = new List<KeyValuePair<string, object>>();
+	readonly Dictionary<Type, object> answers = new Dictionary<Type, object>();
 	readonly TorvaroNetProtocolsSerializer serializer = new TorvaroNetProtocolsSerializer();
 	int lastUuid;
 
@@ -129,6 +130,16 @@ public class GameServer
 			}
 		}
 		return found;
+	}
+
+	// The answer that the next request of its pair gets in place of the plain one: what a server
+	// decides, such as a list of players or a battle's result.
+	public void SetAnswer(object ntf)
+	{
+		lock (answers)
+		{
+			answers[ntf.GetType()] = ntf;
+		}
 	}
 
 	// Sends a message to the client logged in as the account; false when there is none.
@@ -469,6 +480,16 @@ public class GameServer
 			return;
 		}
 		Type ntfType = MessageType(ntfId);
+		object set;
+		lock (answers)
+		{
+			answers.Remove(ntfType, out set);
+		}
+		if (set != null)
+		{
+			Send(c, set);
+			return;
+		}
 		object ntf = Activator.CreateInstance(ntfType);
 		foreach (PropertyInfo p in ntfType.GetProperties())
 		{
