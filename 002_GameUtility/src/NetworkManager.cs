@@ -274,7 +274,10 @@ public class NetworkManager
 
 	public void Disconnect()
 	{
-		mSocketState.Disconnect();
+		// What is already queued still goes out first (the logout when the game quits).
+		SocketState state = mSocketState;
+		System.Threading.SpinWait.SpinUntil(() => !state.isConnected() || (!state.Sending && state.mSendList.Count == 0), 1000);
+		state.Disconnect();
 		mSocketState = new SocketState();
 		mSocketState.Init();
 		mOnline = false;

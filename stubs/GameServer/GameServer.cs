@@ -234,7 +234,21 @@ public class GameServer
 		object rpt = serializer.Deserialize(new MemoryStream(body), null, type);
 		Console.WriteLine("recv " + type.Name);
 		string sender = c.account;
+		try
+		{
+			Reply(c, type, rpt);
+		}
+		finally
+		{
+			lock (received)
+			{
+				received.Add(new KeyValuePair<string, object>(sender, rpt));
+			}
+		}
+	}
 
+	void Reply(Client c, Type type, object rpt)
+	{
 		if (rpt is CaLoginRpt)
 		{
 			Login(c, (CaLoginRpt)rpt);
@@ -345,10 +359,6 @@ public class GameServer
 		else
 		{
 			Answer(c, type, rpt);
-		}
-		lock (received)
-		{
-			received.Add(new KeyValuePair<string, object>(sender, rpt));
 		}
 	}
 
