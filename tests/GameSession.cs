@@ -1,4 +1,3 @@
-extern alias server;
 using System;
 using System.Reflection;
 using UnityEngine;
@@ -10,7 +9,7 @@ using Xunit;
 /// </summary>
 public sealed class GameSession : IDisposable
 {
-	public readonly server::GameServer Server = server::GameServer.Start(0);
+	public readonly GameServer Server = GameServer.Start(0);
 
 	public GameSession(string scene = "login", string home = null)
 	{

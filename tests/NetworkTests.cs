@@ -1,4 +1,3 @@
-extern alias server;
 using System;
 using System.IO;
 using System.Net;
@@ -10,7 +9,7 @@ using Xunit;
 [Collection("Engine")]
 public class NetworkTests : IDisposable
 {
-	readonly server::GameServer gameServer = server::GameServer.Start(0);
+	readonly GameServer gameServer = GameServer.Start(0);
 
 	public NetworkTests()
 	{

@@ -1,4 +1,3 @@
-extern alias server;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,7 +15,7 @@ public class SystemJobTests
 		string cdn = Directory.CreateTempSubdirectory("cdn").FullName + "/";
 		string home = Directory.CreateTempSubdirectory("home").FullName;
 		string downloadPath = AutoUpdateManager.DOWNLOAD_PATH;
-		server::GameServer listed = server::GameServer.Start(0);
+		GameServer listed = GameServer.Start(0);
 		using (var s = new GameSession("startLoading", home))
 		{
 			File.WriteAllText(cdn + "start.ini", "{\"app\":{\"name\":\"game.apk\",\"version\":\"1.0.1\",\"versioncode\":2},\"serverlist\":["

@@ -1,7 +1,9 @@
+using UnityEngine;
+
 /// <summary>
 /// RC4加密解密
 /// </summary>
-class RC4
+public class RC4
 {
 	const int N = 256;
 	int []m_sbox = new int[N];
