@@ -540,10 +540,9 @@ public class Activity_RunawayInfo
     //初始化
     public Activity_RunawayInfo() 
     {
-        // These three attributes are always present in the dictionary, each starting at 0.
+        // These two attributes are always present in the dictionary, each starting at 0.
         totleAddAttr[(uint)GOBAttrType.Type_atk] = 0; //默认值为0(物攻)
-        totleAddAttr[(uint)GOBAttrType.Type_atkSpeed] = 0;//默认值为0(攻速)
-        totleAddAttr[(uint)GOBAttrType.Type_critical] = 0;//默认值为0(暴击率)
+        totleAddAttr[(uint)GOBAttrType.Type_hp_max] = 0;//默认值为0(兵力上限)
     }
 }
 

@@ -28,18 +28,16 @@ public class GOBAttrType
     public const uint Type_phyDef       = 23;
     public const uint Type_magDef       = 24;
     public const uint Type_totalDamage  = 25;
-    public const uint Type_atkSpeed     = 26;
-    public const uint Type_critical     = 27;
-    public const uint Type_agi          = 28;
-    public const uint Type_int          = 29;
-    public const uint Type_Max		    = 30;
+    public const uint Type_agi          = 26;
+    public const uint Type_int          = 27;
+    public const uint Type_Max		    = 28;
 
     public static string[] name = {
         "null", "job", "level", "exp", "exp_max", "exploit",
         "atk", "hp", "hp_max", "mp", "mp_max",
         "energy", "energy_recover", "leadNum", "speed", "star", "starExp", "starExp_max",
         "excRecover", "mpUse", "battleScore", "leadNum_max", "skillDamage", "phyDef", "magDef",
-        "totalDamage", "atkSpeed", "critical", "agi", "int",
+        "totalDamage", "agi", "int",
         "Max" };
 
     public static string getAttrName(uint attrType)
