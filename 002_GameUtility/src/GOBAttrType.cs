@@ -25,19 +25,15 @@ public class GOBAttrType
     public const uint Type_battleScore  = 20;
     public const uint Type_leadNum_max  = 21;
     public const uint Type_skillDamage  = 22;
-    public const uint Type_phyDef       = 23;
-    public const uint Type_magDef       = 24;
-    public const uint Type_totalDamage  = 25;
-    public const uint Type_agi          = 26;
-    public const uint Type_int          = 27;
-    public const uint Type_Max		    = 28;
+    public const uint Type_agi          = 23;
+    public const uint Type_int          = 24;
+    public const uint Type_Max		    = 25;
 
     public static string[] name = {
         "null", "job", "level", "exp", "exp_max", "exploit",
         "atk", "hp", "hp_max", "mp", "mp_max",
         "energy", "energy_recover", "leadNum", "speed", "star", "starExp", "starExp_max",
-        "excRecover", "mpUse", "battleScore", "leadNum_max", "skillDamage", "phyDef", "magDef",
-        "totalDamage", "agi", "int",
+        "excRecover", "mpUse", "battleScore", "leadNum_max", "skillDamage", "agi", "int",
         "Max" };
 
     public static string getAttrName(uint attrType)

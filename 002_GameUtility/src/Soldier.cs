@@ -113,10 +113,8 @@ public class Soldier : MovableObject
         int hp = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_hp, m_pSoldierInfo, nAptitude);
         setAttr(GOBAttrType.Type_hp, hp, GOBAttrOp.AttrOp_Base);
 
-        int pdef = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_atk, m_pSoldierInfo, nAptitude);
-        // The table attack is the one the hurt effect reads.
-        setAttr(GOBAttrType.Type_atk, pdef, GOBAttrOp.AttrOp_Base);
-        setAttr(GOBAttrType.Type_magDef, pdef, GOBAttrOp.AttrOp_Base);
+        int atk = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_atk, m_pSoldierInfo, nAptitude);
+        setAttr(GOBAttrType.Type_atk, atk, GOBAttrOp.AttrOp_Base);
 
         int speed = AttrCalculate.getSoldierLevelAttr(GOBAttrType.Type_speed, m_pSoldierInfo, nAptitude);
         setSpeed(speed);
