@@ -373,17 +373,19 @@ public class NetworkManager
 	}
 
 	// The socket callbacks run on pool threads; a callback of an earlier connection finds its
-	// state replaced and changes nothing that is read.
+	// state replaced and changes nothing that is read (a connection it completes is closed).
 	public static void OnConnected(IAsyncResult ar)
 	{
 		SocketState state = (SocketState)ar.AsyncState;
 		try
 		{
 			state.socket.EndConnect(ar);
-			if (state == Instance.mSocketState)
+			if (state != Instance.mSocketState)
 			{
-				Instance.mOnline = true;
+				state.socket.Close();
+				return;
 			}
+			Instance.mOnline = true;
 			state.Receive();
 		}
 		catch (Exception)
