@@ -142,7 +142,7 @@ public class NetworkManager
 	};
 
 	SocketState mSocketState;
-	bool mOnline;				// connected, so a lost connection is an error
+	volatile bool mOnline;		// connected, so a lost connection is an error
 	bool mLogin;				// send the login once connected
 	float mDisconnectTime;		// a delayed Disconnect, in realtimeSinceStartup
 	RC4 mSendKey;
@@ -152,7 +152,7 @@ public class NetworkManager
 	int mTimeOffset;			// server time less local time, in seconds
 	readonly List<KeyValuePair<ushort, byte[]>> mWaiting = new List<KeyValuePair<ushort, byte[]>>();	// sent before the connection was up
 
-	public bool connectingSrv;
+	public volatile bool connectingSrv;
 	public bool loginSucceed;
 	public bool sendLock;
 	public string userid = string.Empty;
