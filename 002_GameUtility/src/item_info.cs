@@ -73,9 +73,13 @@ public class item_info
 	}
 
 	/// <summary>
-	/// The package has already taken the unit off; what the item gives is the server's to send.
+	/// The package has already taken the unit off; runs the item's table effect (Result, num1-4result).
 	/// </summary>
 	public void useItem()
 	{
+		SkillEffect effect = new SkillEffect();
+		effect.effectType = (EffectType)itemInfo.Effect_Type;
+		effect.CopyParams(itemInfo.EffectParams);
+		EffectManager.Instance.ExecEffect(effect);
 	}
 }
