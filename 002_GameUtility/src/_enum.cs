@@ -569,7 +569,7 @@ public enum SceneEffect
 public enum SoldierType
 {
     /// <summary>
-    /// Values start at 1, so the default 0 names no soldier type.
+    /// The default 0 names no soldier type.
     /// </summary>
     SoldierType_None = 0,
     SoldierType_Sword = 1,		//剑兵
