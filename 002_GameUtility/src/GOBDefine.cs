@@ -43,7 +43,7 @@ public class GOBDefine
     public const uint OBJ_ACTION_VICTORY            = 10;
 
     /// <summary>
-    /// Names cover actions 0 to 6 only; direct and parry have no entry.
+    /// Names cover actions 0 to 6 only.
     /// </summary>
     public static string[] OBJ_ACTION_NAME = { "idle", "walk", "run", "attack", "skill", "damage", "death" };
 
