@@ -99,10 +99,7 @@ public enum SceneDefine
     Scene_SignIn = 26,
     Scene_Activity = 27,
     Scene_Update = 28,
-    /// <summary>
-    /// Scenes that CashShopUI and TutorialManager still name but this game does not have; their
-    /// ids match no scene.
-    /// </summary>
+    // Scenes that CashShopUI and TutorialManager name but this game does not have.
     Scene_Tower = 100,
     Scene_Team_creator = 101,
     Scene_Gamble = 102,
