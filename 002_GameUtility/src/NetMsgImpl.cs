@@ -145,9 +145,13 @@ public class NetMsgImpl {
             InterfaceManager.Instance.selectMapUI.OnRecvChallengeRegionalNtf(data);
         }
         else if (InterfaceManager.Instance.mapLevelDetailUI != null)
+        {
             InterfaceManager.Instance.mapLevelDetailUI.OnRecvChallengeRegionalNtf(data);
+        }
         else if (InterfaceManager.Instance.bossLevelDetailUI != null)
+        {
             InterfaceManager.Instance.bossLevelDetailUI.OnRecvChallengeRegionalNtf(data);
+        }
 
         Util.Log("OnChallengeRegionalNtf");
     }
