@@ -40,16 +40,6 @@ public class FriendManager
         return true;
     }
 
-    static SimpleFriendInfo find(List<SimpleFriendInfo> list, string name)
-    {
-        foreach (SimpleFriendInfo info in list)
-        {
-            if (info.Name == name)
-                return info;
-        }
-        return null;
-    }
-
     #region 好友
 
     /// <summary>
@@ -73,7 +63,7 @@ public class FriendManager
 
     public void removeFriend(string name)
     {
-        SimpleFriendInfo info = find(m_friendList, name);
+        SimpleFriendInfo info = m_friendList.Find(f => f.Name == name);
         if (info != null)
             m_friendList.Remove(info);
     }
@@ -114,7 +104,7 @@ public class FriendManager
 
     public void removeEnemyPlayer(string name)
     {
-        SimpleFriendInfo info = find(m_enemyList, name);
+        SimpleFriendInfo info = getEnemyPlayer(name);
         if (info != null)
             m_enemyList.Remove(info);
     }
@@ -126,7 +116,7 @@ public class FriendManager
 
     public SimpleFriendInfo getEnemyPlayer(string name)
     {
-        return find(m_enemyList, name);
+        return m_enemyList.Find(f => f.Name == name);
     }
 
     public List<SimpleFriendInfo> getEnemyPlayerList()
@@ -173,12 +163,7 @@ public class FriendManager
 
     public ManorFightPlayerInfo getManorFightPlayer(string name)
     {
-        foreach (ManorFightPlayerInfo info in m_manorFightList)
-        {
-            if (info.Name == name)
-                return info;
-        }
-        return null;
+        return m_manorFightList.Find(f => f.Name == name);
     }
 
     public List<ManorFightPlayerInfo> getManorFightPlayerList()
@@ -222,12 +207,7 @@ public class FriendManager
 
     public MiniBookFightPlayerInfo getMiliBookFightPlayer(string name)
     {
-        foreach (MiniBookFightPlayerInfo info in m_miliBookFightList)
-        {
-            if (info.Name == name)
-                return info;
-        }
-        return null;
+        return m_miliBookFightList.Find(f => f.Name == name);
     }
 
     public List<MiniBookFightPlayerInfo> getMiliBookFightPlayerList()

@@ -18,15 +18,7 @@ public class Reinforcements
     /// </summary>
     public bool isFriend()
     {
-        if (simplePlayer == null)
-            return false;
-
-        foreach (SimpleFriendInfo friend in FriendManager.Instance.getFriendList())
-        {
-            if (friend.Name == simplePlayer.Name)
-                return true;
-        }
-        return false;
+        return simplePlayer != null && FriendManager.Instance.getFriendList().Exists(f => f.Name == simplePlayer.Name);
     }
 
     /// <summary>
