@@ -71,6 +71,17 @@ public class ActivityManager
         return NetworkManager.Instance.ToServerTime(DateTime.Now);
     }
 
+    // Guanyu's meal on server time: 1 from 12:00 to 13:59, 2 from 18:00 to 19:59, else 0.
+    int guanyuMeal()
+    {
+        int hour = serverNow().Hour;
+        if (hour >= 12 && hour < 14)
+            return 1;
+        if (hour >= 18 && hour < 20)
+            return 2;
+        return 0;
+    }
+
     #region 请求
 
     /// <summary>
@@ -196,15 +207,12 @@ public class ActivityManager
         return !m_menghuoInfo.finished_today;
     }
 
-    /// <summary>
-    /// Meals on server time: the first from 12:00 to 13:59, the second from 18:00 to 19:59.
-    /// </summary>
     public bool CheckActivityOpen_Guanyu()
     {
-        int hour = serverNow().Hour;
-        if (hour >= 12 && hour < 14)
+        int meal = guanyuMeal();
+        if (meal == 1)
             return datesInfo.can_get_reward1;
-        if (hour >= 18 && hour < 20)
+        if (meal == 2)
             return datesInfo.can_get_reward2;
         return false;
     }
@@ -499,12 +507,10 @@ public class ActivityManager
     /// </summary>
     public void UpdateGotGuanyuReward()
     {
-        int hour = serverNow().Hour;
-        bool meal1 = hour >= 12 && hour < 14;
-        bool meal2 = hour >= 18 && hour < 20;
-        if (meal1 || !meal2)
+        int meal = guanyuMeal();
+        if (meal != 2)
             datesInfo.can_get_reward1 = false;
-        if (meal2 || !meal1)
+        if (meal != 1)
             datesInfo.can_get_reward2 = false;
     }
 
