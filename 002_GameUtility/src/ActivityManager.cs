@@ -4,8 +4,7 @@ using UnityEngine;
 using torvaro;
 
 /// <summary>
-/// Holds the state of every activity: what the server last sent, what the player has claimed, and
-/// which tab the activity scene opens on. Init must run first, because the records are made there.
+/// The state of every activity as the server last sent it; Init makes the records.
 /// </summary>
 public class ActivityManager
 {

@@ -1,7 +1,6 @@
 /// <summary>
-/// Replays a PVP battle that the server has already decided: the outcome is forced (resoult: 0 win,
-/// 1 loss, 2 loss by timeout) and every roll comes from the server's seed, so the same seed gives
-/// the same battle. Each side draws from its own sequence; SwitchAttacker passes the turn.
+/// Replays a PVP battle the server decided: the result is forced (resoult: 0 win, 1 loss, 2 loss
+/// by timeout) and the rolls come from the server's seed, one sequence a side.
 /// </summary>
 public class BattleSimulator
 {
@@ -42,8 +41,7 @@ public class BattleSimulator
         m_attacker = 0;
     }
 
-    // Rolls are drawn only when a hit or an effect asks for one, so nothing moves on per frame and
-    // the replay does not depend on the frame rate.
+    // Rolls are drawn only when asked for, so the replay does not depend on the frame rate.
     public void Update()
     {
     }

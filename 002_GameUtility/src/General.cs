@@ -2,11 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// 武将对象类
-/// The general on the battlefield: its attributes, attacks and skills come from the general tables
-/// (setGeneral) and then from its BattleGeneral (updateGeneral). It leads its soldiers, counts the
-/// skill cooldowns and fills its energy: Type_energy is 1 when full, and the energy recover
-/// attribute is the hundredths of a full gauge gained each second.
+/// 武将对象类: the general on the battlefield, set from its tables (setGeneral) and then from its
+/// BattleGeneral (updateGeneral).
 /// </summary>
 public class General : MovableObject
 {

@@ -1,10 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// 援军
-/// Another player's general who helps in a stage: the player (simplePlayer) and the general
-/// (basicGeneral). At the start of the battle its aid skill, chosen by the general's type, works on
-/// the main general; later the general itself can come onto the stage and use its skill there.
+/// 援军: another player's general who helps in a stage, with its aid skill.
 /// </summary>
 public class Reinforcements
 {
