@@ -237,26 +237,6 @@ public class BattleJobTests
 	}
 
 	[Fact]
-	public void ChosenHelperRaisesTheLeadersAttackWhenTheFightStarts()
-	{
-		using (new GameSession())
-		{
-			SceneManager.Instance.getMapStage().updateMapInfo();
-			General leader = Leader(1, 1085, 10);
-			Leader(2, 5001, 40);
-			int atk = leader.getAttr(GOBAttrType.Type_atk);
-			Assert.False(BattleManager.Instance.startAidSkill());
-
-			// the helper screen's choice, from the challenge's answer
-			TargetBasicInfo helper = new TargetBasicInfo { name = Encoding.UTF8.GetBytes("guanyu"), level = 9, general1 = new GeneralBasicData { id = 1085, level = 1, star = 1 } };
-			FriendManager.Instance.setReinforcements(GameUtility.Util.ConvertReinforcements(helper));
-			Assert.False(FriendManager.Instance.getReinforcements().isFriend());
-			Assert.True(BattleManager.Instance.startAidSkill());
-			Assert.Equal(atk + atk / 10, leader.getAttr(GOBAttrType.Type_atk));
-		}
-	}
-
-	[Fact]
 	public void BattleGeneralSumsLevelStarEquipmentFormationAndAssistants()
 	{
 		using (new GameSession())

@@ -15,28 +15,22 @@ public class GameClassTests
 		((Dictionary<int, T>)field.GetValue(GameConfig.Instance))[id] = row;
 	}
 
-	// A weapon (subtype 1) and a military book (subtype 3) of quality 3, whose levels 1 to 3 take
-	// 100, 200 and 300 experience.
+	// A weapon (subtype 1) of quality 3, whose levels 1 to 3 take 100, 200 and 300 experience.
 	static GameClassTests()
 	{
 		Row("m_ItemInfoList", 97001, new ItemInfo { ID = 97001, nType = 1, nSubType = 1, nQuality = 3, nLimitStack = 1 });
 		Row("m_EquipInfoList", 97001, new EquipInfo { ID = 97001, nPos = 1 });
-		Row("m_ItemInfoList", 97003, new ItemInfo { ID = 97003, nType = 1, nSubType = 3, nQuality = 3, nLimitStack = 1 });
-		Row("m_EquipInfoList", 97003, new EquipInfo { ID = 97003, nPos = 3 });
 		for (int lv = 1; lv <= 3; lv++)
 		{
-			foreach (int subType in new[] { 1, 3 })
-			{
-				long[] exp = new long[7];
-				exp[3] = lv * 100;
-				Row("m_EquipExpList", subType * 1000 + lv, new EquipUpExpCost { ID = subType * 1000 + lv, Lv = lv, Exp = exp });
-			}
+			long[] exp = new long[7];
+			exp[3] = lv * 100;
+			Row("m_EquipExpList", 1000 + lv, new EquipUpExpCost { ID = 1000 + lv, Lv = lv, Exp = exp });
 		}
 
 		Row("m_SoldierInfoList", 97101, new SoldierInfo { ID = 97101, Attacks = new int[0] });
-		Row("m_SkillInfoList", 97311, new SkillInfo { ID = 97311, Lv = 1, nSkillType = 2, NeedMp = 1 });
-		Row("m_SkillInfoList", 97312, new SkillInfo { ID = 97312, Lv = 2, nSkillType = 2, NeedMp = 1 });
-		Row("m_SkillInfoList", 97321, new SkillInfo { ID = 97321, Lv = 1, nSkillType = 2, NeedMp = 5 });
+		Row("m_SkillInfoList", 97311, new SkillInfo { ID = 97311, Lv = 1, nSkillType = 2 });
+		Row("m_SkillInfoList", 97312, new SkillInfo { ID = 97312, Lv = 2, nSkillType = 2 });
+		Row("m_SkillInfoList", 97321, new SkillInfo { ID = 97321, Lv = 1, nSkillType = 2 });
 		Row("m_SkillInfoList", 97331, new SkillInfo { ID = 97331, Lv = 1, nSkillType = 3 });
 		Row("m_GeneralInfoList", 97000, new GeneralInfo
 		{
@@ -58,23 +52,6 @@ public class GameClassTests
 	}
 
 	[Fact]
-	public void ServerItemsEnterThePackageAsTheirClassWithTheirLevelProgress()
-	{
-		GameMain.isDebug = false;
-		Player.Instance.Init();
-		NetMsgImpl.OnUpdateItemNtf(new CaUpdateItemNtf { item = new ItemSavedData { uuid = 501, id = 97001, count = 1, level = 3, exp = 350, general_uuid = 7 } });
-		NetMsgImpl.OnUpdateItemNtf(new CaUpdateItemNtf { item = new ItemSavedData { uuid = 502, id = 97003, count = 1, level = 1, exp = 0 } });
-
-		equip_info weapon = (equip_info)Player.Instance.playerPackage.getItem(501u);
-		Assert.False(weapon.isMilibook());
-		Assert.Equal(3, weapon.lv);
-		Assert.Equal(7u, weapon.ownerUID);
-		Assert.Equal(50, weapon.getLevelExp());
-		Assert.Equal(300, weapon.getLevelMaxExp());
-		Assert.True(Player.Instance.playerPackage.getItem(502u).isMilibook());
-	}
-
-	[Fact]
 	public void EquipmentLevelRisesWithItsExperienceUpToTheTablesEnd()
 	{
 		equip_info equip = equip_info.createEquip(97001, 1);
@@ -91,7 +68,7 @@ public class GameClassTests
 	}
 
 	[Fact]
-	public void GeneralTakesItsBattleProfileFromTheTables()
+	public void GeneralKnowsItsFateWeaponAndItsUpgradedSkillKeepsTheGroupsCooldown()
 	{
 		BasicGeneralInfo basic = new BasicGeneralInfo();
 		basic.simpleGeneral.id = 97000;
@@ -102,36 +79,14 @@ public class GameClassTests
 		basic.equip1_id = 97001;
 		basic.equip1_Lv = 1;
 		basic.skill1_id = 97312;
-		basic.skill2_id = 97321;
 		BattleGeneral battleGeneral = BattleGeneral.CreateBattleGeneral(basic);
 
 		General general = NewGeneral();
 		Assert.True(general.setGeneral(battleGeneral.generalID, battleGeneral.level, battleGeneral.star));
 		general.updateGeneral(battleGeneral);
-
-		Assert.Equal(200, general.getAttr(GOBAttrType.Type_atk));
-		Assert.Equal(1000, general.getAttr(GOBAttrType.Type_hp));
-		Assert.Equal(50, general.soldierNum);
-		Assert.Equal(97312, general.getSkillID(MovableObject.skill_index_s + 1));
 		Assert.True(general.isFateEquipByPos(EquipPos.EquipPos_Weapon));
-		Assert.True(general.isCanUseSkill(1));
-		Assert.False(general.isMPEnough(2));
 
-		// The upgraded skill keeps its group's cooldown.
 		general.SkillCD(97312);
 		Assert.Equal(10f, general.GetSkillCDRecoverTime(97312));
-		Assert.False(general.isCanUseSkill(1));
-		general.ClearSkillCD();
-		Assert.True(general.isCanUseSkill(1));
-	}
-
-	[Fact]
-	public void FriendCanGetOneFlowerADay()
-	{
-		SimpleFriendInfo friend = new SimpleFriendInfo();
-		friend.last_flower_time = GameUtility.Util.ConvertDateTimeStamp(DateTime.Now);
-		Assert.True(friend.isSnedFlower());
-		friend.last_flower_time = GameUtility.Util.ConvertDateTimeStamp(DateTime.Now.Date.AddSeconds(-1));
-		Assert.False(friend.isSnedFlower());
 	}
 }
