@@ -15,22 +15,6 @@ public class ActivityJobTests
 		get { return ActivityManager.Instance; }
 	}
 
-	static T Sent<T>(GameSession s) where T : class
-	{
-		GameSession.Run(() => s.Server.Received<T>() != null);
-		return s.Server.Received<T>();
-	}
-
-	static int marks;
-
-	// Runs until the client has handled all that the stand-in sent before: a flag that no table uses.
-	static void Settle(GameSession s)
-	{
-		int mark = ++marks;
-		s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = 999, value = mark });
-		GameSession.Run(() => Player.Instance.getFlag(999) == mark);
-	}
-
 	static void ServerTimeAt(DateTime time)
 	{
 		NetworkManager.Instance.SetServerTime(GameUtility.Util.ConvertDateTimeStamp(time));
@@ -42,13 +26,13 @@ public class ActivityJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity(Account);
-			Sent<CaActivityFirstRechargeRpt>(s);
-			Sent<CaActivityTotalRechargeRpt>(s);
-			Sent<CaActivityGuanyuRpt>(s);
-			Sent<CaActivityTaoyuanRpt>(s);
-			Sent<CaActivityYiQiDangXianRpt>(s);
-			Sent<CaActivityBaozouRpt>(s);
-			Sent<CaActivityMenghuoRpt>(s);
+			s.Sent<CaActivityFirstRechargeRpt>();
+			s.Sent<CaActivityTotalRechargeRpt>();
+			s.Sent<CaActivityGuanyuRpt>();
+			s.Sent<CaActivityTaoyuanRpt>();
+			s.Sent<CaActivityYiQiDangXianRpt>();
+			s.Sent<CaActivityBaozouRpt>();
+			s.Sent<CaActivityMenghuoRpt>();
 
 			s.Server.Push(Account, new CaActivityMenghuoNtf { day = 1, finished_today = true });
 			GameSession.Run(() => !Activities.CheckActivityOpen_Menghuo());
@@ -64,16 +48,16 @@ public class ActivityJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity(Account);
-			Sent<CaActivityFirstRechargeRpt>(s);
+			s.Sent<CaActivityFirstRechargeRpt>();
 			s.Server.Push(Account, new CaActivityFirstRechargeNtf { first_recharge_yuanbao = 60 });
 			GameSession.Run(() => Activities.CheckActivityOpen_FirstCharge());
 			Assert.Equal(60, Activities.GetFirstChargeReward().recharge);
 			NetMsg.SendActivityFirstRechargeRewardRpt();
-			Sent<CaActivityFirstRechargeRewardRpt>(s);
+			s.Sent<CaActivityFirstRechargeRewardRpt>();
 			s.Server.Push(Account, new CaActivityFirstRechargeNtf { first_recharge_yuanbao = 60, has_get_reward = true });
 			GameSession.Run(() => !Activities.CheckActivityOpen_FirstCharge());
 
-			Sent<CaActivityTotalRechargeRpt>(s);
+			s.Sent<CaActivityTotalRechargeRpt>();
 			CaActivityTotalRechargeNtf total = new CaActivityTotalRechargeNtf { total_recharge_yuanbao = 600 };
 			total.has_get_reward.Add(true);
 			s.Server.Push(Account, total);
@@ -84,7 +68,7 @@ public class ActivityJobTests
 
 			// AcitvityChargeReward counts its tiers from 1
 			NetMsg.SendActivityTotalRechargeRewardRpt(1 + 1);
-			Assert.Equal(2, Sent<CaActivityTotalRechargeRewardRpt>(s).reward_index);
+			Assert.Equal(2, s.Sent<CaActivityTotalRechargeRewardRpt>().reward_index);
 			total.has_get_reward.Add(true);
 			s.Server.Push(Account, total);
 			GameSession.Run(() => !Activities.CheckActivityOpen_TotalCharge());
@@ -97,20 +81,20 @@ public class ActivityJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity(Account);
-			Sent<CaActivityTaoyuanRpt>(s);
+			s.Sent<CaActivityTaoyuanRpt>();
 			CaActivityTaoyuanNtf sworn = new CaActivityTaoyuanNtf();
 			sworn.info.Add(new SwornBrotherInfo { gold = 2000 });
 			s.Server.Push(Account, sworn);
 			GameSession.Run(() => Activities.CheckActivityOpen_Taoyuan());
 			NetMsg.SendActivityTaoyuanRewardRpt();
-			Sent<CaActivityTaoyuanRewardRpt>(s);
+			s.Sent<CaActivityTaoyuanRewardRpt>();
 			sworn.has_taken_reward = true;
 			s.Server.Push(Account, sworn);
 			GameSession.Run(() => !Activities.CheckActivityOpen_Taoyuan());
 
 			Assert.True(Activities.CheckActivityOpen_Menghuo());
 			NetMsg.SendActivityMenghuoRewardRpt();
-			Sent<CaActivityMenghuoRewardRpt>(s);
+			s.Sent<CaActivityMenghuoRewardRpt>();
 			s.Server.Push(Account, new CaActivityMenghuoNtf { day = 2, finished_today = true });
 			// a refused answer leaves the day as it was
 			s.Server.Push(Account, new CaActivityMenghuoNtf { errcode = (int)AsClErrorCode.ERR_ALREADY_FINISH_ACTIVITY_TODAY });
@@ -121,7 +105,7 @@ public class ActivityJobTests
 			GameSession.Run(() => Activities.CheckActivityOpen_Guanyu());
 			Assert.False(Activities.CheckActivityOpen_Menghuo());
 			NetMsg.SendActivityGuanyuRewardRpt();
-			Sent<CaActivityGuanyuRewardRpt>(s);
+			s.Sent<CaActivityGuanyuRewardRpt>();
 			s.Server.Push(Account, new CaActivityGuanyuNtf());
 			GameSession.Run(() => !Activities.CheckActivityOpen_Guanyu());
 		}
@@ -137,7 +121,7 @@ public class ActivityJobTests
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
 			// the battle's end
 			BattleManager.Instance.RequestBattleReward();
-			CaActivityYiQiDangXianRewardRpt report = Sent<CaActivityYiQiDangXianRewardRpt>(s);
+			CaActivityYiQiDangXianRewardRpt report = s.Sent<CaActivityYiQiDangXianRewardRpt>();
 			Assert.Equal((int)IkkitousenMode.JIN_GUO_YING_JIE, report.index);
 			Assert.False(report.is_success);
 
@@ -158,13 +142,13 @@ public class ActivityJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity(Account);
-			Sent<CaActivityBaozouRpt>(s);
+			s.Sent<CaActivityBaozouRpt>();
 			s.Server.Push(Account, new CaActivityBaozouNtf { max_count = 3, current_level = 5 });
 			GameSession.Run(() => Activities.CheckActivityOpen_Runaway());
 			Activities.Activity_Runaway(RunawayMode.LI_ZHAN);
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
 			BattleManager.Instance.RequestBattleReward();
-			CaActivityBaozouStartRpt report = Sent<CaActivityBaozouStartRpt>(s);
+			CaActivityBaozouStartRpt report = s.Sent<CaActivityBaozouStartRpt>();
 			Assert.Equal((int)RunawayMode.LI_ZHAN, report.mode);
 			Assert.False(report.is_success);
 
@@ -187,16 +171,16 @@ public class ActivityJobTests
 			s.EnterCity(Account);
 			// BattleManager after a won battle
 			NetMsg.SendActivityZhaoyunRpt(1);
-			Assert.Equal(1, Sent<CaActivityZhaoyunRpt>(s).action);
+			Assert.Equal(1, s.Sent<CaActivityZhaoyunRpt>().action);
 			s.Server.Push(Account, new CaActivityZhaoyunNtf { reward_crystal = 20, reward_item = 10102, cd_seconds = 600 });
 			GameSession.Run(() => Activities.cbpInfo.reward_item == 10102);
 			Assert.Equal(20, Activities.cbpInfo.reward_crystal);
 			Assert.True(Activities.cbpInfo.cdTime > 590f);
 
 			NetMsg.SendActivityZhaoyunRewardRpt();
-			Sent<CaActivityZhaoyunRewardRpt>(s);
+			s.Sent<CaActivityZhaoyunRewardRpt>();
 			s.Server.Push(Account, new CaActivityZhaoyunNtf { errcode = (int)AsClErrorCode.ERR_IN_ACTIVITY_CD_TIME });
-			Settle(s);
+			s.Settle();
 			Assert.Equal(10102, Activities.cbpInfo.reward_item);
 			Assert.True(Activities.cbpInfo.cdTime > 0f);
 		}
@@ -211,9 +195,10 @@ public class ActivityJobTests
 			ServerTimeAt(DateTime.Now.Date.AddHours(Activity_DongzhuoInfo.startHour).AddMinutes(30));
 			s.Server.Push(Account, new CaActivityDongzhuoInfoNtf { boss_hp = 100, boss_full_hp = 100 });
 			GameSession.Run(() => Activities.CheckActivityOpen_Dongzhuo());
-			// BeatDongUI's first attack; the stand-in answers with the boss's hp at 0
+			// BeatDongUI's first attack, and the server's answer: the hit killed the boss
+			s.Server.SetAnswer(new CaActivityDongzhuoNtf { boss_hp = 0, damage = 100 });
 			NetMsg.SendActivityDongzhuoRpt(1);
-			Assert.Equal(1, Sent<CaActivityDongzhuoRpt>(s).action);
+			Assert.Equal(1, s.Sent<CaActivityDongzhuoRpt>().action);
 			GameSession.Run(() => !Activities.CheckActivityOpen_Dongzhuo());
 		}
 	}
@@ -233,7 +218,7 @@ public class ActivityJobTests
 
 			// AchievementRecordUI's claim
 			NetMsg.SendGetAchievementRewardRpt(generalsLevel.ID);
-			Assert.Equal(3, Sent<CaGetAchievementRewardRpt>(s).achievement_id);
+			Assert.Equal(3, s.Sent<CaGetAchievementRewardRpt>().achievement_id);
 			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = generalsLevel.Flag, value = 1 << (generalsLevel.FlagBit - 1) });
 			GameSession.Run(() => achievements.IsComplete(generalsLevel));
 			Assert.False(achievements.CanComplete(generalsLevel));
@@ -254,7 +239,7 @@ public class ActivityJobTests
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_SignIn));
 			// SignInUI.Lottery
 			NetMsg.SendGetLoginRewardRpt();
-			Sent<CaGetLoginRewardRpt>(s);
+			s.Sent<CaGetLoginRewardRpt>();
 
 			// the first login day has one draw
 			s.Server.Push(Account, new CaContinueLoginInfoNtf { continue_login_days = 1, get_reward_count = 1 });

@@ -1,5 +1,6 @@
 using System;
 using System.Reflection;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -10,6 +11,8 @@ using Xunit;
 public sealed class GameSession : IDisposable
 {
 	public readonly GameServer Server = GameServer.Start(0);
+	string account;
+	int marks;
 
 	public GameSession(string scene = "login", string home = null)
 	{
@@ -44,15 +47,38 @@ public sealed class GameSession : IDisposable
 	// An account with a role and the general 1085, logged in; the login ends in the main city.
 	public void EnterCity(string account = "liubei")
 	{
+		this.account = account;
 		Server.AddAccount(account, "peach", account, 1085);
 		NetworkManager.Instance.SetUserInfo(account, "peach", LoginTypes.AccountLogin);
 		NetworkManager.Instance.StartLogin();
 		Run(() => InScene(SceneDefine.Scene_Info));
 	}
 
+	// Runs frames until the condition holds; the network answers on its own threads.
 	public static void Run(Func<bool> done, float seconds = 10f)
 	{
-		Assert.True(GameHost.RunUntil(done, seconds), "timed out");
+		DateTime end = DateTime.Now.AddSeconds(seconds);
+		while (!done())
+		{
+			Assert.True(DateTime.Now <= end, "timed out");
+			EngineHost.Frame();
+			Thread.Sleep(1);
+		}
+	}
+
+	// The last request of the type that the stand-in received, once there is one.
+	public T Sent<T>() where T : class
+	{
+		Run(() => Server.Received<T>() != null);
+		return Server.Received<T>();
+	}
+
+	// Runs until the game has handled all that the stand-in pushed before: a mark in a flag that no table uses.
+	public void Settle()
+	{
+		int mark = ++marks;
+		Server.Push(account, new torvaro.CaUpdatePlayerFlagNtf { flag = 999, value = mark });
+		Run(() => Player.Instance.getFlag(999) == mark);
 	}
 
 	public static bool InScene(SceneDefine scene)

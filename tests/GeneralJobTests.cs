@@ -35,12 +35,6 @@ public class GeneralJobTests
 		return Player.Instance.getGeneral((uint)uuid);
 	}
 
-	static T Sent<T>(GameSession s) where T : class
-	{
-		GameSession.Run(() => s.Server.Received<T>() != null);
-		return s.Server.Received<T>();
-	}
-
 	static int[] Order(CaSetGeneralOrderRpt order)
 	{
 		return new[] { order.general1_uuid, order.general2_uuid, order.general3_uuid };
@@ -56,14 +50,14 @@ public class GeneralJobTests
 			Assert.False(general.isActive());
 
 			NetMsg.SendEquipGeneralRpt(7);
-			Assert.Equal(7, Sent<CaEquipGeneralRpt>(s).general_uuid);
+			Assert.Equal(7, s.Sent<CaEquipGeneralRpt>().general_uuid);
 			Push(s, General(7, 1086, true));
-			Assert.Equal(new[] { 1, 7, 0 }, Order(Sent<CaSetGeneralOrderRpt>(s)));
+			Assert.Equal(new[] { 1, 7, 0 }, Order(s.Sent<CaSetGeneralOrderRpt>()));
 			Assert.True(general.isActive());
 			Assert.Equal(7, Player.Instance.getCustomData(11));
 
 			NetMsg.SendUnequipGeneralRpt(7);
-			Assert.Equal(7, Sent<CaUnequipGeneralRpt>(s).general_uuid);
+			Assert.Equal(7, s.Sent<CaUnequipGeneralRpt>().general_uuid);
 			Push(s, General(7, 1086));
 			GameSession.Run(() => s.Server.Received<CaSetGeneralOrderRpt>().general2_uuid == 0);
 			Assert.False(general.isActive());
@@ -83,8 +77,8 @@ public class GeneralJobTests
 			Assert.Equal(3, Player.Instance.getActiveGeneralCount());
 			Assert.False(Player.Instance.getGeneral(9).isActive());
 			// one order report a general taken in: the last one names the three
-			GameSession.Run(() => Sent<CaSetGeneralOrderRpt>(s).general3_uuid != 0);
-			Assert.Equal(new[] { 1, 7, 8 }, Order(Sent<CaSetGeneralOrderRpt>(s)));
+			GameSession.Run(() => s.Sent<CaSetGeneralOrderRpt>().general3_uuid != 0);
+			Assert.Equal(new[] { 1, 7, 8 }, Order(s.Sent<CaSetGeneralOrderRpt>()));
 		}
 	}
 
@@ -98,7 +92,7 @@ public class GeneralJobTests
 			Assert.Equal(120, general.atk);
 
 			NetMsg.SendUpgradeGeneralRpt(1);
-			Assert.Equal(1, Sent<CaUpgradeGeneralRpt>(s).general_uuid);
+			Assert.Equal(1, s.Sent<CaUpgradeGeneralRpt>().general_uuid);
 			GeneralSavedData upgraded = General(1, 1085, true);
 			upgraded.level = 2;
 			Push(s, upgraded);
@@ -128,7 +122,7 @@ public class GeneralJobTests
 				Add(s, uuid, 1087);
 
 			NetMsg.SendGeneralAddStarRpt(1, 7, 8, 9);
-			CaGeneralAddStarRpt sent = Sent<CaGeneralAddStarRpt>(s);
+			CaGeneralAddStarRpt sent = s.Sent<CaGeneralAddStarRpt>();
 			Assert.Equal(new[] { 1, 7, 8, 9 }, new[] { sent.general_uuid, sent.general1_uuid, sent.general2_uuid, sent.general3_uuid });
 			GeneralSavedData risen = General(1, 1085, true);
 			risen.star = 2;
@@ -142,7 +136,7 @@ public class GeneralJobTests
 			Assert.Equal(880, general.maxHp);
 
 			NetMsg.SendGeneralQuickAddStarRpt(1);
-			Assert.Equal(1, Sent<CaGeneralQuickAddStarRpt>(s).general_uuid);
+			Assert.Equal(1, s.Sent<CaGeneralQuickAddStarRpt>().general_uuid);
 			risen.star = 3;
 			Push(s, risen);
 			GameSession.Run(() => general.star == 3);
@@ -166,7 +160,7 @@ public class GeneralJobTests
 			Assert.Equal(1800, Player.Instance.getGeneral(8).getSellMoney());
 
 			NetMsg.SendSellGeneralRpt(new List<int> { 7, 8 });
-			Assert.Equal(new[] { 7, 8 }, Sent<CaSellGeneralRpt>(s).general_uuids);
+			Assert.Equal(new[] { 7, 8 }, s.Sent<CaSellGeneralRpt>().general_uuids);
 			Push(s, General(7, 1086), true);
 			Push(s, trained, true);
 			s.Server.Push(Account, new CaUpdateMoneyNtf { money = 3300 });
@@ -188,7 +182,7 @@ public class GeneralJobTests
 			NetMsg.SendUpgradeSoldierRpt(1, 101);
 			NetMsg.SendEquipFormationRpt(1, 1101);
 			NetMsg.SendUpgradeFormationRpt(1, 1102);
-			CaUpgradeFormationRpt formation = Sent<CaUpgradeFormationRpt>(s);
+			CaUpgradeFormationRpt formation = s.Sent<CaUpgradeFormationRpt>();
 			Assert.Equal(new[] { 1, 1102 }, new[] { formation.general_uuid, formation.formation_id });
 			Assert.Equal(2012, s.Server.Received<CaUpgradeSkillRpt>().skill_id);
 			Assert.Equal(102, s.Server.Received<CaEquipSoldierRpt>().soldier_id);
@@ -226,7 +220,7 @@ public class GeneralJobTests
 		{
 			s.EnterCity(Account);
 			NetMsg.SendEquipAssistantRpt(1, 7, 0);
-			CaEquipAssistantRpt sent = Sent<CaEquipAssistantRpt>(s);
+			CaEquipAssistantRpt sent = s.Sent<CaEquipAssistantRpt>();
 			Assert.Equal(new[] { 1, 7, 0 }, new[] { sent.general_uuid, sent.assistant_uuid, sent.pos });
 
 			// the server's list: 1086 is one of 1085's partners in assistantinfo, 1002 is not
@@ -249,7 +243,7 @@ public class GeneralJobTests
 			Assert.Equal(120 + 26 + 15, general.atk);
 
 			NetMsg.SendUnequipAssistantRpt(8);
-			Assert.Equal(8, Sent<CaUnequipAssistantRpt>(s).assistant_uuid);
+			Assert.Equal(8, s.Sent<CaUnequipAssistantRpt>().assistant_uuid);
 			info.generals.Remove(stranger);
 			s.Server.Push(Account, info);
 			GameSession.Run(() => Player.Instance.getGeneral(8) == null);
@@ -264,7 +258,7 @@ public class GeneralJobTests
 		{
 			s.EnterCity(Account);
 			NetMsg.SendDrawCardInfoRpt();
-			Sent<CaDrawCardInfoRpt>(s);
+			s.Sent<CaDrawCardInfoRpt>();
 			s.Server.Push(Account, new CaDrawCardInfoNtf { free_count1 = 5, free_count2 = 1, left_time2 = 600, left_time3 = 1200 });
 			GameSession.Run(() => Player.Instance.getFreeRecruitCount(RecruitTypes.Free) == 5);
 			Assert.Equal(1, Player.Instance.getFreeRecruitCount(RecruitTypes.Treat));
@@ -274,10 +268,10 @@ public class GeneralJobTests
 			Assert.InRange(Player.Instance.getFreeRecruitTime(RecruitTypes.Heavily), 1190, 1200);
 
 			NetMsg.SendDrawCardRpt((int)RecruitTypes.Treat);
-			Assert.Equal(2, Sent<CaDrawCardRpt>(s).kind);
+			Assert.Equal(2, s.Sent<CaDrawCardRpt>().kind);
 			Add(s, 7, 1087);
 			NetMsg.SendDrawMultiCardsRpt(10);
-			Assert.Equal(10, Sent<CaDrawMultiCardsRpt>(s).count);
+			Assert.Equal(10, s.Sent<CaDrawMultiCardsRpt>().count);
 			// 5001 is a soldier's chief, not a general: the player doesn't keep it
 			Push(s, General(8, 5001));
 			Add(s, 9, 1001);
@@ -285,7 +279,7 @@ public class GeneralJobTests
 			Assert.Equal(3, Player.Instance.getGeneralCount());
 
 			NetMsg.SendBuyTigerTallyRpt(5);
-			Assert.Equal(5, Sent<CaBuyTigerTallyRpt>(s).tiger_tally);
+			Assert.Equal(5, s.Sent<CaBuyTigerTallyRpt>().tiger_tally);
 			s.Server.Push(Account, new CaUpdateTigerTallyNtf { tiger_tally = 5 });
 			GameSession.Run(() => Player.Instance.hufu == 5);
 		}

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.IO;
 using torvaro;
 using UnityEngine;
 using Xunit;
@@ -11,26 +10,6 @@ using Xunit;
 public class ItemJobTests
 {
 	const string Account = "liubei";
-
-	// The requests the game sends from now on, as they go on the wire.
-	static List<KeyValuePair<ushort, byte[]>> Watch()
-	{
-		var sent = new List<KeyValuePair<ushort, byte[]>>();
-		Action<ushort, byte[]> send = Packet.sender;
-		Packet.sender = (id, body) =>
-		{
-			sent.Add(new KeyValuePair<ushort, byte[]>(id, (byte[])body.Clone()));
-			send(id, body);
-		};
-		return sent;
-	}
-
-	static T Sent<T>(List<KeyValuePair<ushort, byte[]>> sent) where T : class, new()
-	{
-		ushort id = (ushort)(AsClMessageId)typeof(T).GetProperty("id").GetValue(new T());
-		KeyValuePair<ushort, byte[]> packet = sent.Find(p => p.Key == id);
-		return packet.Value == null ? null : (T)new TorvaroNetProtocolsSerializer().Deserialize(new MemoryStream(packet.Value), null, typeof(T));
-	}
 
 	static PlayerPackage Package
 	{
@@ -101,13 +80,12 @@ public class ItemJobTests
 			GameSession.Run(() => General.level == 2);
 			Assert.Null(General.getEquip(EquipPos.EquipPos_Weapon));
 			int atk = General.getAttr(GOBAttrType.Type_atk);
-			var sent = Watch();
 
 			// EquipUI, for each slot
 			NetMsg.SendEquipWeaponRpt((int)General.uid, 21);
 			NetMsg.SendEquipMountRpt((int)General.uid, 22);
 			NetMsg.SendEquipMoloBookRpt((int)General.uid, 23);
-			Assert.Equal(21, Sent<CaEquipWeaponRpt>(sent).item_uuid);
+			Assert.Equal(21, s.Sent<CaEquipWeaponRpt>().item_uuid);
 			Push(s, new CaUpdateGeneralNtf { pet = GeneralData(21, 22, 23, 2) });
 			GameSession.Run(() => General.getEquip(EquipPos.EquipPos_MilitaryBook) != null);
 			Assert.Same(Package.getItem(21u), General.getEquip(EquipPos.EquipPos_Weapon));
@@ -118,7 +96,7 @@ public class ItemJobTests
 
 			// ProPertyUI's unequip
 			NetMsg.SendUnequipWeaponRpt((int)General.uid, 21);
-			Assert.Equal(21, Sent<CaUnequipWeaponRpt>(sent).item_uuid);
+			Assert.Equal(21, s.Sent<CaUnequipWeaponRpt>().item_uuid);
 			PushItem(s, 21, 10102);
 			GameSession.Run(() => Package.isHaveUseableEquips(ItemSubType.ItemSubType_Weapon));
 		}
@@ -133,15 +111,14 @@ public class ItemJobTests
 			PushItem(s, 31, 10102);
 			PushItem(s, 32, 10102);
 			GameSession.Run(() => Package.getItem(32u) != null);
-			var sent = Watch();
 
 			// EquipUpgradeUI, for each kind
 			NetMsg.SendUpgradeWeaponRpt(31, new List<int> { 32 });
 			NetMsg.SendUpgradeMountRpt(33, new List<int> { 34, 35 });
 			NetMsg.SendUpgradeMoloBookRpt(36, new List<int> { 37 });
-			Assert.Equal(new[] { 32 }, Sent<CaUpgradeWeaponRpt>(sent).item_uuids);
-			Assert.Equal(new[] { 34, 35 }, Sent<CaUpgradeMountRpt>(sent).item_uuids);
-			Assert.Equal(36, Sent<CaUpgradeMoloBookRpt>(sent).molobook_uuid);
+			Assert.Equal(new[] { 32 }, s.Sent<CaUpgradeWeaponRpt>().item_uuids);
+			Assert.Equal(new[] { 34, 35 }, s.Sent<CaUpgradeMountRpt>().item_uuids);
+			Assert.Equal(36, s.Sent<CaUpgradeMoloBookRpt>().molobook_uuid);
 
 			PushItem(s, 31, 10102, 1, 2, 150);
 			Push(s, new CaUpdateItemNtf { item = new ItemSavedData { uuid = 32, id = 10102 }, is_deleted = true });
@@ -163,12 +140,11 @@ public class ItemJobTests
 			PushItem(s, 42, 20402);
 			PushItem(s, 43, 20403);
 			GameSession.Run(() => Package.getItem(43u) != null);
-			var sent = Watch();
 
 			// EquipComposeUI: the recipe of equipcomposeinfo
 			EquipComposeInfo recipe = GameConfig.Instance.GetEquipComposeInfo(10301);
 			NetMsg.SendComposeItemRpt(recipe.ID);
-			Assert.Equal(10301, Sent<CaComposeItemRpt>(sent).item_id);
+			Assert.Equal(10301, s.Sent<CaComposeItemRpt>().item_id);
 
 			for (int uuid = 41; uuid <= 43; uuid++)
 				Push(s, new CaUpdateItemNtf { item = new ItemSavedData { uuid = uuid, id = recipe.ConsumeItemArray[uuid - 41] }, is_deleted = true });
@@ -187,12 +163,11 @@ public class ItemJobTests
 			s.EnterCity(Account);
 			Push(s, new CaUpdateYuanbaoNtf { yuanbao = 100 });
 			GameSession.Run(() => Player.Instance.cash == 100);
-			var sent = Watch();
 
 			// ItemBuyDialog: the starter pack, 50 ingots, bought once (flag 40, bit 1)
 			CashShopItemInfo pack = GameConfig.Instance.GetCashShopItemInfo(1);
 			NetMsg.SendBuyShopItemRpt(pack.ID);
-			Assert.Equal(1, Sent<CaBuyShopItemRpt>(sent).shop_id);
+			Assert.Equal(1, s.Sent<CaBuyShopItemRpt>().shop_id);
 
 			Push(s, new CaUpdateYuanbaoNtf { yuanbao = 100 - pack.CurrentPrice });
 			PushItem(s, 51, pack.ItemID1, pack.ItemCount1);
@@ -224,9 +199,8 @@ public class ItemJobTests
 			Assert.Equal(40, Player.Instance.vip.getActionPointPrice());
 
 			// VIPFrame: the chest of VIP 2
-			var sent = Watch();
 			NetMsg.SendBuyVipChestRpt(2);
-			Assert.Equal(2, Sent<CaBuyVipChestRpt>(sent).vip_level);
+			Assert.Equal(2, s.Sent<CaBuyVipChestRpt>().vip_level);
 			Push(s, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.BFLAG_BUY_VIP_CHEST, value = 1 << 1 });
 			GameSession.Run(() => Player.Instance.flag(121, 2));
 		}
@@ -238,11 +212,10 @@ public class ItemJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity(Account);
-			var sent = Watch();
 
 			// QuickCommonBuyDialog
 			NetMsg.SendBuyActionPointRpt(1);
-			Assert.Equal(1, Sent<CaBuyActionPointRpt>(sent).count);
+			Assert.Equal(1, s.Sent<CaBuyActionPointRpt>().count);
 			Push(s, new CaUpdateActionPointNtf { action_point = 20, seconds_to_recover = 1 });
 			GameSession.Run(() => Player.Instance.actionPoint == 20);
 			Assert.InRange(Player.Instance.fAPRecover, 0.9f, 1f);
@@ -303,16 +276,16 @@ public class ItemJobTests
 			UIInput input = go.AddComponent<UIInput>();
 			ExchangeBox box = go.AddComponent<ExchangeBox>();
 			box._inputBox = input;
-			var sent = Watch();
 
+			// a blank code isn't sent, so the first code the stand-in gets is the next one
 			input.text = "  ";
 			box.OnClick_Ok();
-			Assert.Null(Sent<CaRedeemCodeRpt>(sent));
 			Assert.Same(box, InterfaceManager.Instance.exchangeBoxUI);
 
 			input.text = " GIFT2014 ";
 			box.OnClick_Ok();
-			Assert.Equal("GIFT2014", System.Text.Encoding.UTF8.GetString(Sent<CaRedeemCodeRpt>(sent).redeem_code));
+			GameSession.Run(() => s.Server.Received<CaRedeemCodeRpt>(Account).Count > 0);
+			Assert.Equal("GIFT2014", System.Text.Encoding.UTF8.GetString(s.Server.Received<CaRedeemCodeRpt>(Account)[0].redeem_code));
 			Assert.Null(InterfaceManager.Instance.exchangeBoxUI);
 			Push(s, new CaUpdateYuanbaoNtf { yuanbao = 88 });
 			GameSession.Run(() => Player.Instance.cash == 88);
@@ -334,8 +307,7 @@ public class ItemJobTests
 			// the pack's button: PlatformInterface.StartPay, which has no billing service here
 			pay.on_item_clicked(button);
 			UnityEngine.Object.DestroyImmediate(pay.gameObject);
-			float end = Time.time + 0.5f;
-			GameSession.Run(() => Time.time >= end);
+			s.Settle();
 			Assert.Equal(0, Player.Instance.cash);
 
 			Push(s, new CaUpdateYuanbaoNtf { yuanbao = 60 });

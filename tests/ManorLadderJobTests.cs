@@ -14,7 +14,6 @@ public class ManorLadderJobTests
 	static readonly MethodInfo GetPart = typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes);
 	static readonly List<GameObject> built = new List<GameObject>();
 	static UIAtlas atlas;
-	static int mark;
 
 	static Manor Manor(int id)
 	{
@@ -35,12 +34,11 @@ public class ManorLadderJobTests
 		return t;
 	}
 
-	// Pushes the message, then waits until the game has taken it and a mark pushed after it.
+	// Pushes the message, then waits until the game has taken it.
 	static void Push(GameSession s, object message)
 	{
 		s.Server.Push(Account, message);
-		s.Server.Push(Account, new CaUpdateCrystalNtf { crystal = ++mark });
-		GameSession.Run(() => Player.Instance.crystal == mark);
+		s.Settle();
 	}
 
 	// The rivals' screens find their three player slots and the fight count by name.

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
-using System.Threading;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -21,11 +21,6 @@ public class NetworkTests : IDisposable
 	{
 		NetworkManager.Instance.Disconnect();
 		gameServer.Stop();
-	}
-
-	static void RunUntil(Func<bool> condition)
-	{
-		Assert.True(GameHost.RunUntil(condition), "timed out");
 	}
 
 	static void RunSeconds(float seconds)
@@ -48,7 +43,7 @@ public class NetworkTests : IDisposable
 		gameServer.AddAccount("liubei", "peach", "Xuande");
 		Login(gameServer.Port, "liubei", "peach");
 
-		RunUntil(() => Player.Instance.name == "Xuande");
+		GameSession.Run(() => Player.Instance.name == "Xuande");
 		Assert.True(NetworkManager.Instance.loginSucceed);
 		Assert.True(NetworkManager.Instance.isConnecded());
 	}
@@ -60,7 +55,7 @@ public class NetworkTests : IDisposable
 		NetworkManager.Instance.loginSucceed = true;	// left from an earlier session
 		Login(gameServer.Port, "caocao", "shu");
 
-		RunUntil(() => !NetworkManager.Instance.loginSucceed);
+		GameSession.Run(() => !NetworkManager.Instance.loginSucceed);
 		Assert.True(NetworkManager.Instance.isConnecded());
 		RunSeconds(3.1f);
 		Assert.False(NetworkManager.Instance.isConnecded());
@@ -81,13 +76,14 @@ public class NetworkTests : IDisposable
 			NetworkStream stream = peer.GetStream();
 			stream.Write(first);
 			stream.Write(second, 0, Packet.HEAD_SIZE + 1);
-			RunUntil(() => Player.Instance.crystal == 7);
-			Thread.Sleep(50);
+			// the first frame handled and the second's head and first byte received: that one is held
+			SocketState state = (SocketState)typeof(NetworkManager).GetField("mSocketState", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(NetworkManager.Instance);
+			GameSession.Run(() => Player.Instance.crystal == 7 && state.mPacket != null);
 			EngineHost.Frame();
 			Assert.Equal(7, Player.Instance.crystal);
 
 			stream.Write(second, Packet.HEAD_SIZE + 1, second.Length - Packet.HEAD_SIZE - 1);
-			RunUntil(() => Player.Instance.crystal == 9);
+			GameSession.Run(() => Player.Instance.crystal == 9);
 		}
 	}
 
