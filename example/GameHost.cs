@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Text;
-using System.Threading;
 using UnityEngine;
 using GameUtility;
 
@@ -13,7 +12,7 @@ using GameUtility;
 public static class GameHost
 {
 	public static readonly string StreamingAssets = FindStreamingAssets();
-	// Where the game writes (its log): a setting, so that each test run has its own.
+	// Where the game writes (its log).
 	public static string PersistentDataPath = Path.Combine(Path.GetTempPath(), "game-persistent");
 
 	static bool firstScene;
@@ -43,20 +42,6 @@ public static class GameHost
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera>();
 		camera.AddComponent<GameMain>();
-	}
-
-	/// <summary>Runs frames until the condition holds or the seconds of real time pass; the network answers on its own threads.</summary>
-	public static bool RunUntil(Func<bool> done, float seconds = 10f)
-	{
-		DateTime end = DateTime.Now.AddSeconds(seconds);
-		while (!done())
-		{
-			if (DateTime.Now > end)
-				return false;
-			EngineHost.Frame();
-			Thread.Sleep(1);
-		}
-		return true;
 	}
 
 	/// <summary>Packs the CSV tables into Streaming/config.ast as PackFileManager reads it: a header, the file heads, the files, BZip2 over all.</summary>
