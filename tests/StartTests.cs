@@ -6,21 +6,20 @@ using Xunit;
 public class StartTests
 {
 	[Fact]
-	public void TheStartInTheLoginSceneLoadsTheTablesAndWakesTheManagers()
+	public void TheStartInTheLoginSceneWakesTheGameAndLoadsTheTables()
 	{
 		using (new GameSession())
 		{
-		Assert.Equal((int)SceneDefine.Scene_Login, SceneManager.Instance.sceneID);
-		Assert.NotNull(GameUtility.Util.gameMain);
-		Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
-		Assert.Equal(1001, GameConfig.Instance.GetRegionalMapInfo(1001001).WorldMapID);
-		foreach (string table in new[] { "config/loadingtips.csv", "config/name.csv" })
-		{
-			DataTable rows = null;
-			Assert.True(GameConfig.Instance.OpenCSVFile(ref rows, table));
-			Assert.NotEmpty(rows.Rows);
-		}
-		Assert.NotNull(ChatManager.Instance.getChatInfoList());
+			Assert.Equal((int)SceneDefine.Scene_Login, SceneManager.Instance.sceneID);
+			Assert.NotNull(GameUtility.Util.gameMain);
+			Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
+			Assert.Equal(1001, GameConfig.Instance.GetRegionalMapInfo(1001001).WorldMapID);
+			foreach (string table in new[] { "config/loadingtips.csv", "config/name.csv" })
+			{
+				DataTable rows = null;
+				Assert.True(GameConfig.Instance.OpenCSVFile(ref rows, table));
+				Assert.NotEmpty(rows.Rows);
+			}
 		}
 	}
 

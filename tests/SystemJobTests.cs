@@ -16,19 +16,19 @@ public class SystemJobTests
 		string home = Directory.CreateTempSubdirectory("home").FullName;
 		string downloadPath = AutoUpdateManager.DOWNLOAD_PATH;
 		GameServer listed = GameServer.Start(0);
-		using (var s = new GameSession("startLoading", home))
+		try
 		{
-			File.WriteAllText(cdn + "start.ini", "{\"app\":{\"name\":\"game.apk\",\"version\":\"1.0.1\",\"versioncode\":2},\"serverlist\":["
-				+ "{\"server\":{\"no\":1,\"name\":\"a\",\"address\":\"127.0.0.1:" + s.Server.Port + "\",\"status\":\"2,1\",\"selected\":true}},"
-				+ "{\"server\":{\"no\":2,\"name\":\"b\",\"address\":\"127.0.0.1:" + listed.Port + "\",\"status\":\"2,1\",\"selected\":false}}]}");
-			File.WriteAllText(cdn + "version.ini", "Streaming/config.ast:2\r\n");
-			Directory.CreateDirectory(cdn + "Streaming");
-			File.Copy(GameHost.StreamingAssets + "Streaming/config.ast", cdn + "Streaming/config.ast");
-			// appinfo.ini's GameHomeLogin and CDN, as GameMain.InitAppInfo sets them
-			GameMain.UseGamePlusLogin = true;
-			AutoUpdateManager.DOWNLOAD_PATH = "file://" + cdn;
-			try
+			using (var s = new GameSession("startLoading", home))
 			{
+				File.WriteAllText(cdn + "start.ini", "{\"app\":{\"name\":\"game.apk\",\"version\":\"1.0.1\",\"versioncode\":2},\"serverlist\":["
+					+ "{\"server\":{\"no\":1,\"name\":\"a\",\"address\":\"127.0.0.1:" + s.Server.Port + "\",\"status\":\"2,1\",\"selected\":true}},"
+					+ "{\"server\":{\"no\":2,\"name\":\"b\",\"address\":\"127.0.0.1:" + listed.Port + "\",\"status\":\"2,1\",\"selected\":false}}]}");
+				File.WriteAllText(cdn + "version.ini", "Streaming/config.ast:2\r\n");
+				Directory.CreateDirectory(cdn + "Streaming");
+				File.Copy(GameHost.StreamingAssets + "Streaming/config.ast", cdn + "Streaming/config.ast");
+				// appinfo.ini's GameHomeLogin and CDN, as GameMain.InitAppInfo sets them
+				GameMain.UseGamePlusLogin = true;
+				AutoUpdateManager.DOWNLOAD_PATH = "file://" + cdn;
 				// StartLoadingUI's check; the files to fetch take it to the update scene and its screen
 				UpdateData.CheckUpdate();
 				GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Update));
@@ -46,14 +46,14 @@ public class SystemJobTests
 				NetworkManager.Instance.StartLogin();
 				GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Info));
 			}
-			finally
-			{
-				GameMain.UseGamePlusLogin = false;
-				AutoUpdateManager.DOWNLOAD_PATH = downloadPath;
-				listed.Stop();
-				Directory.Delete(cdn, true);
-				Directory.Delete(home, true);
-			}
+		}
+		finally
+		{
+			GameMain.UseGamePlusLogin = false;
+			AutoUpdateManager.DOWNLOAD_PATH = downloadPath;
+			listed.Stop();
+			Directory.Delete(cdn, true);
+			Directory.Delete(home, true);
 		}
 	}
 
@@ -213,17 +213,23 @@ public class SystemJobTests
 	public void QuittingLogsOutDisconnectsAndClosesTheLog()
 	{
 		string home = Directory.CreateTempSubdirectory("home").FullName;
-		using (var s = new GameSession("login", home))
+		try
 		{
-			s.EnterCity();
-			DateTime day = DateTime.Now;
-			EngineHost.Quit();
-			Assert.False(NetworkManager.Instance.isConnecded());
-			string log = File.ReadAllText(string.Format("{0}//log/log_{1:d2}-{2:d2}-{3:d2}.txt", home, day.Year, day.Month, day.Day));
-			Assert.Contains("game end", log);
-			Assert.True(SpinWait.SpinUntil(() => s.Server.Received<CaLogoutRpt>("liubei").Count == 1, 10000));
+			using (var s = new GameSession("login", home))
+			{
+				s.EnterCity();
+				DateTime day = DateTime.Now;
+				EngineHost.Quit();
+				Assert.False(NetworkManager.Instance.isConnecded());
+				string log = File.ReadAllText(string.Format("{0}//log/log_{1:d2}-{2:d2}-{3:d2}.txt", home, day.Year, day.Month, day.Day));
+				Assert.Contains("game end", log);
+				Assert.True(SpinWait.SpinUntil(() => s.Server.Received<CaLogoutRpt>("liubei").Count == 1, 10000));
+			}
 		}
-		Directory.Delete(home, true);
+		finally
+		{
+			Directory.Delete(home, true);
+		}
 	}
 
 	// The custom data the account saved, as "key=value", oldest first.
