@@ -2,11 +2,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 
-// Tints the target widget while pressed.
+// Colours the target widget.
 public class UIButtonColor : MonoBehaviour
 {
 	public GameObject tweenTarget;
-	public Color pressed = Color.gray;
 	protected Color mNormal = Color.white;
 
 	void Awake()
@@ -24,18 +23,11 @@ public class UIButtonColor : MonoBehaviour
 		if (w != null)
 			w.color = c;
 	}
-
-	void OnPress(bool isPressed)
-	{
-		SetColor(isPressed ? pressed : mNormal);
-	}
 }
 
 // A button that its collider switches on and off, greyed while off.
 public class UIButton : UIButtonColor
 {
-	public Color disabledColor = Color.gray;
-
 	public bool isEnabled
 	{
 		get
@@ -48,7 +40,7 @@ public class UIButton : UIButtonColor
 			Collider c = collider;
 			if (c != null)
 				c.enabled = value;
-			SetColor(value ? mNormal : disabledColor);
+			SetColor(value ? mNormal : Color.gray);
 		}
 	}
 
@@ -70,12 +62,6 @@ public class UIImageButton : MonoBehaviour
 	{
 		if (target == null)
 			target = GetComponentInChildren<UISprite>();
-	}
-
-	void OnPress(bool isPressed)
-	{
-		if (target != null)
-			target.spriteName = isPressed ? pressedSprite : normalSprite;
 	}
 
 	void OnClick()
@@ -103,7 +89,6 @@ public class UIButtonMessage : MonoBehaviour
 // Checkboxes under the same radioButtonRoot form a group of which one is checked.
 public class UICheckbox : MonoBehaviour
 {
-	public UISprite checkSprite;
 	public Transform radioButtonRoot;
 	[SerializeField] bool mChecked;
 
@@ -115,16 +100,9 @@ public class UICheckbox : MonoBehaviour
 			if (value && radioButtonRoot != null)
 				foreach (UICheckbox cb in radioButtonRoot.GetComponentsInChildren<UICheckbox>())
 					if (cb != this && cb.radioButtonRoot == radioButtonRoot)
-						cb.Show(false);
-			Show(value);
+						cb.mChecked = false;
+			mChecked = value;
 		}
-	}
-
-	void Show(bool state)
-	{
-		mChecked = state;
-		if (checkSprite != null)
-			checkSprite.alpha = state ? 1f : 0f;
 	}
 
 	void OnClick()
@@ -134,13 +112,11 @@ public class UICheckbox : MonoBehaviour
 	}
 }
 
-// A text field; text longer than maxChars (when set) is cut and reported to mOverMaxCharDelegate.
+// A text field; a change is sent as OnInputChanged.
 public class UIInput : MonoBehaviour
 {
 	public delegate void OverMaxCharDelegate();
 
-	public UILabel label;
-	public int maxChars;
 	public bool selected;
 	public OverMaxCharDelegate mOverMaxCharDelegate;
 	[SerializeField] string mText = "";
@@ -151,17 +127,9 @@ public class UIInput : MonoBehaviour
 		set
 		{
 			value = value ?? "";
-			if (maxChars > 0 && value.Length > maxChars)
-			{
-				value = value.Substring(0, maxChars);
-				if (mOverMaxCharDelegate != null)
-					mOverMaxCharDelegate();
-			}
 			if (value == mText)
 				return;
 			mText = value;
-			if (label != null)
-				label.text = value;
 			SendMessage("OnInputChanged", this, SendMessageOptions.DontRequireReceiver);
 		}
 	}
@@ -188,19 +156,11 @@ public class UIEventListener : MonoBehaviour
 	}
 }
 
-// Lays out the active children in cells, maxPerLine to a line (0: one line).
+// Lays out the active children in cells on one line.
 public class UIGrid : MonoBehaviour
 {
-	public enum Arrangement
-	{
-		Horizontal, Vertical
-	}
-
-	public Arrangement arrangement;
-	public int maxPerLine;
 	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public bool sorted;
 
 	void Start()
 	{
@@ -209,34 +169,25 @@ public class UIGrid : MonoBehaviour
 
 	public void Reposition()
 	{
-		List<Transform> list = Children(transform, sorted);
+		List<Transform> list = Children(transform);
 		for (int i = 0; i < list.Count; i++)
-		{
-			int line = maxPerLine > 0 ? i / maxPerLine : 0;
-			int cell = maxPerLine > 0 ? i % maxPerLine : i;
-			float z = list[i].localPosition.z;
-			list[i].localPosition = arrangement == Arrangement.Horizontal ? new Vector3(cellWidth * cell, -cellHeight * line, z) : new Vector3(cellWidth * line, -cellHeight * cell, z);
-		}
+			list[i].localPosition = new Vector3(cellWidth * i, 0f, list[i].localPosition.z);
 	}
 
-	internal static List<Transform> Children(Transform parent, bool sorted)
+	internal static List<Transform> Children(Transform parent)
 	{
 		List<Transform> list = new List<Transform>();
 		foreach (Transform t in parent)
 			if (t.gameObject.active)
 				list.Add(t);
-		if (sorted)
-			list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
 		return list;
 	}
 }
 
-// Lays out the active children left to right, columns to a row (0: one row), each as big as its widgets plus padding around.
+// Lays out the active children left to right in one row, each as wide as its widgets plus padding around.
 public class UITable : MonoBehaviour
 {
-	public int columns;
 	public Vector2 padding;
-	public bool sorted;
 	List<Transform> mChildren = new List<Transform>();
 
 	public List<Transform> children
@@ -251,63 +202,24 @@ public class UITable : MonoBehaviour
 
 	public void Reposition()
 	{
-		mChildren = UIGrid.Children(transform, sorted);
-		float x = 0f, y = 0f, rowHeight = 0f;
-		for (int i = 0; i < mChildren.Count; i++)
+		mChildren = UIGrid.Children(transform);
+		float x = 0f;
+		foreach (Transform t in mChildren)
 		{
-			if (columns > 0 && i > 0 && i % columns == 0)
-			{
-				x = 0f;
-				y -= rowHeight + padding.y * 2f;
-				rowHeight = 0f;
-			}
-			Transform t = mChildren[i];
-			Vector2 size = Vector2.zero;
+			float width = 0f;
 			foreach (UIWidget w in t.GetComponentsInChildren<UIWidget>())
-			{
-				Vector3 s = w.transform.localScale;
-				Vector2 r = w.relativeSize;
-				size = new Vector2(Mathf.Max(size.x, r.x * s.x), Mathf.Max(size.y, r.y * s.y));
-			}
-			t.localPosition = new Vector3(x + padding.x, y - padding.y, t.localPosition.z);
-			x += size.x + padding.x * 2f;
-			rowHeight = Mathf.Max(rowHeight, size.y);
+				width = Mathf.Max(width, w.relativeSize.x * w.transform.localScale.x);
+			t.localPosition = new Vector3(x + padding.x, -padding.y, t.localPosition.z);
+			x += width + padding.x * 2f;
 		}
 	}
 }
 
-// Counts real time, so that what derives from it runs whatever the time scale.
-public class IgnoreTimeScale : MonoBehaviour
+// A panel moved through its contents: it coasts on its momentum in real time, its clipping staying in place.
+public class UIDraggablePanel : MonoBehaviour
 {
-	float mLast;
-
-	void OnEnable()
-	{
-		mLast = Time.realtimeSinceStartup;
-	}
-
-	protected float UpdateRealTimeDelta()
-	{
-		float now = Time.realtimeSinceStartup;
-		float delta = now - mLast;
-		mLast = now;
-		return delta;
-	}
-
-	// What is left of a momentum after coasting for delta seconds.
-	protected static float Damping(float delta)
-	{
-		return Mathf.Max(0f, 1f - 10f * delta);
-	}
-}
-
-// A panel dragged through its contents; it moves while its clipping stays in place.
-public class UIDraggablePanel : IgnoreTimeScale
-{
-	public Vector3 scale = Vector3.one;
-	public float momentumAmount = 35f;
 	Vector3 mMomentum;
-	bool mPressed;
+	float mLast;
 
 	public Vector3 currentMomentum
 	{
@@ -315,27 +227,19 @@ public class UIDraggablePanel : IgnoreTimeScale
 		set { mMomentum = value; }
 	}
 
+	void OnEnable()
+	{
+		mLast = Time.realtimeSinceStartup;
+	}
+
 	void Update()
 	{
-		float delta = UpdateRealTimeDelta();
-		if (mPressed || mMomentum == Vector3.zero)
+		float delta = Time.realtimeSinceStartup - mLast;
+		mLast += delta;
+		if (mMomentum == Vector3.zero)
 			return;
 		MoveRelative(mMomentum * delta);
-		mMomentum = mMomentum * Damping(delta);
-	}
-
-	public void Press(bool isPressed)
-	{
-		mPressed = isPressed;
-		if (isPressed)
-			mMomentum = Vector3.zero;
-	}
-
-	public void Drag(Vector2 delta)
-	{
-		Vector3 offset = new Vector3(delta.x * scale.x, delta.y * scale.y, 0f);
-		MoveRelative(offset);
-		mMomentum = offset * momentumAmount;
+		mMomentum = mMomentum * Mathf.Max(0f, 1f - 10f * delta);
 	}
 
 	public void MovetoPosition(Vector3 position)
@@ -359,28 +263,18 @@ public class UIDraggablePanel : IgnoreTimeScale
 public class UIDragPanelContents : MonoBehaviour
 {
 	public UIDraggablePanel draggablePanel;
-
-	void OnPress(bool isPressed)
-	{
-		if (draggablePanel != null)
-			draggablePanel.Press(isPressed);
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (draggablePanel != null)
-			draggablePanel.Drag(delta);
-	}
 }
 
-// A camera dragged through the objects it shows; Reset brings it back where it started.
-public class UIDraggableCamera : IgnoreTimeScale
+// A camera moved through the objects it shows: it coasts on its momentum in real time unless pressed;
+// Reset brings it back where it started.
+public class UIDraggableCamera : MonoBehaviour
 {
 	public Vector2 scale = Vector2.one;
 	public float momentumAmount = 35f;
 	Vector2 mMomentum;
 	bool mPressed;
 	Vector3 mStart;
+	float mLast;
 
 	public Vector2 currentMomentum
 	{
@@ -393,13 +287,19 @@ public class UIDraggableCamera : IgnoreTimeScale
 		mStart = transform.localPosition;
 	}
 
+	void OnEnable()
+	{
+		mLast = Time.realtimeSinceStartup;
+	}
+
 	void Update()
 	{
-		float delta = UpdateRealTimeDelta();
+		float delta = Time.realtimeSinceStartup - mLast;
+		mLast += delta;
 		if (mPressed || mMomentum.magnitude == 0f)
 			return;
 		transform.localPosition += (Vector3)(mMomentum * delta);
-		mMomentum = mMomentum * Damping(delta);
+		mMomentum = mMomentum * Mathf.Max(0f, 1f - 10f * delta);
 	}
 
 	public void Press(bool isPressed)
@@ -407,13 +307,6 @@ public class UIDraggableCamera : IgnoreTimeScale
 		mPressed = isPressed;
 		if (isPressed)
 			mMomentum = Vector2.zero;
-	}
-
-	public void Drag(Vector2 delta)
-	{
-		Vector2 offset = new Vector2(-delta.x * scale.x, -delta.y * scale.y);
-		transform.localPosition += (Vector3)offset;
-		mMomentum = offset * momentumAmount;
 	}
 
 	public void Scroll(float delta)
@@ -429,30 +322,12 @@ public class UIDraggableCamera : IgnoreTimeScale
 	}
 }
 
-public class UIDragCamera : IgnoreTimeScale
+public class UIDragCamera : MonoBehaviour
 {
 	public UIDraggableCamera draggableCamera;
-
-	void OnPress(bool isPressed)
-	{
-		if (draggableCamera != null)
-			draggableCamera.Press(isPressed);
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (draggableCamera != null)
-			draggableCamera.Drag(delta);
-	}
-
-	void OnScroll(float delta)
-	{
-		if (draggableCamera != null)
-			draggableCamera.Scroll(delta);
-	}
 }
 
-public class UIDragObject : IgnoreTimeScale
+public class UIDragObject : MonoBehaviour
 {
 	public enum DragEffect
 	{
@@ -464,38 +339,4 @@ public class UIDragObject : IgnoreTimeScale
 	public float scrollWheelFactor;
 	public float momentumAmount = 35f;
 	public DragEffect dragEffect = DragEffect.Momentum;
-	Vector3 mMomentum;
-	bool mPressed;
-
-	void Update()
-	{
-		float delta = UpdateRealTimeDelta();
-		if (mPressed || target == null || mMomentum == Vector3.zero)
-			return;
-		target.localPosition += mMomentum * delta;
-		mMomentum = mMomentum * Damping(delta);
-	}
-
-	void OnPress(bool isPressed)
-	{
-		mPressed = isPressed;
-		if (isPressed)
-			mMomentum = Vector3.zero;
-	}
-
-	void OnDrag(Vector2 delta)
-	{
-		if (target == null)
-			return;
-		Vector3 offset = new Vector3(delta.x * scale.x, delta.y * scale.y, 0f);
-		target.localPosition += offset;
-		if (dragEffect != DragEffect.None)
-			mMomentum = offset * momentumAmount;
-	}
-
-	void OnScroll(float delta)
-	{
-		if (target != null)
-			target.localPosition += scale * (delta * scrollWheelFactor);
-	}
 }

@@ -85,7 +85,7 @@ public class TypewriterEffect : MonoBehaviour
 {
 	public delegate void TypewriteCompletedDelegate();
 
-	public int charsPerSecond = 40;
+	const int CharsPerSecond = 40;
 	public TypewriteCompletedDelegate typewriteCompletedDelegate;
 	UILabel mLabel;
 	string mText;
@@ -97,7 +97,7 @@ public class TypewriterEffect : MonoBehaviour
 	{
 		if (mDone || !Capture())
 			return;
-		mTime += Time.deltaTime * charsPerSecond;
+		mTime += Time.deltaTime * CharsPerSecond;
 		while (mTime >= 1f && mOffset < mText.Length)
 		{
 			mTime -= 1f;

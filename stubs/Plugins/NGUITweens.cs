@@ -1,7 +1,8 @@
 // Replaces NGUI's tweens: UITweener and TweenPosition, TweenScale, TweenRotation, TweenColor and TweenVolume.
 using UnityEngine;
 
-public abstract class UITweener : IgnoreTimeScale
+// Steps in real time, whatever the time scale.
+public abstract class UITweener : MonoBehaviour
 {
 	public enum Method
 	{
@@ -23,15 +24,23 @@ public abstract class UITweener : IgnoreTimeScale
 	float mWait;
 	int mDirection = 1;
 	bool mStarted;
+	float mLast;
+
+	void OnEnable()
+	{
+		mLast = Time.realtimeSinceStartup;
+	}
 
 	void Update()
 	{
-		Step(UpdateRealTimeDelta());
+		ForceUpdate();
 	}
 
 	public void ForceUpdate()
 	{
-		Step(UpdateRealTimeDelta());
+		float delta = Time.realtimeSinceStartup - mLast;
+		mLast += delta;
+		Step(delta);
 	}
 
 	void Step(float delta)

@@ -138,11 +138,6 @@ public class UISprite : UIWidget
 		}
 	}
 
-	public override Material material
-	{
-		get { return mAtlas != null ? mAtlas.spriteMaterial : base.material; }
-	}
-
 	public virtual void UpdateUVs(bool force)
 	{
 		UIAtlas.Sprite sp = sprite;
@@ -181,7 +176,6 @@ public class UIFilledSprite : UISprite
 	}
 }
 
-// A filled bar whose fraction the project calls its duration.
 public class UILabel : UIWidget
 {
 	public UIFont font;
@@ -260,7 +254,6 @@ public class UIAtlas : MonoBehaviour
 	}
 
 	public Coordinates coordinates;
-	public Material spriteMaterial;
 	public List<Sprite> spriteList = new List<Sprite>();
 
 	public Sprite GetSprite(string name)
@@ -326,17 +319,15 @@ public class UIViewport : MonoBehaviour
 	}
 }
 
-// Plays the atlas sprites whose names start with namePrefix, in name order.
+// Plays its atlas's sprites once, in name order, 30 a second, and stays on the last; Reset plays them again.
 public class UISpriteAnimation : MonoBehaviour
 {
-	public int framesPerSecond = 30;
-	public string namePrefix = "";
-	public bool loop = true;
+	const float Rate = 1f / 30f;
 	UISprite mSprite;
 	readonly List<string> mNames = new List<string>();
 	float mDelta;
 	int mIndex;
-	bool mActive = true;
+	bool mActive;
 
 	public bool isPlaying
 	{
@@ -350,23 +341,11 @@ public class UISpriteAnimation : MonoBehaviour
 
 	void Update()
 	{
-		if (!mActive || framesPerSecond <= 0)
+		if (!mActive)
 			return;
-		if (mNames.Count == 0)
-		{
-			mActive = false;
-			return;
-		}
 		mDelta += Time.deltaTime;
-		float rate = 1f / framesPerSecond;
-		while (mActive && mDelta >= rate)
-		{
-			mDelta -= rate;
-			if (++mIndex < mNames.Count)
-				continue;
-			mIndex = loop ? 0 : mNames.Count - 1;
-			mActive = loop;
-		}
+		for (; mActive && mDelta >= Rate; mDelta -= Rate)
+			mActive = ++mIndex < mNames.Count - 1;
 		mSprite.spriteName = mNames[mIndex];
 	}
 
@@ -376,12 +355,11 @@ public class UISpriteAnimation : MonoBehaviour
 		mNames.Clear();
 		if (mSprite != null && mSprite.atlas != null)
 			foreach (UIAtlas.Sprite s in mSprite.atlas.spriteList)
-				if (s.name.StartsWith(namePrefix))
-					mNames.Add(s.name);
+				mNames.Add(s.name);
 		mNames.Sort();
-		mActive = true;
 		mIndex = 0;
 		mDelta = 0f;
+		mActive = mNames.Count > 1;
 		if (mNames.Count > 0)
 			mSprite.spriteName = mNames[0];
 	}
