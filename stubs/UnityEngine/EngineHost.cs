@@ -12,10 +12,10 @@ namespace UnityEngine
 		public static float Step;
 		// The folder that Resources.Load looks in.
 		public static string ResourcesFolder;
-		public static string DataPath = Directory.GetCurrentDirectory();
+		internal static string DataPath = Directory.GetCurrentDirectory();
 		public static string StreamingAssetsPath = Path.Combine(DataPath, "StreamingAssets");
 		public static string PersistentDataPath = Path.Combine(DataPath, "Persistent");
-		public static RuntimePlatform Platform = RuntimePlatform.LinuxPlayer;
+		internal static RuntimePlatform Platform = RuntimePlatform.LinuxPlayer;
 
 		// Set by Application.Quit; the host then calls Quit.
 		public static bool QuitRequested { get; internal set; }
