@@ -105,8 +105,7 @@ public class GameServer
 		}
 	}
 
-	// The last request of the type, or null. The answer is sent first, so a push made after this
-	// arrives after it.
+	// The last request of the type, or null; a push made after this arrives after its answer.
 	public T Received<T>() where T : class
 	{
 		lock (received)
@@ -145,18 +144,17 @@ public class GameServer
 	// Sends a message to the client logged in as the account; false when there is none.
 	public bool Push(string account, object message)
 	{
+		Client target;
 		lock (clients)
 		{
-			foreach (Client c in clients)
-			{
-				if (c.account == account)
-				{
-					Send(c, message);
-					return true;
-				}
-			}
+			target = clients.Find(c => c.account == account);
 		}
-		return false;
+		if (target == null)
+		{
+			return false;
+		}
+		Send(target, message);
+		return true;
 	}
 
 	void Accept()
@@ -233,17 +231,14 @@ public class GameServer
 		}
 		object rpt = serializer.Deserialize(new MemoryStream(body), null, type);
 		Console.WriteLine("recv " + type.Name);
-		string sender = c.account;
-		try
-		{
-			Reply(c, type, rpt);
-		}
-		finally
+		// Recorded before its answer, and a push to this client waits until the answer is sent.
+		lock (c)
 		{
 			lock (received)
 			{
-				received.Add(new KeyValuePair<string, object>(sender, rpt));
+				received.Add(new KeyValuePair<string, object>(c.account, rpt));
 			}
+			Reply(c, type, rpt);
 		}
 	}
 
@@ -422,14 +417,16 @@ public class GameServer
 		{
 			return;
 		}
+		Client[] others;
 		lock (clients)
 		{
-			foreach (Client other in clients)
+			others = clients.ToArray();
+		}
+		foreach (Client other in others)
+		{
+			if (other != c && RoleOf(other) == receiver)
 			{
-				if (other != c && RoleOf(other) == receiver)
-				{
-					Send(other, ntf);
-				}
+				Send(other, ntf);
 			}
 		}
 	}
