@@ -196,15 +196,16 @@ public class BattleJobTests
 		return general;
 	}
 
-	// Ten sword strikes on a soldier; each entry is the hp it lost.
+	// Ten strikes on a soldier as the AI makes them: the attack of the slot that the distance picks,
+	// cast on its animation's key frame; each entry is the hp it lost.
 	static List<int> Strikes(Soldier attacker, Soldier target)
 	{
 		List<int> lost = new List<int>();
-		SkillInfo strike = GameConfig.Instance.GetSkillInfo(1011);
 		for (int i = 0; i < 10; i++)
 		{
 			target.setAttr(GOBAttrType.Type_hp, 100, GOBAttrOp.Attrop_Current);
-			SkillProxy.cast_spell(strike, attacker, null);
+			attacker.Attack(target);
+			attacker.OnAniKey();
 			lost.Add(100 - target.getAttr(GOBAttrType.Type_hp));
 		}
 		return lost;
