@@ -326,7 +326,7 @@ public class ManorLadderJobTests
 	}
 
 	[Fact]
-	public void QunyingListsPlayersAndBuysABattle()
+	public void QunyingListsPlayersBuysABattleAndReportsItsResult()
 	{
 		using (var s = new GameSession())
 		{
@@ -351,6 +351,18 @@ public class ManorLadderJobTests
 			Assert.Equal("0", count.text);
 			ui.SendMessage("on_increase_count_button_clicked", null);
 			GameSession.Run(() => count.text == "1");
+
+			// the fight button sets the battle up (its stage needs prefabs), then the battle's end, won
+			first.SendMessage("on_fight_button_clicked", null);
+			Assert.Equal(GameBattleMode.GameBattleMode_PVP, BattleManager.Instance.getGameBattleMode());
+			BattleManager.Instance.setAllGeneralDeath(false, true);
+			Assert.True(BattleManager.Instance.checkCompletedBattle());
+			BattleManager.Instance.RequestBattleReward();
+			CaChallengeQunyingPlayerRpt report = s.Sent<CaChallengeQunyingPlayerRpt>();
+			Assert.Equal("Yuanshao", Encoding.UTF8.GetString(report.target_name));
+			Assert.True(report.is_success);
+			GameSession.Run(() => BattleManager.Instance.currBattleState == BattleState.BattleState_Null);
+			Assert.Null(s.Server.Received<CaEnterRegionalRpt>());
 		}
 	}
 }

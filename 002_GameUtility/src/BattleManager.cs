@@ -845,6 +845,8 @@ public class BattleManager
 			SendActivityIkkitousenRewardRpt();
 			m_eBattleState = BattleState.BattleState_Request_Reward;
 		}
+		else if( m_gameBattleMode == GameBattleMode.GameBattleMode_PVP )
+			NetMsg.SendChallengeQunyingPlayerRpt( enemyPlayerName, isBattleSuccess() );
 		else
 		{
 			SendEnterRegionalRpt();
