@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Reflection;
 using System.Text;
 using torvaro;
 using UnityEngine;
@@ -75,6 +76,31 @@ public class BattleJobTests
 			GameSession.Run(() => Player.Instance.actionPoint == 5);
 			Assert.Equal(1001002, BattleManager.Instance.regionalID);
 			Assert.True(popup != null);
+		}
+	}
+
+	[Fact]
+	public void ChallengeOfAStageWithHelpersOffersTheOtherRoles()
+	{
+		using (var s = new GameSession())
+		{
+			s.Server.AddAccount("caocao", "peach", "caocao", 5001);
+			s.Server.AddAccount("sunquan", "peach", "sunquan", 5002);
+			s.EnterCity();
+			BattleManager.Instance.setGameBattleMode(GameBattleMode.GameBattleMode_PVE);
+			// the helpers' dialog (its prefab's script alone) opens three levels above the popup
+			MapLevelDetailUI popup = OpenStageDetail();
+			popup.transform.parent = new GameObject("Map").transform;
+			popup.transform.parent.parent = new GameObject("MapUI").transform;
+			popup._reinforcements = new GameObject("ReinforcementsUI");
+			popup._reinforcements.AddComponent<ReinforcementsUIModels>();
+			NetMsg.SendChallengeRegionalRpt(1002002);
+			GameSession.Run(() => GameObject.Find("ReinforcementsUI(Clone)") != null);
+
+			ReinforcementsUIModels dialog = GameObject.Find("ReinforcementsUI(Clone)").GetComponent<ReinforcementsUIModels>();
+			List<Reinforcements> offered = (List<Reinforcements>)typeof(ReinforcementsUIModels).GetField("_ReinforcementsList", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+			Assert.Equal(new[] { "caocao", "sunquan" }, offered.ConvertAll(r => r.simplePlayer.Name));
+			Assert.Equal(new[] { 5001, 5002 }, offered.ConvertAll(r => r.basicGeneral.simpleGeneral.id));
 		}
 	}
 
@@ -162,14 +188,16 @@ public class BattleJobTests
 		{
 			s.EnterCity();
 			Fight(1001002, true);
-			OpenStageDetail();
+			// the popup with the stage that Init gives it and the widgets that the sweep's answer fills
+			MapLevelDetailUI popup = OpenStageDetail();
+			typeof(MapLevelDetailUI).GetField("_info", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(popup, GameConfig.Instance.GetRegionalMapInfo(1001001));
+			popup._objNormal = popup._objRaids = popup._raidsButton = new GameObject("Raids");
+			popup._raidsText = new GameObject("RaidsText").AddComponent<UILabel>();
+			popup._labRaidsPoint = new GameObject("RaidsPoint").AddComponent<UILabel>();
 			NetMsg.SendEnterRegionalRpt(1001001, true, 3, true);
-			// the stage's cost, pushed by the server after the sweep
-			s.Server.Push("liubei", new CaUpdateActionPointNtf { action_point = 24 });
-			// then a challenge from the same popup, answered after the sweep
-			NetMsg.SendChallengeRegionalRpt(1001003);
-			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
-			Assert.Equal(24, Player.Instance.actionPoint);
+			GameSession.Run(() => !string.IsNullOrEmpty(popup._raidsText.text));
+			// the stage's exp, crystal and silver, and the answer's extra reward
+			Assert.Equal("获得奖励：80 经验 ,10 水晶 ,200 银两 以及 100 银两", popup._raidsText.text);
 			Assert.False(Player.Instance.isCompletedRegionialMap(1001002));
 		}
 	}

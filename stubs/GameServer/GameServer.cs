@@ -1,8 +1,9 @@
 // Stand-in for the game server, not a rebuilt one: it frames messages with the client's Packet and
 // keeps accounts and roles in memory for the run. Login, account, role and first-general requests,
-// chat, an enemy's info and the recommended friends get their real answers; any other request gets
-// its paired notification: the one a test has set, or else error code 0 with the fields of the same
-// name copied back. It keeps the requests it has answered for the tests.
+// chat, an enemy's info, the recommended friends, a stage challenge's helpers and a sweep's reward
+// get their real answers; any other request gets its paired notification: the one a test has set,
+// or else error code 0 with the fields of the same name copied back. It keeps the requests it has
+// answered for the tests.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -269,18 +270,27 @@ public class GameServer
 		else if (rpt is CaRecommendFriendsRpt)
 		{
 			CaRecommendFriendsNtf ntf = new CaRecommendFriendsNtf();
-			Role self = RoleOf(c);
-			lock (roles)
+			foreach (Role other in Others(c))
 			{
-				foreach (Role other in roles.Values)
-				{
-					if (other != self && other.name != string.Empty)
-					{
-						ntf.friends.Add(new FriendSavedData { name = Encoding.UTF8.GetBytes(other.name), level = 1 });
-					}
-				}
+				ntf.friends.Add(new FriendSavedData { name = Encoding.UTF8.GetBytes(other.name), level = 1 });
 			}
 			Send(c, ntf);
+		}
+		else if (rpt is CaChallengeRegionalRpt)
+		{
+			// The three helper slots, from the other roles; a slot without one has no name.
+			List<Role> others = Others(c);
+			TargetBasicInfo[] slots = new TargetBasicInfo[3];
+			for (int i = 0; i < slots.Length; i++)
+			{
+				slots[i] = i < others.Count ? Target(others[i]) : new TargetBasicInfo();
+			}
+			Send(c, new CaChallengeRegionalNtf { regional_id = ((CaChallengeRegionalRpt)rpt).regional_id, reinforcements1 = slots[0], reinforcements2 = slots[1], reinforcements3 = slots[2] });
+		}
+		else if (rpt is CaEnterRegionalRpt && ((CaEnterRegionalRpt)rpt).saodang)
+		{
+			// A sweep's extra reward: silver.
+			Send(c, new CaEnterRegionalNtf { reward_type = 2, reward_count = 100 });
 		}
 		else if (rpt is CaCreateAccountRpt)
 		{
@@ -403,6 +413,24 @@ public class GameServer
 			Role role;
 			return c.account != null && roles.TryGetValue(c.account, out role) ? role : null;
 		}
+	}
+
+	// The other roles with a name.
+	List<Role> Others(Client c)
+	{
+		List<Role> others = new List<Role>();
+		Role self = RoleOf(c);
+		lock (roles)
+		{
+			foreach (Role other in roles.Values)
+			{
+				if (other != self && other.name != string.Empty)
+				{
+					others.Add(other);
+				}
+			}
+		}
+		return others;
 	}
 
 	// The line goes back to its sender, and to the receiver when one is named and logged in.
