@@ -71,6 +71,30 @@ public class SystemJobTests
 	}
 
 	[Fact]
+	public void ALoginThatCannotConnectEndsInTheLoginWithTheDisconnectNotice()
+	{
+		EngineHost.ResourcesFolder = Assets("UI/NoticeMessage.prefab");
+		try
+		{
+			using (var s = new GameSession())
+			{
+				new GameObject(GameUtility.Util.UI_ROOT_2D);
+				s.Server.Stop();
+				NetworkManager.Instance.SetUserInfo("liubei", "peach", LoginTypes.AccountLogin);
+				NetworkManager.Instance.StartLogin();
+				// GameMain.OnError's notice: its screen is made from the prefab
+				GameSession.Run(() => GameObject.Find("NoticeMessage") != null);
+				Assert.True(GameSession.InScene(SceneDefine.Scene_Login));
+			}
+		}
+		finally
+		{
+			Directory.Delete(EngineHost.ResourcesFolder, true);
+			EngineHost.ResourcesFolder = null;
+		}
+	}
+
+	[Fact]
 	public void TheReconnectionScreenLogsInAgainAndKeepsTheProgressMadeMeanwhile()
 	{
 		EngineHost.ResourcesFolder = Assets("UI/ReConnection.prefab");

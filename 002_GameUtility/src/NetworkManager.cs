@@ -170,7 +170,7 @@ public class NetworkManager
 
 	/// <summary>
 	/// Runs on the main thread: sends a pending login, dispatches the received messages in order
-	/// and reports a lost connection.
+	/// and reports a lost connection, or one that failed unless the reconnection screen retries it.
 	/// </summary>
 	public void Update()
 	{
@@ -223,7 +223,7 @@ public class NetworkManager
 		{
 			Disconnect();
 		}
-		else if (mOnline && mSocketState.netErrorID != NetErrorID.None)
+		else if ((mOnline || !ReConnection.isReconnecting()) && mSocketState.netErrorID != NetErrorID.None)
 		{
 			int errcode = (int)mSocketState.netErrorID;
 			Disconnect();
