@@ -32,7 +32,7 @@ public sealed class GameSession : IDisposable
 		Restart();
 	}
 
-	// A new process for the game: its log file is let go, its singletons and first-start flag begin again.
+	// A new process for the game in the run's folder: its log file is let go, its singletons and first-start flag begin again, and its prefs are read again from the folder's file.
 	static void Restart()
 	{
 		GameLog.Instance.Close();
@@ -42,6 +42,8 @@ public sealed class GameSession : IDisposable
 					field.SetValue(null, typeof(Component).IsAssignableFrom(type) ? null : Activator.CreateInstance(type, true));
 		typeof(GameMain).GetField("bInitialization", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
 		GameMain.isCheckGuide = GameMain.isAutoLogin = false;
+		EngineHost.PersistentDataPath = GameHost.PersistentDataPath;
+		typeof(PlayerPrefs).GetField("ints", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, null);
 	}
 
 	// An account with a role and the general 1085, logged in; the login ends in the main city.

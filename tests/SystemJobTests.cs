@@ -219,6 +219,7 @@ public class SystemJobTests
 				AudioManager.Instance.OpenVolume(1, 0);
 				Assert.Equal(0f, music.volume);
 			}
+			// the next start on this device
 			using (new GameSession())
 			{
 				Assert.False(AudioManager.Instance.IsOpenVolume(1));

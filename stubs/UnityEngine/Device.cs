@@ -1,6 +1,8 @@
-// Stand-in for the Unity engine: the device, which reports no input, a fixed screen, the machine's memory, and prefs kept for the process.
+// Stand-in for the Unity engine: the device, which reports no input, a fixed screen, the machine's memory, and prefs kept in a file.
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -30,18 +32,35 @@ namespace UnityEngine
 		}
 	}
 
+	// Kept as "key=value" lines in one file of the persistent-data folder: read at the first use, written when a value changes.
 	public static class PlayerPrefs
 	{
-		static readonly Dictionary<string, int> ints = new Dictionary<string, int>();
+		static Dictionary<string, int> ints;
+
+		static string FilePath
+		{
+			get { return Path.Combine(EngineHost.PersistentDataPath, "PlayerPrefs.txt"); }
+		}
 
 		public static int GetInt(string key, int defaultValue = 0)
 		{
+			if (ints is null)
+			{
+				ints = new Dictionary<string, int>();
+				if (File.Exists(FilePath))
+					foreach (string line in File.ReadAllLines(FilePath))
+						ints[line.Remove(line.LastIndexOf('='))] = int.Parse(line.Substring(line.LastIndexOf('=') + 1));
+			}
 			return ints.TryGetValue(key, out int value) ? value : defaultValue;
 		}
 
 		public static void SetInt(string key, int value)
 		{
+			if (GetInt(key, ~value) == value)	// unchanged (the login scene sets two every frame)
+				return;
 			ints[key] = value;
+			Directory.CreateDirectory(EngineHost.PersistentDataPath);
+			File.WriteAllLines(FilePath, ints.Select(p => p.Key + "=" + p.Value));
 		}
 	}
 
