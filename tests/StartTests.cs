@@ -35,9 +35,9 @@ public class StartTests
 			NetworkManager.Instance.StartLogin();
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Lobby));
 
-			// CreateNameUI, then CreateGeneralUI after the tutorial
+			// CreateNameUI, whose role's basic info starts the tutorial, then CreateGeneralUI after it
 			NetMsg.SendCreateRoleRpt("Zilong", "");
-			GameSession.Run(() => Player.Instance.name == "Zilong");
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Tutorial));
 			NetMsg.SendCreateGeneralRpt(1085);
 			GameSession.Run(() => Player.Instance.getGeneralArray().Count == 1);
 			Assert.Equal(1085, Player.Instance.getGeneralArray()[0].generalInfo.ID);
