@@ -1,5 +1,6 @@
 using System;
 using torvaro;
+using UnityEngine;
 using Xunit;
 
 // The activities, achievements and the daily sign-in: each request goes out as its screen or the
@@ -18,6 +19,14 @@ public class ActivityJobTests
 	static void ServerTimeAt(DateTime time)
 	{
 		NetworkManager.Instance.SetServerTime(GameUtility.Util.ConvertDateTimeStamp(time));
+	}
+
+	// The battle's end, won: the enemies fall, and the result is reported as the battle's end reports it.
+	static void Win()
+	{
+		BattleManager.Instance.setAllGeneralDeath(false, true);
+		Assert.True(BattleManager.Instance.checkCompletedBattle());
+		BattleManager.Instance.RequestBattleReward();
 	}
 
 	[Fact]
@@ -119,11 +128,10 @@ public class ActivityJobTests
 			s.EnterCity(Account);
 			Activities.Activity_Ikkitousen(IkkitousenMode.JIN_GUO_YING_JIE);
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
-			// the battle's end
-			BattleManager.Instance.RequestBattleReward();
+			Win();
 			CaActivityYiQiDangXianRewardRpt report = s.Sent<CaActivityYiQiDangXianRewardRpt>();
 			Assert.Equal((int)IkkitousenMode.JIN_GUO_YING_JIE, report.index);
-			Assert.False(report.is_success);
+			Assert.True(report.is_success);
 
 			s.Server.Push(Account, new CaActivityYiQiDangXianRewardNtf { item_id = 10102, item_level = 2, count = 1 });
 			GameSession.Run(() => BattleManager.Instance.drawRewoadData.drawLotteryID == 10102);
@@ -147,10 +155,11 @@ public class ActivityJobTests
 			GameSession.Run(() => Activities.CheckActivityOpen_Runaway());
 			Activities.Activity_Runaway(RunawayMode.LI_ZHAN);
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
-			BattleManager.Instance.RequestBattleReward();
+			Win();
 			CaActivityBaozouStartRpt report = s.Sent<CaActivityBaozouStartRpt>();
 			Assert.Equal((int)RunawayMode.LI_ZHAN, report.mode);
-			Assert.False(report.is_success);
+			Assert.True(report.is_success);
+			Assert.Equal(3, report.star);
 
 			s.Server.Push(Account, new CaActivityBaozouStartNtf { exponent_reward = 4, gold_reward = 300, yuanbao_reward = 2 });
 			GameSession.Run(() => BattleManager.Instance.drawRewoadData.exponent == 4);
@@ -177,12 +186,20 @@ public class ActivityJobTests
 			Assert.Equal(20, Activities.cbpInfo.reward_crystal);
 			Assert.True(Activities.cbpInfo.cdTime > 590f);
 
-			NetMsg.SendActivityZhaoyunRewardRpt();
+			// ActivityCBP's claim button: a refused claim keeps the reward, a taken one clears it
+			ActivityCBP screen = new GameObject("ActivityCBP").AddComponent<ActivityCBP>();
+			screen._buttonsBattle = new GameObject("Battle");
+			screen._buttonsGetReward = new GameObject("GetReward");
+			screen._labTime = new GameObject("Time").AddComponent<UILabel>();
+			screen._labTime.transform.parent = new GameObject("TimeBar").transform;
+			s.Server.SetAnswer(new CaActivityZhaoyunRewardNtf { errcode = (int)AsClErrorCode.ERR_IN_ACTIVITY_CD_TIME });
+			screen.SendMessage("on_GetReward_clicked", null);
 			s.Sent<CaActivityZhaoyunRewardRpt>();
-			s.Server.Push(Account, new CaActivityZhaoyunNtf { errcode = (int)AsClErrorCode.ERR_IN_ACTIVITY_CD_TIME });
 			s.Settle();
 			Assert.Equal(10102, Activities.cbpInfo.reward_item);
-			Assert.True(Activities.cbpInfo.cdTime > 0f);
+			screen.SendMessage("on_GetReward_clicked", null);
+			GameSession.Run(() => Activities.cbpInfo.reward_item == 0);
+			Assert.True(screen._buttonsBattle.active);
 		}
 	}
 

@@ -52,6 +52,25 @@ public class ManorLadderJobTests
 		return ui.transform.Find("FightPlayer_" + n).GetComponent<T>();
 	}
 
+	// The battle's end, won: the enemies fall, and the result is reported as the battle's end reports it.
+	// The stage that the fight buttons load can't start without its battle screens (prefabs): fights come last.
+	static void Win()
+	{
+		BattleManager.Instance.setAllGeneralDeath(false, true);
+		Assert.True(BattleManager.Instance.checkCompletedBattle());
+		BattleManager.Instance.RequestBattleReward();
+	}
+
+	// The notice panel as its prefab holds it, its line's label in a font: what the game tells the player.
+	static UILabel Notice()
+	{
+		NoticeMessage panel = Open<NoticeMessage>(("text_parent", typeof(GameObject)), ("text_bg", typeof(GameObject)), ("text_1", typeof(GameObject)));
+		UILabel line = new GameObject("labText").AddComponent<UILabel>();
+		line.transform.parent = panel.transform.Find("text_1");
+		line.font = line.gameObject.AddComponent<UIFont>();
+		return line;
+	}
+
 	// A screen as its prefab holds it, under the shared top bar, its sprites in an atlas with the
 	// ladder ranks' and the generals' ranks' backgrounds; it wakes once it is whole.
 	static T Open<T>(params (string name, Type part)[] children) where T : MonoBehaviour
@@ -170,10 +189,13 @@ public class ManorLadderJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity();
+			// a raid's refused report sends the player back to the manor, where ManorUI opens the raid screen
+			s.Server.Push(Account, new CaChallengeManorsOwnerNtf { errcode = (int)AsClErrorCode.ERR_LOOT_MANOR_FAILED });
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Manor));
 			var owners = new CaRefreshManorsOwnerListNtf();
-			owners.owners.Add(Target("Dongzhuo", 30, 1001));
+			owners.owners.Add(Target("Dongzhuo", 30, 1001, 1002));
 			s.Server.SetAnswer(owners);
-			// ManorUI opens the raid screen, which asks for the owners
+			// the raid screen asks for the owners
 			ManorFightUI ui = Open<ManorFightUI>(Slots(typeof(ManorPlayerControl)));
 			ManorPlayerControl first = Slot<ManorPlayerControl>(ui, 1);
 			GameSession.Run(() => first._LabPlayerName.text == "Dongzhuo");
@@ -181,18 +203,16 @@ public class ManorLadderJobTests
 			Assert.Equal("2000", first._labMoney.text);
 			Assert.False(Slot<ManorPlayerControl>(ui, 2).gameObject.active);
 
-			// the raid as ManorPlayerControl.startFight sets it (its stage needs prefabs), then the battle's end
+			// the row's fight button: the raid on the owner's generals, won
 			s.Server.SetAnswer(new CaChallengeManorsOwnerNtf { gold = 300 });
-			BattleManager.Instance.setGameBattleMode(GameBattleMode.GameBattleMode_FIGHT_MANOR);
-			BattleManager.Instance.setRegional(1000002);
-			BattleManager.Instance.SetManorPlayerInfo("Dongzhuo");
-			BattleManager.Instance.RequestBattleReward();
-			GameSession.Run(() => BattleManager.Instance.currBattleState == BattleState.BattleState_Null);
-			Assert.Equal(300, BattleManager.Instance.drawRewoadData.money);
-			Assert.Equal("Dongzhuo", Encoding.UTF8.GetString(s.Server.Received<CaChallengeManorsOwnerRpt>().target_name));
-
-			s.Server.Push(Account, new CaChallengeManorsOwnerNtf { errcode = (int)AsClErrorCode.ERR_LOOT_MANOR_FAILED });
-			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Manor));
+			first.SendMessage("on_fight_button_clicked");
+			Assert.Equal(1001, BattleManager.Instance.getEnemyGeneralByIndex(1).generalID);
+			Assert.Equal(1002, BattleManager.Instance.getEnemyGeneralByIndex(2).generalID);
+			Win();
+			GameSession.Run(() => BattleManager.Instance.drawRewoadData.money == 300);
+			CaChallengeManorsOwnerRpt raid = s.Server.Received<CaChallengeManorsOwnerRpt>();
+			Assert.Equal("Dongzhuo", Encoding.UTF8.GetString(raid.target_name));
+			Assert.True(raid.is_success);
 		}
 	}
 
@@ -214,7 +234,11 @@ public class ManorLadderJobTests
 			ManorRevengePlayer row = ui._drawPoint.GetComponentInChildren<ManorRevengePlayer>();
 			Assert.Equal("Lubu (Lv 40)", row._labName.text);
 
-			Push(s, new CaManorRevengeNtf { errcode = (int)AsClErrorCode.ERR_REVENGE_TARGET_IS_PROTECTED });
+			// a refused revenge is told, and no battle is set up
+			UILabel notice = Notice();
+			s.Server.SetAnswer(new CaManorRevengeNtf { errcode = (int)AsClErrorCode.ERR_REVENGE_TARGET_IS_PROTECTED });
+			row.OnClick_Enemies();
+			GameSession.Run(() => notice.text == GameConfig.Instance.GetErrcodeText((int)AsClErrorCode.ERR_REVENGE_TARGET_IS_PROTECTED));
 			Assert.Equal(GameBattleMode.GameBattleMode_PVE, BattleManager.Instance.getGameBattleMode());
 
 			// the server's battle, lost, to replay from its seed
@@ -236,10 +260,17 @@ public class ManorLadderJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity();
+			// a robbery's refused report sends the player back to the compose scene, where EquipComposeUI opens the fight screen
+			s.Server.Push(Account, new CaChallengePiecesOwnerNtf { errcode = (int)AsClErrorCode.ERR_LOOT_PIECE_FAILED });
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Compose));
+			s.Server.Push(Account, new CaAddPiecesChallengerNtf { data = new PieceRobberSavedData { name = Encoding.UTF8.GetBytes("Zhangjiao"), level = 20, item_id = Piece, is_success = true } });
+			GameSession.Run(() => FriendManager.Instance.getMiliBookFightPlayer("Zhangjiao") != null);
+			Assert.Equal(Piece, FriendManager.Instance.getMiliBookFightPlayer("Zhangjiao").itemID);
+
 			var owners = new CaRefreshPiecesOwnerListNtf();
-			owners.targets.Add(Target("Zhangjiao", 20, 1001));
+			owners.targets.Add(Target("Zhangjiao", 20, 1001, 1002));
 			s.Server.SetAnswer(owners);
-			// EquipComposeUI opens the fight screen for a piece that the player lacks
+			// the fight screen for a piece that the player lacks asks for its owners
 			FragItemFightUI ui = Open<FragItemFightUI>(Slots(typeof(FightPlayerControl)));
 			ui.fightItemID = Piece;
 			FightPlayerControl first = Slot<FightPlayerControl>(ui, 1);
@@ -248,24 +279,17 @@ public class ManorLadderJobTests
 			Assert.False(Slot<FightPlayerControl>(ui, 2).gameObject.active);
 			Assert.Equal(Piece, s.Server.Received<CaRefreshPiecesOwnerListRpt>().item_id);
 
-			// the robbery as FightPlayerControl.startFight sets it (its stage needs prefabs), then the battle's end
+			// the row's fight button: the robbery of the piece on the owner's generals, won
 			s.Server.SetAnswer(new CaChallengePiecesOwnerNtf { item_uuid = 7 });
-			BattleManager.Instance.setGameBattleMode(GameBattleMode.GameBattleMode_FIGHT_ITEM);
-			BattleManager.Instance.setRegional(1000002);
-			BattleManager.Instance.SetFightItemInfo("Zhangjiao", Piece);
-			BattleManager.Instance.RequestBattleReward();
-			GameSession.Run(() => BattleManager.Instance.currBattleState == BattleState.BattleState_Null);
-			Assert.Equal(7u, BattleManager.Instance.drawRewoadData.itemUID);
+			first.SendMessage("on_fight_button_clicked");
+			Assert.Equal(1001, BattleManager.Instance.getEnemyGeneralByIndex(1).generalID);
+			Assert.Equal(1002, BattleManager.Instance.getEnemyGeneralByIndex(2).generalID);
+			Win();
+			GameSession.Run(() => BattleManager.Instance.drawRewoadData.itemUID == 7u);
 			CaChallengePiecesOwnerRpt robbery = s.Server.Received<CaChallengePiecesOwnerRpt>();
 			Assert.Equal("Zhangjiao", Encoding.UTF8.GetString(robbery.target_name));
 			Assert.Equal(Piece, robbery.item_id);
-
-			s.Server.Push(Account, new CaAddPiecesChallengerNtf { data = new PieceRobberSavedData { name = Encoding.UTF8.GetBytes("Zhangjiao"), level = 20, item_id = Piece, is_success = true } });
-			GameSession.Run(() => FriendManager.Instance.getMiliBookFightPlayer("Zhangjiao") != null);
-			Assert.Equal(Piece, FriendManager.Instance.getMiliBookFightPlayer("Zhangjiao").itemID);
-
-			s.Server.Push(Account, new CaChallengePiecesOwnerNtf { errcode = (int)AsClErrorCode.ERR_LOOT_PIECE_FAILED });
-			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Compose));
+			Assert.True(robbery.is_success);
 		}
 	}
 
@@ -299,15 +323,19 @@ public class ManorLadderJobTests
 			Assert.Equal("Caocao Lv30", show._labName.text);
 			Assert.Equal(3, s.Server.Received<CaTiantiPlayerDetailInfoRpt>().rank);
 
-			// Ladder.OnClick_ShowLadderReward, then its claim
+			// Ladder.OnClick_ShowLadderReward, then its claim: the answer's exploit and silver are told
+			UILabel notice = Notice();
 			LadderReward reward = Open<LadderReward>();
 			reward.Show();
-			Push(s, new CaUpdateExploitNtf { exploit = 500 });
+			s.Server.SetAnswer(new CaGetTiantiRewardNtf { exploit = 150, gold = 90000 });
 			reward.OnClick_GetReward();
 			GameSession.Run(() => !reward.gameObject.active);
-			Assert.Equal("500", reward._ladder._labMerit.text);
+			Assert.Equal(string.Format(GameConfig.Instance.GetGloableString(8131), 150, 90000), notice.text);
 
-			Push(s, new CaChallengeTiantiPlayerNtf { errcode = (int)AsClErrorCode.ERR_TIANTI_RANK_HAS_CHANGED });
+			// a refused challenge is told, and no battle is set up
+			s.Server.SetAnswer(new CaChallengeTiantiPlayerNtf { errcode = (int)AsClErrorCode.ERR_TIANTI_RANK_HAS_CHANGED });
+			show.OnClick_GoTo();
+			GameSession.Run(() => notice.text == GameConfig.Instance.GetErrcodeText((int)AsClErrorCode.ERR_TIANTI_RANK_HAS_CHANGED));
 			Assert.Equal(GameBattleMode.GameBattleMode_PVE, BattleManager.Instance.getGameBattleMode());
 
 			// the server's battle, lost by timeout, to replay from its seed
