@@ -21,14 +21,6 @@ public class ActivityJobTests
 		NetworkManager.Instance.SetServerTime(GameUtility.Util.ConvertDateTimeStamp(time));
 	}
 
-	// The battle's end, won: the enemies fall, and the result is reported as the battle's end reports it.
-	static void Win()
-	{
-		BattleManager.Instance.setAllGeneralDeath(false, true);
-		Assert.True(BattleManager.Instance.checkCompletedBattle());
-		BattleManager.Instance.RequestBattleReward();
-	}
-
 	[Fact]
 	public void StartGameAsksForEveryActivityAndANewServerDayAsksAgain()
 	{
@@ -128,7 +120,7 @@ public class ActivityJobTests
 			s.EnterCity(Account);
 			Activities.Activity_Ikkitousen(IkkitousenMode.JIN_GUO_YING_JIE);
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
-			Win();
+			GameSession.Win();
 			CaActivityYiQiDangXianRewardRpt report = s.Sent<CaActivityYiQiDangXianRewardRpt>();
 			Assert.Equal((int)IkkitousenMode.JIN_GUO_YING_JIE, report.index);
 			Assert.True(report.is_success);
@@ -155,7 +147,7 @@ public class ActivityJobTests
 			GameSession.Run(() => Activities.CheckActivityOpen_Runaway());
 			Activities.Activity_Runaway(RunawayMode.LI_ZHAN);
 			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Ready));
-			Win();
+			GameSession.Win();
 			CaActivityBaozouStartRpt report = s.Sent<CaActivityBaozouStartRpt>();
 			Assert.Equal((int)RunawayMode.LI_ZHAN, report.mode);
 			Assert.True(report.is_success);

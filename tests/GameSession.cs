@@ -83,6 +83,15 @@ public sealed class GameSession : IDisposable
 		Run(() => Player.Instance.getFlag(999) == mark);
 	}
 
+	// The battle's end, won: the enemies fall, and the result is reported as the battle's end reports it.
+	// The stage that the fight buttons load can't start without its battle screens (prefabs): fights come last.
+	public static void Win()
+	{
+		BattleManager.Instance.setAllGeneralDeath(false, true);
+		Assert.True(BattleManager.Instance.checkCompletedBattle());
+		BattleManager.Instance.RequestBattleReward();
+	}
+
 	public static bool InScene(SceneDefine scene)
 	{
 		return SceneManager.Instance.sceneID == (int)scene && SceneManager.Instance.sceneState == SceneState.SceneState_Null;

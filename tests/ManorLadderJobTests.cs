@@ -52,15 +52,6 @@ public class ManorLadderJobTests
 		return ui.transform.Find("FightPlayer_" + n).GetComponent<T>();
 	}
 
-	// The battle's end, won: the enemies fall, and the result is reported as the battle's end reports it.
-	// The stage that the fight buttons load can't start without its battle screens (prefabs): fights come last.
-	static void Win()
-	{
-		BattleManager.Instance.setAllGeneralDeath(false, true);
-		Assert.True(BattleManager.Instance.checkCompletedBattle());
-		BattleManager.Instance.RequestBattleReward();
-	}
-
 	// The notice panel as its prefab holds it, its line's label in a font: what the game tells the player.
 	static UILabel Notice()
 	{
@@ -208,7 +199,7 @@ public class ManorLadderJobTests
 			first.SendMessage("on_fight_button_clicked");
 			Assert.Equal(1001, BattleManager.Instance.getEnemyGeneralByIndex(1).generalID);
 			Assert.Equal(1002, BattleManager.Instance.getEnemyGeneralByIndex(2).generalID);
-			Win();
+			GameSession.Win();
 			GameSession.Run(() => BattleManager.Instance.drawRewoadData.money == 300);
 			CaChallengeManorsOwnerRpt raid = s.Server.Received<CaChallengeManorsOwnerRpt>();
 			Assert.Equal("Dongzhuo", Encoding.UTF8.GetString(raid.target_name));
@@ -284,7 +275,7 @@ public class ManorLadderJobTests
 			first.SendMessage("on_fight_button_clicked");
 			Assert.Equal(1001, BattleManager.Instance.getEnemyGeneralByIndex(1).generalID);
 			Assert.Equal(1002, BattleManager.Instance.getEnemyGeneralByIndex(2).generalID);
-			Win();
+			GameSession.Win();
 			GameSession.Run(() => BattleManager.Instance.drawRewoadData.itemUID == 7u);
 			CaChallengePiecesOwnerRpt robbery = s.Server.Received<CaChallengePiecesOwnerRpt>();
 			Assert.Equal("Zhangjiao", Encoding.UTF8.GetString(robbery.target_name));
@@ -383,9 +374,7 @@ public class ManorLadderJobTests
 			// the fight button sets the battle up (its stage needs prefabs), then the battle's end, won
 			first.SendMessage("on_fight_button_clicked", null);
 			Assert.Equal(GameBattleMode.GameBattleMode_PVP, BattleManager.Instance.getGameBattleMode());
-			BattleManager.Instance.setAllGeneralDeath(false, true);
-			Assert.True(BattleManager.Instance.checkCompletedBattle());
-			BattleManager.Instance.RequestBattleReward();
+			GameSession.Win();
 			CaChallengeQunyingPlayerRpt report = s.Sent<CaChallengeQunyingPlayerRpt>();
 			Assert.Equal("Yuanshao", Encoding.UTF8.GetString(report.target_name));
 			Assert.True(report.is_success);
