@@ -117,9 +117,11 @@ public class AIGoal_Attr : AIGoal
     {
         AIGoal_Attr pGoal = new AIGoal_Attr(GetName());
         pGoal.m_attr = arg1;
-        // A non-numeric arg2 throws; an empty one also throws, since Convert.ToInt32 does not
-        // accept an empty string.
-        pGoal.m_value = Convert.ToInt32(arg2);
+        // A non-numeric arg2 throws; an empty one leaves the value at 0.
+        if (arg2.Length > 0)
+        {
+            pGoal.m_value = Convert.ToInt32(arg2);
+        }
         return pGoal;
     }
 
@@ -528,6 +530,10 @@ public class AIGoal_Wait : AIGoal
 public class AIGoalPipe : AIGoal
 {
     private List<AIGoal> m_GoalPipe = new List<AIGoal>();
+    // The pipe's own parameter names. A copy nested in another pipe keeps them here, as its
+    // m_arg1Name/m_arg2Name then hold what the outer pipe passes to it.
+    private string m_param1Name;
+    private string m_param2Name;
 
     public AIGoalPipe(string name)
         : base(name)
@@ -543,15 +549,17 @@ public class AIGoalPipe : AIGoal
     {
         AIGoalPipe pPipeGoal = new AIGoalPipe(GetName());
         pPipeGoal.m_durTime = m_durTime; // 默认取管道配置的持续时间
+        pPipeGoal.m_param1Name = m_param1Name ?? m_arg1Name;
+        pPipeGoal.m_param2Name = m_param2Name ?? m_arg2Name;
         for (int i = 0; i < m_GoalPipe.Count; ++i)
         {
             AIGoal pGoal = m_GoalPipe[i];
             string arg_1 = string.Empty;
             string arg_2 = string.Empty;
-            // A child whose argument name matches the pipe's own takes the value passed at clone
-            // time; otherwise it keeps its stored name as a literal value. That is how pipe
+            // A child whose argument name matches the pipe's parameter name takes the value passed
+            // at clone time; otherwise it keeps its stored name as a literal value. That is how pipe
             // parameters reach nested goals.
-            if (m_arg1Name == pGoal.m_arg1Name)
+            if (pPipeGoal.m_param1Name == pGoal.m_arg1Name)
             {
                 arg_1 = arg1;
             }
@@ -560,7 +568,7 @@ public class AIGoalPipe : AIGoal
                 arg_1 = pGoal.m_arg1Name;
             }
 
-            if (m_arg2Name == pGoal.m_arg2Name)
+            if (pPipeGoal.m_param2Name == pGoal.m_arg2Name)
             {
                 arg_2 = arg2;
             }
@@ -569,6 +577,8 @@ public class AIGoalPipe : AIGoal
                 arg_2 = pGoal.m_arg2Name;
             }
             AIGoal pAIGoal = m_GoalPipe[i].Clone(arg_1, arg_2);
+            pAIGoal.m_arg1Name = pGoal.m_arg1Name;
+            pAIGoal.m_arg2Name = pGoal.m_arg2Name;
             pPipeGoal.PushGoal(pAIGoal);
         }
         return pPipeGoal;
