@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using UnityEngine;
 /// <summary>
 /// AI行为处理类，
@@ -636,9 +637,9 @@ public abstract class AIBehavior
 		{
 			return -1;
 		}
-        // The format is "x,y,z" with two decimals, which the move goals split on commas; under a
-        // culture whose decimal mark is a comma, this splits into more than three parts.
-        string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+        // The format is "x,y,z" with two decimals and a dot as decimal mark, which the move goals
+        // split on commas.
+        string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
 	
 		// Return codes: 1 queued, -1 no position, -2 no trace wanted, -3 cannot move there, -4 out
 		// of sight.
@@ -672,7 +673,7 @@ public abstract class AIBehavior
 		{
 			return -1;
 		}
-		string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+		string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
 		
 		if (!isTraceTarget())
 		{
@@ -695,7 +696,7 @@ public abstract class AIBehavior
         {
             return -1;
         }
-        string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+        string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
         // Unlike the trace variants, this queues a move without checking sight, trace or
         // reachability.
         AddPipe("movefast", posStr);
@@ -719,7 +720,7 @@ public abstract class AIBehavior
         Vector3 tagpos = getVicinityPos();
         if (tagpos.x != -1)
         {
-            string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+            string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
             AddPipe(moveType, posStr);
             return 1;
         }
@@ -754,7 +755,7 @@ public abstract class AIBehavior
         Vector3 tagpos = getVicinityPos();
         if (tagpos.x != -1)
         {
-            string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+            string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
             AddPipe(moveType, posStr);
             return 1;
         }
@@ -767,7 +768,7 @@ public abstract class AIBehavior
 
         if (tagpos.x != -1)
         {
-            string posStr = String.Format("{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
+            string posStr = String.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", tagpos.x, tagpos.y, tagpos.z);
             AddPipe("movefast", posStr);
             return 1;
         }

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using UnityEngine;
 
 /// <summary>
@@ -215,11 +216,11 @@ public class AIGoal_Moveto : AIGoal
         if (arg1.Length > 0)
         {
             string[] strArray = arg1.Split(',');
-            // The input must be three comma-separated numbers; fewer parts throw an index error,
-            // and the number parsing follows the current culture.
-            pGoal.m_desPoint.x = (float)Convert.ToDouble(strArray[0]);
-            pGoal.m_desPoint.y = (float)Convert.ToDouble(strArray[1]);
-            pGoal.m_desPoint.z = (float)Convert.ToDouble(strArray[2]);
+            // The input must be three comma-separated numbers with a dot as decimal mark; fewer
+            // parts throw an index error.
+            pGoal.m_desPoint.x = (float)Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture);
+            pGoal.m_desPoint.y = (float)Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
+            pGoal.m_desPoint.z = (float)Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture);
         }
         pGoal.m_durTime = m_durTime;
         return pGoal;
@@ -323,9 +324,9 @@ public class AIGoal_MoveProxy : AIGoal
         if (arg1.Length > 0)
         {
             string[] strArray = arg1.Split(',');
-            pGoal.m_endTargetPoint.x = (float)Convert.ToDouble(strArray[0]);
-            pGoal.m_endTargetPoint.y = (float)Convert.ToDouble(strArray[1]);
-            pGoal.m_endTargetPoint.z = (float)Convert.ToDouble(strArray[2]);
+            pGoal.m_endTargetPoint.x = (float)Convert.ToDouble(strArray[0], CultureInfo.InvariantCulture);
+            pGoal.m_endTargetPoint.y = (float)Convert.ToDouble(strArray[1], CultureInfo.InvariantCulture);
+            pGoal.m_endTargetPoint.z = (float)Convert.ToDouble(strArray[2], CultureInfo.InvariantCulture);
         }
         pGoal.m_durTime = m_durTime;
         return pGoal;

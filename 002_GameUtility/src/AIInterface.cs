@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
+using System.Globalization;
 using ProtoBuf;
 
 
@@ -449,7 +450,7 @@ class AIBehavior_General : AIBehavior
 
 			if( targetPosition.x != -1 )
 			{
-				string position = string.Format("{0:f},{1:f},{2:f}", targetPosition.x, targetPosition.y, targetPosition.z);
+				string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", targetPosition.x, targetPosition.y, targetPosition.z);
 				AddPipe( "goto", position );
 			}
 			else
@@ -458,7 +459,7 @@ class AIBehavior_General : AIBehavior
 				targetPosition = getVicinityPos();
 				if( targetPosition.x != -1 )
 				{
-					string position = string.Format("{0:f},{1:f},{2:f}", targetPosition.x, targetPosition.y, targetPosition.z);
+					string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", targetPosition.x, targetPosition.y, targetPosition.z);
 					AddPipe( "goto", position );
 				}
 				else
@@ -508,7 +509,7 @@ class AIBehavior_General : AIBehavior
 			Vector3 pos = mapRandomPos();
 			if( pos.x != -1 )
 			{
-				string position = string.Format("{0:f},{1:f},{2:f}", pos.x, pos.y, pos.z);
+				string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", pos.x, pos.y, pos.z);
 				AddPipe ("move", position );
 				AddPipe ("send signal", "OnBattleState");
 				return;
@@ -587,7 +588,7 @@ class AIBehavior_Soldier : AIBehavior
 					// standing when that cell cannot be entered.
 					Vector3 _gridPos = m_pCurWho.getGridPosition();
 					if ( !m_pCurWho.isCurrentGridCenter() && isCanMoveForwardTargetPos( _gridPos ) ) {
-						string position = string.Format("{0:f},{1:f},{2:f}", _gridPos.x, _gridPos.y, _gridPos.z);
+						string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", _gridPos.x, _gridPos.y, _gridPos.z);
             			AddPipe( "goto", position);	
 					}
 					else{
@@ -617,7 +618,7 @@ class AIBehavior_Soldier : AIBehavior
 					else { curPos.x = enemyPos.x + 128; gridPos.x += 128; }
 
 					if ( isCanMoveForwardTargetPos( gridPos ) ) {
-						string position = string.Format("{0:f},{1:f},{2:f}", curPos.x, curPos.y, curPos.z);
+						string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", curPos.x, curPos.y, curPos.z);
             			AddPipe( "goto", position );
 					}
 					else {
@@ -830,7 +831,7 @@ class AIBehavior_Soldier : AIBehavior
 			Vector3 pos = mapRandomPos();
 			if( pos.x != -1 )
 			{
-				string position = string.Format("{0:f},{1:f},{2:f}", pos.x, pos.y, pos.z);
+				string position = string.Format(CultureInfo.InvariantCulture, "{0:f},{1:f},{2:f}", pos.x, pos.y, pos.z);
 				AddPipe ("move", position );
 				AddPipe ("send signal", "OnBattleState");
 				return;
