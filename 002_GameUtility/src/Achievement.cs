@@ -84,10 +84,12 @@ public class Achievement : IAchievement
     public bool IsShowTip
     {
         // This goes through Player.Instance.PlayerAchievement rather than this instance.
-        // Get(false) can return null, and the loop would then throw.
+        // Get(false) can return null, which means there is nothing to show.
         get
         {
             List<AchievementInfo> infoList = Player.Instance.PlayerAchievement.Get(false);
+            if (infoList == null)
+                return false;
             foreach (AchievementInfo a in infoList)
             {
                 if (Player.Instance.PlayerAchievement.CanComplete(a))
@@ -105,6 +107,8 @@ public class Achievement : IAchievement
         //用于播放完成特效
         List<AchievementInfo> playEffList = new List<AchievementInfo>();
         List<AchievementInfo> infoList = Player.Instance.PlayerAchievement.Get(false);
+        if (infoList == null)
+            return playEffList;
 
         foreach (AchievementInfo a in infoList)
         {
@@ -132,7 +136,7 @@ public class Achievement : IAchievement
 
             //useGroup时,判断是否已经添加组ID相同的成就(是否组内只显示第一个)
             //如果要组内全部显示,那么ID相同的成就会组内重复
-            if (_groupIDTable.ContainsKey(achieInfo.GroupID) && useGroup)
+            if (achieInfo.GroupID != 0 && _groupIDTable.ContainsKey(achieInfo.GroupID) && useGroup)
                 continue;
 
             //组内拿组内第一套的成就
@@ -148,7 +152,7 @@ public class Achievement : IAchievement
 
             if (achieInfo != null)
             {
-                if (useGroup)
+                if (useGroup && achieInfo.GroupID != 0)
                     _groupIDTable.Add(achieInfo.GroupID, true);
 
                 rList.Add(achieInfo);
@@ -314,8 +318,10 @@ public class Achievement : IAchievement
         List<AchievementInfo> aList = this.GetWithGroupAll(groupID);
         int countIdx = 0;
         // maxSchedule counts every entry in the group, finished or not.
-        maxSchedule = aList.Count;
+        maxSchedule = aList == null ? 0 : aList.Count;
         cusSchedule = countIdx;
+        if (findA == null || aList == null)
+            return false;
         foreach (AchievementInfo a in aList)
         {
             ++countIdx;
