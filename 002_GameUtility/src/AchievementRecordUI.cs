@@ -22,6 +22,10 @@ public class AchievementRecordUI : MonoBehaviour
 
     private AchievementInfo mAchievementInfo = null;
 
+    // Button sprites as set up in the prefab, kept so a reused row can show them again.
+    private string mAwardButtonSprite = null;
+    private string mAwardTextSprite = null;
+
 	
 	public AchievementInfo AchievementInfo
 	{
@@ -45,6 +49,12 @@ public class AchievementRecordUI : MonoBehaviour
     public void ShowAchievement(AchievementInfo info)
     {
         mAchievementInfo = info;
+
+        if (mAwardButtonSprite == null)
+        {
+            mAwardButtonSprite = _buttonGetAward.spriteName;
+            mAwardTextSprite = _buttonSprText.spriteName;
+        }
 
         int n1 = 0;
         int n2 = 0;
@@ -76,6 +86,9 @@ public class AchievementRecordUI : MonoBehaviour
 			if(Player.Instance.PlayerAchievement.CanComplete(info))
             {
                 ButtonGetAward.SetActiveRecursively(true);
+                _buttonGetAward.spriteName = mAwardButtonSprite;
+                _buttonSprText.spriteName = mAwardTextSprite;
+                _buttonCollider.enabled = true;
             }
             else
             {
@@ -231,6 +244,7 @@ public class AchievementRecordUI : MonoBehaviour
        
         if (info.Item1ID != 0)
         {
+            _control1.gameObject.SetActiveRecursively(true);
             _control1.setItem(info.Item1ID, info.Item1Level, info.Item1Count);
         }
         else
@@ -240,6 +254,7 @@ public class AchievementRecordUI : MonoBehaviour
 
         if (info.Item2ID != 0)
         {
+            _control2.gameObject.SetActiveRecursively(true);
             _control2.setItem(info.Item2ID, info.Item2Level, info.Item2Count);
         }
         else
@@ -261,6 +276,11 @@ public class AchievementRecordUI : MonoBehaviour
         // slot 2 in that order; any further kinds are not shown.
         _control1.gameObject.SetActiveRecursively(false);
         _control2.gameObject.SetActiveRecursively(false);
+        GoldWidgets.SetActiveRecursively(true);
+        WidgetIcon1.gameObject.SetActiveRecursively(true);
+        Widget1.gameObject.SetActiveRecursively(true);
+        WidgetIcon2.gameObject.SetActiveRecursively(true);
+        Widget2.gameObject.SetActiveRecursively(true);
 
 
         bool n1 = false;
