@@ -29,8 +29,8 @@ public class AnimationWithSprite : MonoBehaviour
 		// Adds one extra frame of pause between the start frames and the loop.
 		yield return new WaitForSeconds(_playRate);
 
-		// If _loopSprite is empty this loop never yields and freezes the main thread.
-		while (true)
+		// The loop runs only when _loopSprite has frames to show.
+		while (_loopSprite.Length > 0)
 		{
 			foreach (string spr in _loopSprite)
 			{
