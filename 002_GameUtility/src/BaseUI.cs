@@ -92,6 +92,7 @@ public class BaseUI : MonoBehaviour
 	/// </summary>
 	public virtual void Show()
 	{
+		m_bHideWaitUITweener=false;
 		setVisible(true);
 		PlayUIAnim(true);
 	}

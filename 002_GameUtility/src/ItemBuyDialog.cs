@@ -113,7 +113,7 @@ public class ItemBuyDialog : BaseUI {
         // Reset for each item so a wait state from a previous item does not carry over.
         m_bWaitBuyCompleted = false;
 
-        if ( !isShow() )
+        if ( !isShow() || isHiding() )
             Show();
 
         //set title
