@@ -436,6 +436,7 @@ public class BattleSettlement : BaseUI
 		// Ignored until the stars finish and while the level-up box is open.
 		if(_lock)return;
 		if(InterfaceManager.Instance.levelUPBoxUI!=null)return;
+		_timer=false;
 		// A won non-boss battle stays in this scene and hands over to _nextUI; other cases load a
 		// scene by battle mode.
 		if(BattleManager.Instance.isBattleSuccess()&&!BattleManager.Instance.isBossRegional())
