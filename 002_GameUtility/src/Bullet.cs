@@ -276,9 +276,9 @@ public class Bullet : GameObj
 		if (m_pOwner == null) {
 			return;
 		}
-		// Offset is owner minus bullet but is added to the owner's position later, so the bullet
-		// mirrors its start offset around the owner.
-		m_followOffset = m_pOwner.getPosition() - getPosition();
+		// Offset is bullet minus owner and is added to the owner's position later, so the bullet
+		// keeps its start offset from the owner.
+		m_followOffset = getPosition() - m_pOwner.getPosition();
 	}
 
 	protected bool updateFollow()
