@@ -51,11 +51,15 @@ public class CUISwitch : MonoBehaviour
 
         if (_switchBtn != null)
         {
-            // Every script on the knob object is removed so only the components added below handle
-            // its input.
+            // Every script on the knob object is removed so only the components set up below handle
+            // its input; a draggable knob keeps its drag and event listener, which are reused below.
             MonoBehaviour[] scripts = _switchBtn.GetComponents<MonoBehaviour>();
             foreach (MonoBehaviour script in scripts)
             {
+                if (_useDrag && (script is UIDragObject || script is UIEventListener))
+                {
+                    continue;
+                }
                 Destroy(script);
             }            
 
@@ -153,7 +157,10 @@ public class CUISwitch : MonoBehaviour
         
         // Dragging anywhere on the track moves the knob, not the track. This reads _dragObject, so
         // it depends on the knob drag set up above.
-        thisDragObject.target = _dragObject.transform;
+        if (_dragObject != null)
+        {
+            thisDragObject.target = _dragObject.transform;
+        }
         thisDragObject.scrollWheelFactor = 0.0f;
         thisDragObject.scale = new Vector3(1, 0, 0);
 
@@ -311,7 +318,10 @@ public class CUISwitch : MonoBehaviour
         {
             // Lock and stop the knob drag so the coroutine alone moves it.
             _lock = true;
-            _dragObject.enabled = false;
+            if (_dragObject != null)
+            {
+                _dragObject.enabled = false;
+            }
 
             _needCallBack = true;
 
