@@ -584,9 +584,8 @@ public class CameraControl
             // Screen pixels are divided by 320 to get world units on the X and Z axes.
             updateCameraMove(deltaX / 320, deltaY / 320);
 
-            // Only a positive delta of at least 3 pixels, that is a drag toward left or down,
-            // cancels following here.
-            if (deltaX >= 3f || deltaY >= 3f)
+            // A delta of at least 3 pixels in any direction cancels following here.
+            if (Mathf.Abs(deltaX) >= 3f || Mathf.Abs(deltaY) >= 3f)
                 CancelLookFollowTarget();
         }
     }
@@ -682,7 +681,7 @@ public class CameraControl
 
         updateCameraMove(deltaX / 320, deltaY / 320);
 
-        if (deltaX >= 3f || deltaY >= 3f)
+        if (Mathf.Abs(deltaX) >= 3f || Mathf.Abs(deltaY) >= 3f)
             CancelLookFollowTarget();
     }
 
