@@ -752,9 +752,9 @@ public class EffectManager
         }
         if ((target_goalType & (int)TargetType.TargetType_SelfNpc) != 0)
         {
-            // A soldier-list bit assigns the list returned by GOBManager in place of the list
-            // built so far.
-            targetList = GOBManager.Instance.getSelfSoldierList();
+            // A soldier-list bit appends the list returned by GOBManager to the list built so
+            // far.
+            targetList.AddRange(GOBManager.Instance.getSelfSoldierList());
         }
         if ((target_goalType & (int)TargetType.TargetType_Enemy) != 0)
         {
@@ -763,7 +763,7 @@ public class EffectManager
         }
         if ((target_goalType & (int)TargetType.TargetType_EnemyNpc) != 0)
         {
-            targetList = GOBManager.Instance.getEnemySoldierList();
+            targetList.AddRange(GOBManager.Instance.getEnemySoldierList());
         }
         //全军伤害
         if (target_attrib == (int)GOBAttrType.Type_leadNum)
@@ -1126,7 +1126,7 @@ public class EffectManager
             return false;
         }
 
-        int percentage = effect.effectParams[0];
+        int percentage = effect.effectParams[1];
         // The healed amount is a percentage of the last recorded damage, truncated to int.
         int recoverhp = (int)(pOwner.triggerEffectInfo.damage * percentage / 100.0f);
         pOwner.changeAttr(GOBAttrType.Type_hp, recoverhp, GOBAttrOp.Attrop_Current);
