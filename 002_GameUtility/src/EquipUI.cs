@@ -303,7 +303,8 @@ public class EquipUI : BaseUI
 	{
 		updateItemList();
 		// 跟新界面
-		SelectItemIndex(1);
+		if (m_itemControlList.ContainsKey(STR_EQUIP_ITEM_NAME[0]))
+			SelectItemIndex(1);
 	}
 
 	// 列出所有的道具

@@ -273,7 +273,8 @@ public class MiliBookUI : BaseUI
 
         // With an empty list item_1 is hidden but still holds a component, so the click can still
         // run on its stale item.
-        SelectItemIndex(1);     //选中第一个物品
+        if (m_itemControlList.ContainsKey(STR_EQUIP_ITEM_NAME[0]))
+            SelectItemIndex(1);     //选中第一个物品
     }
 
     private void updateItemList()
