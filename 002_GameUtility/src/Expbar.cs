@@ -95,7 +95,7 @@ public class Expbar : MonoBehaviour {
 		m_currExp		= curExp;
 		m_currExpMax	= maxExp;
 		
-		if(bImmediate)
+		if(bImmediate || m_prevExpMax == 0)
 		{
 			updateExpImmediate();	
 		}
@@ -175,6 +175,7 @@ public class Expbar : MonoBehaviour {
 			{
 				m_prevExp = m_currExp;
 				updateExpImmediate();
+				return ;
 			}
 			// Rolls over to the next level, carrying the overflow into it.
 			m_prevLevel	+= 1;
@@ -238,6 +239,7 @@ public class Expbar : MonoBehaviour {
 			{
 				m_prevExp = m_currExp;
 				updateExpImmediate();
+				return ;
 			}
 			m_prevLevel	-= 1;
 			
