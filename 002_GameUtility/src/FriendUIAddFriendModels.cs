@@ -39,8 +39,14 @@ public class FriendUIAddFriendModels : MonoBehaviour
         InterfaceManager.Instance.EndNoticeWaiting();
 
         // Old entries are destroyed, but Unity removes them only at the end of the frame.
+        List<Transform> oldRows = new List<Transform>();
         foreach (Transform t in _drawPoint.transform)
         {
+            oldRows.Add(t);
+        }
+        foreach (Transform t in oldRows)
+        {
+            t.parent = null;
             Destroy(t.gameObject);
         }
 
