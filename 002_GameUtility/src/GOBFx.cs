@@ -109,9 +109,10 @@ public class GOBFx{
 			return false;
 		}
 		
-		// Copies the fx holder object itself as the new sprite effect's base; bLoop decides
+		// Creates an empty object on the holder's layer as the new sprite effect's base; bLoop decides
 		// whether it ever removes itself.
-		GameObject fx = MonoBehaviour.Instantiate(m_fx, Vector3.zero, Quaternion.identity) as GameObject;
+		GameObject fx = new GameObject(name);
+		fx.layer = m_fx.layer;
 		if(fx.layer == GameUtility.Util.NGUI_LAYER)
 		{
 			fx.transform.parent = InterfaceManager.Instance.panel2D.transform;
@@ -125,6 +126,9 @@ public class GOBFx{
 		fx.transform.localRotation = Quaternion.identity;
 		fx.name = name;
 		
+		GameObject animObj = MonoBehaviour.Instantiate(anim.gameObject) as GameObject;
+		animObj.transform.parent = fx.transform;
+		anim = animObj.GetComponent<tk2dSpriteAnimation>();
 		tk2dAnimatedSprite spriteAni = fx.gameObject.AddComponent<tk2dAnimatedSprite>();
 		spriteAni.animationCompleteDelegate = AnimationCompleteDelegate;
 		spriteAni.animationEventDelegate = AnimationEventDelegate;
