@@ -309,7 +309,7 @@ public class GOBManager
         List<MovableObject> list = getNearEnemyUnits(self);
         foreach (MovableObject each in list)
         {
-            if (each.isDeath())
+            if (each == null || each.isDeath())
             {
                 continue;
             }
@@ -358,7 +358,7 @@ public class GOBManager
         List<MovableObject> sortList = new List<MovableObject>();
         foreach (MovableObject each in list)
         {
-            if (each.isDeath())
+            if (each == null || each.isDeath())
             {
                 continue;
             }
