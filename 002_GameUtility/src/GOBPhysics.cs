@@ -154,7 +154,7 @@ public class GOBPhysics
         m_passTime += dt;
         m_curPos.x = Mathf.Lerp(m_startPos.x, m_targetPos.x, m_passTime / m_time);
         m_curPos.z = Mathf.Lerp(m_startPos.z, m_targetPos.z, m_passTime / m_time);
-        if (Mathf.Abs(Vector3.Distance(m_curPos, m_targetPos)) <= EPSILON)
+        if (Mathf.Abs(Vector2.Distance(new Vector2(m_curPos.x, m_curPos.z), new Vector2(m_targetPos.x, m_targetPos.z))) <= EPSILON)
         {
             OnArrived(); 
         }

@@ -29,6 +29,11 @@ namespace UnityEngine
 			get { return MathF.Sqrt(x * x + y * y); }
 		}
 
+		public static float Distance(Vector2 a, Vector2 b)
+		{
+			return new Vector2(a.x - b.x, a.y - b.y).magnitude;
+		}
+
 		public static Vector2 operator *(Vector2 a, float d)
 		{
 			return new Vector2(a.x * d, a.y * d);
