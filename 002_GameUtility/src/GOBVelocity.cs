@@ -90,7 +90,7 @@ public class GOBVelocity : MonoBehaviour
         // against the range's y bounds.
         if (m_pOwner.getPositionX() + keyFram.x < rangePos.x1)
         {
-           keyFram.x = m_pOwner.getPositionX() - rangePos.x1;
+           keyFram.x = rangePos.x1 - m_pOwner.getPositionX();
         }
         if (m_pOwner.getPositionX() + keyFram.x > rangePos.x2)
         {
@@ -98,7 +98,7 @@ public class GOBVelocity : MonoBehaviour
         }
         if (m_pOwner.getPositionZ() + keyFram.z < rangePos.y1)
         {
-            keyFram.z = m_pOwner.getPositionZ() - rangePos.y1;
+            keyFram.z = rangePos.y1 - m_pOwner.getPositionZ();
         }
         if (m_pOwner.getPositionZ() + keyFram.z > rangePos.y2)
         {
