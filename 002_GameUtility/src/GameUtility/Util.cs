@@ -964,6 +964,7 @@ namespace GameUtility
                             {
                                 return false;
                             }
+                            Directory.CreateDirectory(Path.GetDirectoryName(targetPath));
                             using (FileStream streamWriter = File.Create(targetPath))
                             {
                                 int size = 4096;
