@@ -107,7 +107,7 @@ public class GeneralFilter
 				PlayerGeneral general = genList[i];
 				if(general != null)
 				{
-					if(general.generalInfo.MP == 0) // no use for material
+					if(general.generalInfo != null && general.generalInfo.MP == 0) // no use for material
 					{
 						genList.RemoveAt(i);
 						i--;
