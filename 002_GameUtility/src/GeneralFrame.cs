@@ -372,7 +372,7 @@ public class GeneralFrame : MonoBehaviour
         if (_sprAssistant != null)
         {
             // The mark shows only when a parent general was given through Show(uid,
-            // fatherGeneral); IsAssistant assumes getGeneral finds that parent.
+            // fatherGeneral); IsAssistant returns false when that parent is not found.
             if (_fatherGeneral != 0 && IsAssistant())
             {
                 _sprAssistant.enabled = true;
@@ -460,7 +460,8 @@ public class GeneralFrame : MonoBehaviour
     /// <returns></returns>
     bool IsAssistant()
     {
-        return Player.Instance.getGeneral(_fatherGeneral).isRelation(_general);
+        PlayerGeneral father = Player.Instance.getGeneral(_fatherGeneral);
+        return father != null && father.isRelation(_general);
     }
     
     /// <summary>
