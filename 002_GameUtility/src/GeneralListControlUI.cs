@@ -388,6 +388,9 @@ public class GeneralListControlUI : BaseUI
                 itemObj.transform.localPosition = newItemPos;
                 itemObj.transform.localScale = Vector3.one;
                 itemObj.transform.localRotation = Quaternion.identity;
+                // A clone copies Item_1's hidden badges and stars, so it is shown whole, as a
+                // reused slot is, before they are set.
+                NGUITools.SetActive(itemObj, true);
             }
             else
             {
@@ -425,26 +428,23 @@ public class GeneralListControlUI : BaseUI
                     NGUITools.SetActive(spriteLock.gameObject, false);
 
                 tc.Play(false);
-                // Badges are only switched off here, when the general lacks that state.
-                if (Player.Instance.isActiveGeneral(playerGeneral) == false)
+                // Each badge is shown only when the general has that state.
                 {
                     Transform spriteActiveStudy = GameUtility.Util.GetComponent<Transform>(itemObj.gameObject, "warSprite");
                     if (spriteActiveStudy != null)
-                        NGUITools.SetActive(spriteActiveStudy.gameObject, false);
+                        NGUITools.SetActive(spriteActiveStudy.gameObject, Player.Instance.isActiveGeneral(playerGeneral));
                 }
 
-                if (Player.Instance.playerManor.isManorGeneral(playerGeneral) == false)
                 {
                     Transform spriteManorStudy = GameUtility.Util.GetComponent<Transform>(itemObj.gameObject, "guardSprite");
                     if (spriteManorStudy != null)
-                        NGUITools.SetActive(spriteManorStudy.gameObject, false);
+                        NGUITools.SetActive(spriteManorStudy.gameObject, Player.Instance.playerManor.isManorGeneral(playerGeneral));
                 }
 
-                if (playerGeneral.isAssistGeneral() == false)
                 {
                     Transform spriteAssistStudy = GameUtility.Util.GetComponent<Transform>(itemObj.gameObject, "deputySprite");
                     if (spriteAssistStudy != null)
-                        NGUITools.SetActive(spriteAssistStudy.gameObject, false);
+                        NGUITools.SetActive(spriteAssistStudy.gameObject, playerGeneral.isAssistGeneral());
                 }
 
                 //set star level
