@@ -33,13 +33,17 @@ public class GeneralRisingStarUI : MonoBehaviour
     private PlayerGeneral _playerGeneral;
     private GeneralStarInfo _generalStarInfo;
     private CallBack _callBack;
+    private bool _inited;
 
     /// <summary>
     /// 启动
     /// </summary>
     public void Start()
     {
-        Init(1002,3,null);
+        if (!_inited)
+        {
+            Init(1002,3,null);
+        }
     }
 
     /// <summary>
@@ -49,6 +53,7 @@ public class GeneralRisingStarUI : MonoBehaviour
     /// <param name="star">升星星数</param>
     public void Init(int generalID , int star , CallBack dlg)
     {
+        _inited = true;
         _generalID = generalID;
         _callBack = dlg;
         _star = star;
