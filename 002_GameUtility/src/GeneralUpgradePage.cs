@@ -194,7 +194,7 @@ public class GeneralUpgradePage : MonoBehaviour
 		int nextLv = currLv + 1;
 		
 		//判定升级条件
-		if( nextLv >= 60 )
+		if( nextLv > 60 )
 		{
 			nextLv = 60;
 			//满级属性

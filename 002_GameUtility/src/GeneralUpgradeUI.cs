@@ -323,11 +323,11 @@ public class GeneralUpgradeUI : BaseUI {
         UILabel tempLabel = null;
         int starLevel =  m_selectPlayerGeneral.star;
         int curLevel = m_selectPlayerGeneral.level;
-        // Example: at level 59, nextLevel becomes 60, hits the cap, and the max-level tip replaces
-        // the level label; at 58 it previews Lv58 - Lv59.
+        // Example: at level 60, nextLevel becomes 61, is clamped to the cap, and the max-level tip
+        // replaces the level label; at 59 it previews Lv59 - Lv60.
         int nextLevel = curLevel + 1;
 
-        if( nextLevel >= 60 ) {
+        if( nextLevel > 60 ) {
             nextLevel = 60;
 
             // 满级时，需要刷新为等级满级提示
