@@ -69,7 +69,7 @@ public class HelpFunction : MonoBehaviour {
 
         foreach (HelpSource source in arrayObject)
         {
-            if (source.sourceName == targetName)
+            if ((string.IsNullOrEmpty(source.sourceName) ? source.gameObject.name : source.sourceName) == targetName)
             {
                 targetObject = source;
                 break;
