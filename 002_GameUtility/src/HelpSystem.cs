@@ -63,7 +63,7 @@ public class HelpSystem : MonoBehaviour {
         {
             // A given collider's screen position becomes the click point; with none, the current
             // pointer is used.
-            Vector3 pos = _camera.WorldToScreenPoint(collider.transform.position) + collider.center;
+            Vector3 pos = _camera.WorldToScreenPoint(collider.transform.TransformPoint(collider.center));
             pos.z = 0;
             ray = _camera.ScreenPointToRay(pos);
         }

@@ -50,6 +50,11 @@ namespace UnityEngine
 			set { localPosition = parentT is null ? value : Vector3.Divide(Quaternion.Inverse(parentT.rotation) * (value - parentT.position), parentT.lossyScale); }
 		}
 
+		public Vector3 TransformPoint(Vector3 point)
+		{
+			return rotation * Vector3.Scale(lossyScale, point) + position;
+		}
+
 		public Quaternion rotation
 		{
 			get { return parentT is null ? localRotation : parentT.rotation * localRotation; }
