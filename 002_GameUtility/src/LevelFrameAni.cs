@@ -50,6 +50,6 @@ public class LevelFrameAni : MonoBehaviour
     {
         isPlay = false;
         // Only the currently lit sprite needs turning off; the rest are already disabled.
-        listGlow[index].enabled = false;
+        listGlow[(index - 1 + listGlow.Count) % listGlow.Count].enabled = false;
     }
 }
