@@ -42,7 +42,7 @@ public class LieutenantShowGeneralModel : BaseUI
 
 
     /// <summary>
-    /// A missing hero is only logged; Refresh then reads _generalInfo and expects it to be set.
+    /// A missing hero is logged and the screen stays hidden; Refresh reads _generalInfo and expects it to be set.
     /// </summary>
     public void Init(uint uid)
     {
@@ -50,6 +50,7 @@ public class LieutenantShowGeneralModel : BaseUI
         if (_generalInfo == null)
         {
             GameUtility.Util.Log("LieutenantShowGeneralModel, 无法找到指定武将");
+            return;
         }
 
         gameObject.SetActiveRecursively(true);
