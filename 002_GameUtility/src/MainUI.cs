@@ -751,8 +751,8 @@ public class MainUI : BaseUI
         {
             return;
         }
-        // A new easing coroutine starts on every HP change without stopping earlier ones, so
-        // several can run on the same sprites at once.
+        // A new easing coroutine starts on every HP change; an earlier rise stops at its next tick,
+        // while earlier drains may still run on the background bar.
         StartCoroutine(EasingToUpdate(spr_hp, spr_hp_bg, value));
 
         string labelname = index == 1 ? STR_LAB_HP_1 : STR_LAB_HP_2;
@@ -789,6 +789,7 @@ public class MainUI : BaseUI
         }
         else
         {
+            nextEasingVersion(spr_mp);
             spr_mp.fillAmount = value;
             spr_mp_bg.fillAmount = value;
         }
@@ -802,6 +803,17 @@ public class MainUI : BaseUI
         label.text = string.Format("{0:d}", mp);
     }
 
+    private Dictionary<UIFilledSprite, int> m_easingVersion = new Dictionary<UIFilledSprite, int>();
+
+    private int nextEasingVersion(UIFilledSprite sprite)
+    {
+        int version;
+        m_easingVersion.TryGetValue(sprite, out version);
+        version++;
+        m_easingVersion[sprite] = version;
+        return version;
+    }
+
     /// <summary>
     /// 加载动态属性 血量 动画
     /// </summary>
@@ -810,6 +822,7 @@ public class MainUI : BaseUI
         float runTime = 0.3f;
         float endTime = 0.025f;
         float startNum = sprite.fillAmount;
+        int version = nextEasingVersion(sprite);
 
         //执行掉血动画
         if (num < startNum)
@@ -849,6 +862,10 @@ public class MainUI : BaseUI
             while (num > startNum)
             {
                 yield return new WaitForSeconds(endTime);
+                if (m_easingVersion[sprite] != version || sprite.fillAmount != startNum)
+                {
+                    yield break;
+                }
                 // The fill step reuses endTime as the step size, so each 0.025 s tick adds 0.025.
                 // A rise from 0.2 to 0.7 takes 20 ticks, about 0.5 s, and longer rises take
                 // proportionally longer.
