@@ -32,8 +32,14 @@ public class ManorUIChooseGeneral : MonoBehaviour
     }
     private void DrawCard()
     {
+        List<Transform> oldCards = new List<Transform>();
         foreach (Transform child in _drawPoint)
         {
+            oldCards.Add(child);
+        }
+        foreach (Transform child in oldCards)
+        {
+            child.parent = null;
             Destroy(child.gameObject);
         }
 
