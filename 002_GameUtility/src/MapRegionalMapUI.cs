@@ -70,7 +70,10 @@ public class MapRegionalMapUI : MonoBehaviour {
 				resFile = WorldMap.BossFB.ToString();
 			} else if (_levelIDs[idx].ToString() == WorldMap.BossFB.ToString()) {
 				idx++;
-				continue;
+				if (idx >= _levelIDs.Length) {
+					return;
+				}
+				resFile = _levelIDs[idx].ToString();
 			}
 
 			GameObject gameObject = null;
@@ -92,8 +95,10 @@ public class MapRegionalMapUI : MonoBehaviour {
 				gameObject.transform.localPosition = point.localPosition;
 				gameObject.transform.localRotation = Quaternion.Euler(new Vector3(0, 0, 0));
 				gameObject.transform.localScale = new Vector3(1, 1, 1);
-				gameObject.transform.SendMessage("Init", _levelIDs[idx], SendMessageOptions.DontRequireReceiver);
-				idx++;
+				gameObject.transform.SendMessage("Init", int.Parse(resFile), SendMessageOptions.DontRequireReceiver);
+				if (point.name != "boss") {
+					idx++;
+				}
 			}
 		}
 	}
