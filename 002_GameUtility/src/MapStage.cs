@@ -799,7 +799,7 @@ public class MapStage
                     return out_g;
             }
         }
-        return out_g;
+        return new Point2(-1, -1);
     }
 
     /// <summary>
