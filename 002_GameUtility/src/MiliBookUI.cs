@@ -309,8 +309,7 @@ public class MiliBookUI : BaseUI
         // largest count seen so far.
         if (m_itemControlList.Count < equiplist.Count)          //需要增加格子
         {
-            int iOldNum = STR_EQUIP_ITEM_NAME.Length;
-            // Counted from the template count rather than the current dictionary size.
+            int iOldNum = m_itemControlList.Count;
             int iAdditionNum = equiplist.Count - iOldNum;
             for (int i = 0; i < iAdditionNum; i++)
             {

@@ -356,7 +356,7 @@ public class MiliBookUpgradeUI : BaseUI
 
         if (m_itemControlList.Count < equiplist.Count)          //需要增加格子
         {
-            int iOldNum = STR_EQUIP_ITEM_NAME.Length;
+            int iOldNum = m_itemControlList.Count;
             int iAdditionNum = equiplist.Count - iOldNum;
             for (int i = 0; i < iAdditionNum; i++)
             {
