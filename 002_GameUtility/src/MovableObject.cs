@@ -866,10 +866,11 @@ public class MovableObject : GameObj
             UpdateAI();
             AIManager.Instance.SignalProcess();
             m_bCheckMoveState = true;
-            m_pAiGoalPipe.removeCurrentAIWait();
+            if (m_pAiGoalPipe != null)
+                m_pAiGoalPipe.removeCurrentAIWait();
 
             // A general still in the moving state without an AI move goal is stopped.
-            if (isMoving() && !m_pAiGoalPipe.isAIMove())
+            if (isMoving() && (m_pAiGoalPipe == null || !m_pAiGoalPipe.isAIMove()))
                 setAction(GOBDefine.OBJ_ACTION_IDLE);
         }
     }
