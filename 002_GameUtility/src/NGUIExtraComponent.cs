@@ -56,6 +56,8 @@ public class NGUIExtraComponent : MonoBehaviour {
 		if (visible) {
 			// Activates only if isVisible is still true, which Visible has just set.
 			gameObject.SetActiveRecursively(isVisible);
+			// Runs after activation, so nested components reapply their own visibility.
+			_onVisibleChanged();
 		} else {
 			gameObject.SetActiveRecursively(false);
 			// Runs after deactivation, so nested components receive onVisible(false).
