@@ -179,7 +179,8 @@ public class NetMsgImpl {
 
             // The text filter is applied before the message is stored or displayed, so the chat
             // history and the open chat screen receive the same filtered text.
-            chatInfo.content = GameConfig.Instance.FilterText(chatInfo.content);
+            if (chatInfo != null)
+                chatInfo.content = GameConfig.Instance.FilterText(chatInfo.content);
             if (chatInfo != null)
                 ChatManager.Instance.AddChatInfo(chatInfo);
 
@@ -952,7 +953,8 @@ public class NetMsgImpl {
     // 升级庄园
     public static void OnUpgradeManorNtf(CaUpgradeManorNtf data) {
         // 通知界面
-        InterfaceManager.Instance.manorLevelUpDetailUI.OnRecvUpgradeManorNtf(data.errcode,data.manor_id);
+        if (InterfaceManager.Instance.manorLevelUpDetailUI != null)
+            InterfaceManager.Instance.manorLevelUpDetailUI.OnRecvUpgradeManorNtf(data.errcode,data.manor_id);
 
         Util.Log("OnUpgradeManorNtf");
     }
