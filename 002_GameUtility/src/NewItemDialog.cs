@@ -57,9 +57,9 @@ public class NewItemDialog : BaseUI
         if (!bValue)
         {
             // Re-enables the equip compose screen's buttons when this closes; GameObject.Find
-            // returns null when no "equipComposeUI" object exists, and GetComponent is then called
-            // on null.
-            EquipComposeUI equipCompose = GameObject.Find("equipComposeUI").GetComponent<EquipComposeUI> ();
+            // returns null when no "equipComposeUI" object exists, and then no screen is updated.
+            GameObject equipComposeObj = GameObject.Find("equipComposeUI");
+            EquipComposeUI equipCompose = equipComposeObj != null ? equipComposeObj.GetComponent<EquipComposeUI> () : null;
             if (equipCompose != null) {
                 equipCompose.ActiveButton ();
             }
