@@ -54,7 +54,7 @@ public class PlaySequenceTex : MonoBehaviour {
 			x = (meshMaterial.mainTextureOffset.x + xRatio) % 1;
 			// Integer division moves down one row after every X frames: with 4x4, frames 4-7 use
 			// row offset 0.5.
-			y = defaultOffsetY - index/Y * yRatio;
+			y = defaultOffsetY - index/X * yRatio;
 			
 			if(index >= X*Y){
 				index = 0;
