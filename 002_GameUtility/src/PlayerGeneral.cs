@@ -323,9 +323,14 @@ public class PlayerGeneral
 		PlayerGeneral pg = newGeneral(id, level, iStar);
 		if (pg != null)
 		{
-			// Only the uid is replaced here. Equipment set during Init received the uid that Init
-			// assigned.
+			// The uid is replaced here, and equipment set during Init is tied to the new uid.
 			pg.uid = uid;
+			for (EquipPos equipPos = EquipPos.EquipPos_Null; equipPos < EquipPos.EquipPos_Max; equipPos++)
+			{
+				equip_info equip = pg.getEquip(equipPos);
+				if (equip != null)
+					equip.ownerUID = uid;
+			}
 		}
 		return pg;
 	}
@@ -490,7 +495,14 @@ public class PlayerGeneral
 		// The item is tied to this general's uid before it is stored. A null equip clears the slot
 		// without touching the previous item's owner.
 		if (equip != null)
+		{
+			// The item it replaces is no longer worn by this general. It stays where it is: a
+			// package item is still in the package, and a config default or a battle copy never was.
+			equip_info oldEquip = getEquip(pos);
+			if (oldEquip != null && oldEquip != equip && oldEquip.ownerUID == uid)
+				oldEquip.ownerUID = 0;
 			equip.ownerUID = uid;
+		}
 
 		m_Equips[pos] = equip;
 		updateAttr();
@@ -1008,7 +1020,7 @@ public class PlayerGeneral
 
 		// 연계무장에 부과되어 있는 속성 삭제
 		PlayerGeneral assistGenral = m_assistGeneral[pos];
-		if (assistGenral != null)
+		if (assistGenral != null && assistGenral != general)
 		{
 			assistGenral.m_MainGeneral = null;
 			assistGenral.updateAttr();
