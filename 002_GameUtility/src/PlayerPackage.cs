@@ -167,7 +167,11 @@ public class PlayerPackage
 			{
 				return;
 			}
-			Player.Instance.playerPackage.addItem(item);
+			// Server items keep their own uuid, so they are stored as their own entry without stacking.
+			if(item.itemInfo != null)
+			{
+				Player.Instance.playerPackage.getItems((ItemType)item.itemInfo.nType).Add(item);
+			}
 		}
 		else
 		{
