@@ -13,6 +13,9 @@ public class ReadyFormationItem : MonoBehaviour
 	public formation_info 	_formation = null;
 	public formation_info 	_formation2 = null;
 
+	private Vector3 _imageBaseScale;
+	private bool _imageBaseScaleSet = false;
+
 	public void Awake()
 	{
 	}
@@ -38,9 +41,13 @@ public class ReadyFormationItem : MonoBehaviour
 			return;
 		if (_Image != null) {
 			GameUtility.Util.setUISpriteImage (_Image, curFormationInfo.Icon);
-			Vector3 scale = _Image.gameObject.transform.localScale;
-			// The icon is halved on every call, so calling updateInfo repeatedly keeps shrinking
-			// it.
+			if (!_imageBaseScaleSet) {
+				_imageBaseScale = _Image.gameObject.transform.localScale;
+				_imageBaseScaleSet = true;
+			}
+			// The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
+			// halved from the scale it first had rather than again on each call.
+			Vector3 scale = _Image.GetType() == typeof(UICardSprite) ? _imageBaseScale : _Image.gameObject.transform.localScale;
 			scale.x *= 0.5f;
 			scale.y *= 0.5f;
 			_Image.gameObject.transform.localScale = scale;

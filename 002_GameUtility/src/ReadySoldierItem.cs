@@ -13,6 +13,9 @@ public class ReadySoldierItem : MonoBehaviour
     public corps_info _corps = null;
     public corps_info _corps2 = null;
 
+    private Vector3 _imageBaseScale;
+    private bool _imageBaseScaleSet = false;
+
     public void Awake()
     {
     }
@@ -47,9 +50,14 @@ public class ReadySoldierItem : MonoBehaviour
         if (_Image != null)
         {            
             GameUtility.Util.setUISpriteImage(_Image,leftSI.HeadIcon);
-            Vector3 scaleAdd = _Image.gameObject.transform.localScale;
-            // The icon is halved on every call, so calling updateInfo twice leaves it at a quarter
-            // of its size.
+            if (!_imageBaseScaleSet)
+            {
+                _imageBaseScale = _Image.gameObject.transform.localScale;
+                _imageBaseScaleSet = true;
+            }
+            // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
+            // halved from the scale it first had rather than again on each call.
+            Vector3 scaleAdd = _Image.GetType() == typeof(UICardSprite) ? _imageBaseScale : _Image.gameObject.transform.localScale;
             scaleAdd.x *= 0.5f;
             scaleAdd.y *= 0.5f;
             _Image.gameObject.transform.localScale = scaleAdd;
