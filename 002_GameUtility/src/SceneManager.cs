@@ -450,7 +450,9 @@ public class SceneManager
 			// 播放场景带的背景音乐
 			PlaySceneBGM();
 			
-			m_eSceneState = SceneState.SceneState_LoadCompleted;
+			if(m_eSceneState != SceneState.SceneState_Init) {
+				m_eSceneState = SceneState.SceneState_LoadCompleted;
+			}
 			
 			// The scene just entered is saved as the last scene on the server.
 			NetMsg.SendSaveCustomDataRpt((int)customDataKey.Key_CurrentScene, m_iCurSceneID);
