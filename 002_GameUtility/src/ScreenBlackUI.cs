@@ -12,6 +12,8 @@ public class ScreenBlackUI : BaseUI
 
     private bool m_bFadeInCompleted = false;
 
+    private bool m_bFadingOut = false;
+
     public override void Awake()
     {
         base.Awake();
@@ -68,6 +70,7 @@ public class ScreenBlackUI : BaseUI
     void FadeOutCompleted()
     {
         m_bFadeInCompleted = false;
+        m_bFadingOut = false;
 
         Hide();
     }
@@ -79,13 +82,18 @@ public class ScreenBlackUI : BaseUI
 
     public void playFadeInAnim()
     {
-        // Repeat calls while shown do nothing, so a fade already running is not restarted.
-        if (isShow())
+        // Repeat calls while shown and not fading out do nothing, so a fade-in already running is not restarted.
+        if (isShow() && !m_bFadingOut)
         {
             return;
         }
 
-        Show();
+        m_bFadingOut = false;
+        m_bFadeInCompleted = false;
+        if (!isShow())
+        {
+            Show();
+        }
 
         playBlackTweenAnim(true);
     }
@@ -98,6 +106,7 @@ public class ScreenBlackUI : BaseUI
             return;
         }
         
+        m_bFadingOut = true;
         playBlackTweenAnim(false);
     }
 
