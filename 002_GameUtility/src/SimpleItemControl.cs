@@ -44,6 +44,9 @@ public class SimpleItemControl : MonoBehaviour
 
     private PlayerGeneral _general;
 
+    private bool _iconBaseScaleSaved;
+    private Vector3 _iconBaseScale;
+
     public void Awake()
     {
         reset();
@@ -190,8 +193,7 @@ public class SimpleItemControl : MonoBehaviour
         if (_itemBackground != null)
         {
             GameUtility.Util.setUISpriteImage(_itemBackground, "ICON_Gray");
-            // The scale is multiplied, not set, so with ICON_SCALE other than 1 each call scales
-            // it again. With 0.8, two calls give 0.64.
+            // The sprite was sized to its pixels, so ICON_SCALE applies once on each call.
             Vector3 temp = _itemBackground.gameObject.transform.localScale;
             temp.x *= ICON_SCALE;
             temp.y *= ICON_SCALE;
@@ -271,7 +273,14 @@ public class SimpleItemControl : MonoBehaviour
             // The icon is scaled only when the sprite was set.
             if (GameUtility.Util.setUISpriteImage(_itemIcon,_item.itemInfo.Icon))
             {
-                Vector3 temp = _itemIcon.gameObject.transform.localScale;
+                // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card
+                // is scaled from the scale it first had rather than again on each redraw.
+                if (!_iconBaseScaleSaved)
+                {
+                    _iconBaseScale = _itemIcon.gameObject.transform.localScale;
+                    _iconBaseScaleSaved = true;
+                }
+                Vector3 temp = _itemIcon.GetType() == typeof(UICardSprite) ? _iconBaseScale : _itemIcon.gameObject.transform.localScale;
                 temp.x *= ICON_SCALE;
                 temp.y *= ICON_SCALE;
                 _itemIcon.gameObject.transform.localScale = temp;
