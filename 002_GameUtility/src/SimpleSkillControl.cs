@@ -20,6 +20,7 @@ public class SimpleSkillControl : MonoBehaviour
 
 
     skill_info _skill = null;
+    Vector3? _iconBaseScale = null;
 
     public void Awake()
     {
@@ -98,9 +99,12 @@ public class SimpleSkillControl : MonoBehaviour
             NGUITools.SetActive(_skillIcon.gameObject, true);
             if (GameUtility.Util.setUISpriteImage(_skillIcon, info.Icon))
             {
-                // The factor multiplies the current scale, so each successful icon change
-                // compounds it: with ICON_SCALE 0.8, two updates leave 0.64.
-                Vector3 iconScale = _skillIcon.gameObject.transform.localScale;
+                // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
+                // scaled from the scale it first had rather than again on each icon change.
+                if (_iconBaseScale == null) {
+                    _iconBaseScale = _skillIcon.gameObject.transform.localScale;
+                }
+                Vector3 iconScale = _skillIcon.GetType() == typeof(UICardSprite) ? _iconBaseScale.Value : _skillIcon.gameObject.transform.localScale;
                 iconScale.x *= ICON_SCALE;
                 iconScale.y *= ICON_SCALE;
                 _skillIcon.gameObject.transform.localScale = iconScale;
