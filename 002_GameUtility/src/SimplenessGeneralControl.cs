@@ -15,6 +15,9 @@ public class SimplenessGeneralControl : MonoBehaviour
     
     BasicGeneralInfo m_BasicGeneralInfo;
     
+    private Vector3 m_BaseIconScale;
+    private bool m_BaseIconScaleSaved;
+    
     public void Awake()
     {
         
@@ -42,9 +45,13 @@ public class SimplenessGeneralControl : MonoBehaviour
         if (_generalImage != null) {
             if (GameUtility.Util.setUISpriteImage(_generalImage, info.HeadIcon2))
             {
-                // Scale is halved on every successful image set, so repeated calls keep shrinking
-                // the portrait: 1, 0.5, 0.25.
-                Vector3 iconScale = _generalImage.gameObject.transform.localScale;
+                // The portrait was sized to its pixels, but a UICardSprite keeps its scale, so a card
+                // is halved from the scale it first had rather than again on each call.
+                if (!m_BaseIconScaleSaved) {
+                    m_BaseIconScale = _generalImage.gameObject.transform.localScale;
+                    m_BaseIconScaleSaved = true;
+                }
+                Vector3 iconScale = _generalImage.GetType() == typeof(UICardSprite) ? m_BaseIconScale : _generalImage.gameObject.transform.localScale;
                 iconScale.x *= GENERAL_ICON_SCALE;
                 iconScale.y *= GENERAL_ICON_SCALE;
                 _generalImage.gameObject.transform.localScale = iconScale;
