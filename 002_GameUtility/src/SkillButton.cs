@@ -120,7 +120,7 @@ public class SkillButton : MonoBehaviour
                 {
                     _objFX.SetActiveRecursively(true);
                 }
-                collider.enabled = true;
+                collider.enabled = mgeneral.isLearnSkill(skillIndex) && !mgeneral.buffProxy.isFengJin();
             }
             
         }
