@@ -20,6 +20,9 @@ public class SmallGeneralControl : MonoBehaviour
     
     public float ICON_SCALE = 1f;
 
+    bool m_ImageScaleSaved;
+    Vector3 m_ImageBaseScale;
+
     public void Awake()
     {
         reset();
@@ -116,9 +119,13 @@ public class SmallGeneralControl : MonoBehaviour
             
             if (GameUtility.Util.setUISpriteImage(_generalImage, info.HeadIcon1))
             {
-                // Multiplies the current scale on each successful image set, so repeated updates
-                // compound ICON_SCALE.
-                Vector3 iconScale = _generalImage.gameObject.transform.localScale;
+                // The portrait was sized to its pixels, but a UICardSprite keeps its scale, so a card
+                // gets ICON_SCALE from the scale it first had rather than again on each update.
+                if (!m_ImageScaleSaved) {
+                    m_ImageBaseScale = _generalImage.gameObject.transform.localScale;
+                    m_ImageScaleSaved = true;
+                }
+                Vector3 iconScale = _generalImage.GetType() == typeof(UICardSprite) ? m_ImageBaseScale : _generalImage.gameObject.transform.localScale;
                 iconScale.x *= ICON_SCALE;
                 iconScale.y *= ICON_SCALE;
                 _generalImage.gameObject.transform.localScale = iconScale;
@@ -154,8 +161,8 @@ public class SmallGeneralControl : MonoBehaviour
 
         if (_labLevel != null)
         {
-            // The level label is written but not reactivated here, so after setNull it stays
-            // hidden.
+            // The level label is reactivated and written.
+            NGUITools.SetActive(_labLevel.gameObject, true);
             _labLevel.text = m_BasicGeneralInfo.simpleGeneral.lv.ToString();
         }
     }
