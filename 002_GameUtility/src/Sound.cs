@@ -14,6 +14,8 @@ public class Sound : MonoBehaviour
 	protected SoundEffect m_soundEffect = SoundEffect.None;
 	protected TweenVolume m_tweenVolume;
 	protected float m_fDuration = 1.0f;
+	protected bool m_paused = false;
+	protected bool m_counted = false;
 
 	/// <summary>
 	/// Live instance count per sound ID, shared by all instances, used to cap how many copies of
@@ -65,6 +67,7 @@ public class Sound : MonoBehaviour
 		// frame are not yet counted by CheckSoundPlayTime.
 		if (mSoundID > 0)
 		{
+			m_counted = true;
 			if (mSoundCount.ContainsKey(mSoundID))
 			{
 				mSoundCount[mSoundID] = mSoundCount[mSoundID] + 1;
@@ -79,8 +82,8 @@ public class Sound : MonoBehaviour
 	// Update is called once per frame
 	public void Update()
 	{
-		// A stopped non-looping source destroys itself here; a looping one stays until StopSound.
-		if(!m_audioSource.isPlaying)
+		// A stopped (not paused) non-looping source destroys itself here; a looping one stays until StopSound.
+		if(!m_paused && !m_audioSource.isPlaying)
 		{
 			PlayComplete();
 		}
@@ -103,6 +106,7 @@ public class Sound : MonoBehaviour
 			return;
 		}
 
+		m_paused = false;
 		m_audioSource.Play();
 	}
 
@@ -113,6 +117,7 @@ public class Sound : MonoBehaviour
 			return;
 		}
 
+		m_paused = true;
 		m_audioSource.Pause();
 	}
 	
@@ -123,6 +128,7 @@ public class Sound : MonoBehaviour
 			return;
 		}
 
+		m_paused = false;
 		m_audioSource.Stop();
 	}
 
@@ -228,6 +234,7 @@ public class Sound : MonoBehaviour
 		m_soundEffect = soundEffect;
 		m_audioSource.clip = clip;
 		m_audioSource.loop = bLoop;
+		m_paused = false;
 		m_audioSource.Play();
 
 		ApplySoundEffect();
@@ -263,9 +270,19 @@ public class Sound : MonoBehaviour
 		// zero in case of a second call.
 		Destroy(gameObject);
 
-		if (mSoundID > 0 && mSoundCount.ContainsKey(mSoundID))
+		if (m_counted && mSoundID > 0 && mSoundCount.ContainsKey(mSoundID))
 		{
 			mSoundCount[mSoundID] = System.Math.Max(0, mSoundCount[mSoundID] - 1);
+			m_counted = false;
+		}
+	}
+
+	private void OnDestroy()
+	{
+		if (m_counted && mSoundID > 0 && mSoundCount.ContainsKey(mSoundID))
+		{
+			mSoundCount[mSoundID] = System.Math.Max(0, mSoundCount[mSoundID] - 1);
+			m_counted = false;
 		}
 	}
 }
