@@ -42,6 +42,7 @@ public class TextFileStream
 		}
         byte[] buffer=System.Text.Encoding.UTF8.GetBytes(content);
     	m_fileStream.Write(buffer,0,buffer.Length);        
+        m_fileStream.SetLength(m_fileStream.Position);
         return true;
     }
     
