@@ -374,15 +374,15 @@ public class TutorialManager
     bool _startGuide(int guideID)
     {
        
-        // Guide 10507 always opens General_Info. With three or more active generals it calls
-        // CompletedGuide while m_currGuideInfo still holds the previous guide (null after
-        // StartGuide), so it either does nothing or finishes and advances that older guide.
+        // Guide 10507 always opens General_Info. With three or more active generals it loads its
+        // own guide info and calls CompletedGuide at once, which records it and chains onward.
         if (guideID == 10507)
         {
             if (!isOpenSysFunction(SysFunctions.General_Info))
                 OpenSysFunction(SysFunctions.General_Info);
             if (Player.Instance.getActiveGeneralCount() >= 3)
             {
+                m_currGuideInfo = GameConfig.Instance.GetGuideInfo(guideID);
                 CompletedGuide();
                 return true;
             }
