@@ -34,9 +34,10 @@ public class TutorialSkills : MonoBehaviour {
 
     public void Hide()
     {
-		// Clearing the flag stops click handlers from queueing the next step, but a wait already
-		// started still runs.
+		// Clearing the flag stops click handlers from queueing the next step, and any wait already
+		// started is stopped.
 		m_action = false;
+        StopAllCoroutines();
         if (_hand != null)
         {
             _hand.SetActiveRecursively(false);

@@ -96,7 +96,7 @@ namespace UnityEngine
 						EngineHost.Call(m, "OnDisable");
 					EngineHost.Call(m, "OnDestroy");
 				}
-				m.StopAll();
+				m.StopAllCoroutines();
 			}
 			go.components.Remove(this);
 			destroyed = true;

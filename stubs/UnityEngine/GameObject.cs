@@ -64,7 +64,7 @@ namespace UnityEngine
 						{
 							if (m.awoken && m.on)
 								EngineHost.Call(m, "OnDisable");
-							m.StopAll();
+							m.StopAllCoroutines();
 						}
 			}
 		}

@@ -69,7 +69,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		internal void StopAll()
+		public void StopAllCoroutines()
 		{
 			foreach (Coroutine c in routines)
 				c.done = true;
