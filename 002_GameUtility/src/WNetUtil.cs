@@ -31,7 +31,7 @@ public class YBWWW
         string postStr = string.Empty;
         foreach (DictionaryEntry con in field)
         {
-            postStr += (con.Key as string) + "=" + con.Value + "&";
+            postStr += (con.Key as string) + "=" + Uri.EscapeDataString(Convert.ToString(con.Value)) + "&";
         }
         return Query(postStr, mode);
     }
@@ -70,7 +70,7 @@ public class YBWWW
         string postStr = string.Empty;
         foreach (DictionaryEntry con in field)
         {
-            postStr += (con.Key as string) + "=" + con.Value + "&";
+            postStr += (con.Key as string) + "=" + Uri.EscapeDataString(Convert.ToString(con.Value)) + "&";
         }
         return QueryToStream(postStr, mode);
     }
