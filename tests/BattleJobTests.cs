@@ -337,4 +337,53 @@ public class BattleJobTests
 			Assert.True(leader.isCanUseSkill(1));
 		}
 	}
+
+	[Fact]
+	public void WithNoEnemyCommanderTheNearestTargetIsTheNearestEnemyTroop()
+	{
+		using (new GameSession())
+		{
+			SceneManager.Instance.getMapStage().updateMapInfo();
+			General leader = Leader(1, 1085, 20);
+			Soldier spear = Unit<Soldier>(2, 22, 10);
+			spear.setSoldier(103, 1);
+			// the candidates end with the missing commander, a null
+			Assert.Same(spear, GOBManager.Instance.getNearestTarget(leader));
+			Assert.Same(spear, GOBManager.Instance.getNearestAttackTarget(leader));
+		}
+	}
+
+	[Fact]
+	public void AMoveToAPointAtAnotherHeightEnds()
+	{
+		using (new GameSession())
+		{
+			SceneManager.Instance.getMapStage().updateMapInfo();
+			Leader(1, 1085, 10);
+			Soldier sword = Unit<Soldier>(1, 20, 12);
+			sword.setSoldier(101, 1);
+			Assert.True(sword.Moveto(sword.getPosition() + new Vector3(MapStage.MAP_GRID_SX * 2, 10f, 0f)));
+			// two cells at speed 80 take 3.2 s
+			for (int i = 0; i < 100 && sword.Physics.isMoving(); i++)
+				sword.Physics.UpdateMove(0.05f, false);
+			Assert.False(sword.Physics.isMoving());
+		}
+	}
+
+	[Fact]
+	public void AGeneralWhosePipeEndsOnArrivalStops()
+	{
+		using (new GameSession())
+		{
+			SceneManager.Instance.getMapStage().updateMapInfo();
+			General leader = Leader(1, 1085, 10);
+			// a pipe that only waits: the arrival drops the wait, and the AI step then ends the pipe
+			AIGoalPipe pipe = new AIGoalPipe("arrive");
+			pipe.PushGoal(new AIGoal_Wait("wait").Clone("5", ""));
+			leader.OnSelectPipe(pipe);
+			leader.setAction(GOBDefine.OBJ_ACTION_RUN);
+			leader.OnAIArrived();
+			Assert.False(leader.isMoving());
+		}
+	}
 }

@@ -214,6 +214,20 @@ public class GeneralJobTests
 	}
 
 	[Fact]
+	public void TheLieutenantScreenForAGeneralNotOwnedStaysHidden()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			// LieutenantUI's start with no general chosen
+			LieutenantShowGeneralModel model = new UnityEngine.GameObject("LieutenantShowGeneralModel").AddComponent<LieutenantShowGeneralModel>();
+			model.Init(0);
+			Assert.Null(model.GeneralInfo);
+			Assert.False(model.gameObject.active);
+		}
+	}
+
+	[Fact]
 	public void LieutenantsAddAShareOfTheirStrength()
 	{
 		using (var s = new GameSession())

@@ -103,6 +103,38 @@ public class ItemJobTests
 	}
 
 	[Fact]
+	public void ServerItemsOfOneIdKeepTheirOwnUuid()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			PushItem(s, 51, 20401, 5);
+			PushItem(s, 52, 20401, 3);
+			PushItem(s, 52, 20401, 2);
+			s.Settle();
+			Assert.NotNull(Package.getItem(52u));
+			Assert.Equal(7, Package.getItemNum(20401));
+		}
+	}
+
+	[Fact]
+	public void AWeaponReplacedByAnotherIsFreeAgain()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			PushItem(s, 21, 10102);
+			PushItem(s, 22, 10101);
+			s.Settle();
+			Push(s, new CaUpdateGeneralNtf { pet = GeneralData(21, 0, 0) });
+			GameSession.Run(() => General.getEquip(EquipPos.EquipPos_Weapon) != null);
+			Push(s, new CaUpdateGeneralNtf { pet = GeneralData(22, 0, 0) });
+			GameSession.Run(() => General.getEquip(EquipPos.EquipPos_Weapon) == Package.getItem(22u));
+			Assert.Equal(0u, ((equip_info)Package.getItem(21u)).ownerUID);
+		}
+	}
+
+	[Fact]
 	public void UpgradingWithFodderLevelsTheEquipmentByTheExperienceTables()
 	{
 		using (var s = new GameSession())

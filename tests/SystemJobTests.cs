@@ -23,9 +23,13 @@ public class SystemJobTests
 				File.WriteAllText(cdn + "start.ini", "{\"app\":{\"name\":\"game.apk\",\"version\":\"1.0.1\",\"versioncode\":2},\"serverlist\":["
 					+ "{\"server\":{\"no\":1,\"name\":\"a\",\"address\":\"127.0.0.1:" + s.Server.Port + "\",\"status\":\"2,1\",\"selected\":true}},"
 					+ "{\"server\":{\"no\":2,\"name\":\"b\",\"address\":\"127.0.0.1:" + listed.Port + "\",\"status\":\"2,1\",\"selected\":false}}]}");
-				File.WriteAllText(cdn + "version.ini", "Streaming/config.ast:2\r\n");
+				File.WriteAllText(cdn + "version.ini", "Streaming/config.ast:2\r\nStreaming/skin.zip:2\r\n");
 				Directory.CreateDirectory(cdn + "Streaming");
 				File.Copy(GameHost.StreamingAssets + "Streaming/config.ast", cdn + "Streaming/config.ast");
+				// an archive whose entry lies in a folder that the destination doesn't have yet
+				using (var zip = System.IO.Compression.ZipFile.Open(cdn + "Streaming/skin.zip", System.IO.Compression.ZipArchiveMode.Create))
+				using (var writer = new StreamWriter(zip.CreateEntry("ui/skin.txt").Open()))
+					writer.Write("red");
 				// appinfo.ini's GameHomeLogin and CDN, as GameMain.InitAppInfo sets them
 				GameMain.UseGamePlusLogin = true;
 				AutoUpdateManager.DOWNLOAD_PATH = "file://" + cdn;
@@ -35,6 +39,7 @@ public class SystemJobTests
 				new GameObject("UpdateData").AddComponent<UpdateData>();
 				GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Login));
 				Assert.True(File.Exists(home + "/data/Streaming/config.ast"));
+				Assert.Equal("red", File.ReadAllText(home + "/data/Streaming/ui/skin.txt"));
 				Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
 
 				// GameAreaUI: the first server, a number not in the list, then the second, which has the account
@@ -162,6 +167,19 @@ public class SystemJobTests
 			s.EnterCity("kongming");
 			GameSession.Run(() => TutorialManager.Instance.sysFunctionValue == bits);
 			GameSession.Run(() => Saved(s, "kongming").Contains("3=" + (int)bits));
+		}
+	}
+
+	[Fact]
+	public void ACutsceneWithoutANameGoesBackToTheCity()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity();
+			// no guide runs, so the cutscene has no name and LoadCutscene sends the player back
+			Assert.True(SceneManager.Instance.LoadScene(SceneDefine.Scene_Cutscene, SceneEffect.SceneEffect_FadeInOut_Black));
+			GameSession.Run(() => SceneManager.Instance.sceneID == (int)SceneDefine.Scene_Cutscene);
+			GameSession.Run(() => GameSession.InScene(SceneDefine.Scene_Info), 5f);
 		}
 	}
 
