@@ -273,7 +273,8 @@ public class MiliBookUI : BaseUI
 
         // With an empty list item_1 is hidden but still holds a component, so the click can still
         // run on its stale item.
-        SelectItemIndex(1);     //选中第一个物品
+        if (m_itemControlList.ContainsKey(STR_EQUIP_ITEM_NAME[0]))
+            SelectItemIndex(1);     //选中第一个物品
     }
 
     private void updateItemList()
@@ -308,8 +309,7 @@ public class MiliBookUI : BaseUI
         // largest count seen so far.
         if (m_itemControlList.Count < equiplist.Count)          //需要增加格子
         {
-            int iOldNum = STR_EQUIP_ITEM_NAME.Length;
-            // Counted from the template count rather than the current dictionary size.
+            int iOldNum = m_itemControlList.Count;
             int iAdditionNum = equiplist.Count - iOldNum;
             for (int i = 0; i < iAdditionNum; i++)
             {
