@@ -72,10 +72,10 @@ public static class GameHost
 	{
 		for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
 		{
-			string path = Path.Combine(dir.FullName, "002_GameUtility", "StreamingAssets");
+			string path = Path.Combine(dir.FullName, "GameUtility", "StreamingAssets");
 			if (Directory.Exists(path))
 				return path + "/";
 		}
-		throw new DirectoryNotFoundException("002_GameUtility/StreamingAssets");
+		throw new DirectoryNotFoundException("GameUtility/StreamingAssets");
 	}
 }
