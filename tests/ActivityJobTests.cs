@@ -221,7 +221,7 @@ public class ActivityJobTests
 			Achievement achievements = Player.Instance.PlayerAchievement;
 			AchievementInfo generalsLevel = achievements.Get(3);
 			Assert.False(achievements.CanComplete(generalsLevel));
-			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = 100, value = generalsLevel.Param1 });
+			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.FLAG_MAX_GENERAL_LEVEL, value = generalsLevel.Param1 });
 			GameSession.Run(() => generalsLevel.bCompleted);
 			Assert.True(achievements.IsShowTip);
 

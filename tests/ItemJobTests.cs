@@ -227,14 +227,14 @@ public class ItemJobTests
 			// the action points cost the next tier's price once the free tier's count is used
 			Assert.Equal(20, Player.Instance.vip.getActionPointPrice());
 			Push(s, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.DFLAG_ACTION_POINT_BUY_COUNT, value = 3 });
-			GameSession.Run(() => Player.Instance.getFlag(6) == 3);
+			GameSession.Run(() => Player.Instance.getFlag((int)PlayerFlagId.DFLAG_ACTION_POINT_BUY_COUNT) == 3);
 			Assert.Equal(40, Player.Instance.vip.getActionPointPrice());
 
 			// VIPFrame: the chest of VIP 2
 			NetMsg.SendBuyVipChestRpt(2);
 			Assert.Equal(2, s.Sent<CaBuyVipChestRpt>().vip_level);
 			Push(s, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.BFLAG_BUY_VIP_CHEST, value = 1 << 1 });
-			GameSession.Run(() => Player.Instance.flag(121, 2));
+			GameSession.Run(() => Player.Instance.flag((int)PlayerFlagId.BFLAG_BUY_VIP_CHEST, 2));
 		}
 	}
 

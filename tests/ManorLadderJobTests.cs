@@ -350,7 +350,7 @@ public class ManorLadderJobTests
 		using (var s = new GameSession())
 		{
 			s.EnterCity();
-			Push(s, new CaUpdatePlayerFlagNtf { flag = 3, value = 8 });	// the day's eight battles fought
+			Push(s, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.DFLAG_QUNYING_PVP_COUNT, value = (int)ConstValueConfig.CONFIG_MAX_QUNYING_PVP_COUNT });	// the day's battles all fought
 			Assert.Equal(0, Player.Instance.majesticFightCount);
 
 			var players = new CaRefreshQunyingPlayerListNtf();
@@ -365,7 +365,7 @@ public class ManorLadderJobTests
 			Assert.Equal("0", count.text);
 
 			// a battle bought: the server counts one fewer fought, then answers
-			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = 3, value = 7 });
+			s.Server.Push(Account, new CaUpdatePlayerFlagNtf { flag = (int)PlayerFlagId.DFLAG_QUNYING_PVP_COUNT, value = 7 });
 			Push(s, new CaBuyQunyingPvpCountNtf { errcode = (int)AsClErrorCode.ERR_LACK_YUANBAO });
 			Assert.Equal("0", count.text);
 			ui.SendMessage("on_increase_count_button_clicked", null);

@@ -290,7 +290,7 @@ public class GameServer
 		else if (rpt is CaEnterRegionalRpt && ((CaEnterRegionalRpt)rpt).saodang)
 		{
 			// A sweep's extra reward: silver.
-			Send(c, new CaEnterRegionalNtf { reward_type = 2, reward_count = 100 });
+			Send(c, new CaEnterRegionalNtf { reward_type = (int)TorvaRoServerNetProtocol.RewardType.MONEY, reward_count = 100 });
 		}
 		else if (rpt is CaCreateAccountRpt)
 		{
