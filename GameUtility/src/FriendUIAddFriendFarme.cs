@@ -20,7 +20,7 @@ public class FriendUIAddFriendFarme : MonoBehaviour
     {
         // The client blocks adding beyond 50 friends; the same limit is shown on the add-friend
         // page.
-        if (FriendManager.Instance.getFriendCount() >= 50 )
+        if (FriendManager.Instance.getFriendCount() >= ConfigDefine.MAX_FRIEND_NUM )
         {
             InterfaceManager.Instance.NoticeMessage(2600);//好友已达上限，无法加为好友
             return;

@@ -19,7 +19,7 @@ public class FriendUIAddFriendModels : MonoBehaviour
     public void Start()
     {
         GetList();
-        _labMaxFriend.text = string.Format(GameConfig.Instance.GetGloableString(8504), 50);
+        _labMaxFriend.text = string.Format(GameConfig.Instance.GetGloableString(8504), ConfigDefine.MAX_FRIEND_NUM);
     }
 
     public void Init(Camera camera)
@@ -64,7 +64,7 @@ public class FriendUIAddFriendModels : MonoBehaviour
 
     public void OnClick_AddFriend()
     {
-        if (FriendManager.Instance.getFriendCount() >= 50)
+        if (FriendManager.Instance.getFriendCount() >= ConfigDefine.MAX_FRIEND_NUM)
         {
             InterfaceManager.Instance.NoticeMessage(2600);//好友已达上限，无法加为好友
             return;

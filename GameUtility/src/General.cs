@@ -131,7 +131,7 @@ public class General : MovableObject
     void setSkills(skill_info[] skills)
     {
         m_SkillCDs.Clear();
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < ConfigDefine.Skill_Num; i++)
         {
             skill_info skill = i < skills.Length ? skills[i] : null;
             m_spells[skill_index_s + 1 + i] = skill;
@@ -386,7 +386,7 @@ public class General : MovableObject
         if (BattleManager.Instance.getBattleMode() != BattleMode.BattleMode_PVP || !isCanControl() || isAttacking())
             return;
 
-        for (int i = 1; i <= 3; i++)
+        for (int i = 1; i <= ConfigDefine.Skill_Num; i++)
         {
             skill_info skill = getSkill(skill_index_s + i);
             if (skill != null && skill.skillInfo != null && !skill.skillInfo.isPassivitySkill() && isCanUseSkill(i, true))

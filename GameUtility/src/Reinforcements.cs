@@ -58,7 +58,7 @@ public class Reinforcements
     {
         if (m_general != null && !m_general.isDeath())
         {
-            for (int i = 1; i <= 3; i++)
+            for (int i = 1; i <= ConfigDefine.Skill_Num; i++)
             {
                 skill_info skill = m_general.getSkill(MovableObject.skill_index_s + i);
                 if (skill != null && skill.skillInfo != null && !skill.skillInfo.isPassivitySkill())
