@@ -13,8 +13,7 @@ public class ReadyFormationItem : MonoBehaviour
 	public formation_info 	_formation = null;
 	public formation_info 	_formation2 = null;
 
-	private Vector3 _imageBaseScale;
-	private bool _imageBaseScaleSet = false;
+	private Vector3? _imageBaseScale;
 
 	public void Awake()
 	{
@@ -41,13 +40,7 @@ public class ReadyFormationItem : MonoBehaviour
 			return;
 		if (_Image != null) {
 			GameUtility.Util.setUISpriteImage (_Image, curFormationInfo.Icon);
-			if (!_imageBaseScaleSet) {
-				_imageBaseScale = _Image.gameObject.transform.localScale;
-				_imageBaseScaleSet = true;
-			}
-			// The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
-			// halved from the scale it first had rather than again on each call.
-			Vector3 scale = _Image.GetType() == typeof(UICardSprite) ? _imageBaseScale : _Image.gameObject.transform.localScale;
+			Vector3 scale = GameUtility.Util.getIconBaseScale(_Image, ref _imageBaseScale);
 			scale.x *= 0.5f;
 			scale.y *= 0.5f;
 			_Image.gameObject.transform.localScale = scale;

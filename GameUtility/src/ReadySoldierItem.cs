@@ -13,8 +13,7 @@ public class ReadySoldierItem : MonoBehaviour
     public corps_info _corps = null;
     public corps_info _corps2 = null;
 
-    private Vector3 _imageBaseScale;
-    private bool _imageBaseScaleSet = false;
+    private Vector3? _imageBaseScale;
 
     public void Awake()
     {
@@ -50,14 +49,7 @@ public class ReadySoldierItem : MonoBehaviour
         if (_Image != null)
         {            
             GameUtility.Util.setUISpriteImage(_Image,leftSI.HeadIcon);
-            if (!_imageBaseScaleSet)
-            {
-                _imageBaseScale = _Image.gameObject.transform.localScale;
-                _imageBaseScaleSet = true;
-            }
-            // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
-            // halved from the scale it first had rather than again on each call.
-            Vector3 scaleAdd = _Image.GetType() == typeof(UICardSprite) ? _imageBaseScale : _Image.gameObject.transform.localScale;
+            Vector3 scaleAdd = GameUtility.Util.getIconBaseScale(_Image, ref _imageBaseScale);
             scaleAdd.x *= 0.5f;
             scaleAdd.y *= 0.5f;
             _Image.gameObject.transform.localScale = scaleAdd;

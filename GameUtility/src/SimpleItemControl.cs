@@ -44,8 +44,7 @@ public class SimpleItemControl : MonoBehaviour
 
     private PlayerGeneral _general;
 
-    private bool _iconBaseScaleSaved;
-    private Vector3 _iconBaseScale;
+    private Vector3? _iconBaseScale;
 
     public void Awake()
     {
@@ -273,14 +272,7 @@ public class SimpleItemControl : MonoBehaviour
             // The icon is scaled only when the sprite was set.
             if (GameUtility.Util.setUISpriteImage(_itemIcon,_item.itemInfo.Icon))
             {
-                // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card
-                // is scaled from the scale it first had rather than again on each redraw.
-                if (!_iconBaseScaleSaved)
-                {
-                    _iconBaseScale = _itemIcon.gameObject.transform.localScale;
-                    _iconBaseScaleSaved = true;
-                }
-                Vector3 temp = _itemIcon.GetType() == typeof(UICardSprite) ? _iconBaseScale : _itemIcon.gameObject.transform.localScale;
+                Vector3 temp = GameUtility.Util.getIconBaseScale(_itemIcon, ref _iconBaseScale);
                 temp.x *= ICON_SCALE;
                 temp.y *= ICON_SCALE;
                 _itemIcon.gameObject.transform.localScale = temp;

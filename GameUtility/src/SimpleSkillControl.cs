@@ -99,12 +99,7 @@ public class SimpleSkillControl : MonoBehaviour
             NGUITools.SetActive(_skillIcon.gameObject, true);
             if (GameUtility.Util.setUISpriteImage(_skillIcon, info.Icon))
             {
-                // The icon was sized to its pixels, but a UICardSprite keeps its scale, so a card is
-                // scaled from the scale it first had rather than again on each icon change.
-                if (_iconBaseScale == null) {
-                    _iconBaseScale = _skillIcon.gameObject.transform.localScale;
-                }
-                Vector3 iconScale = _skillIcon.GetType() == typeof(UICardSprite) ? _iconBaseScale.Value : _skillIcon.gameObject.transform.localScale;
+                Vector3 iconScale = GameUtility.Util.getIconBaseScale(_skillIcon, ref _iconBaseScale);
                 iconScale.x *= ICON_SCALE;
                 iconScale.y *= ICON_SCALE;
                 _skillIcon.gameObject.transform.localScale = iconScale;

@@ -15,8 +15,7 @@ public class SimplenessGeneralControl : MonoBehaviour
     
     BasicGeneralInfo m_BasicGeneralInfo;
     
-    private Vector3 m_BaseIconScale;
-    private bool m_BaseIconScaleSaved;
+    private Vector3? m_BaseIconScale;
     
     public void Awake()
     {
@@ -45,13 +44,7 @@ public class SimplenessGeneralControl : MonoBehaviour
         if (_generalImage != null) {
             if (GameUtility.Util.setUISpriteImage(_generalImage, info.HeadIcon2))
             {
-                // The portrait was sized to its pixels, but a UICardSprite keeps its scale, so a card
-                // is halved from the scale it first had rather than again on each call.
-                if (!m_BaseIconScaleSaved) {
-                    m_BaseIconScale = _generalImage.gameObject.transform.localScale;
-                    m_BaseIconScaleSaved = true;
-                }
-                Vector3 iconScale = _generalImage.GetType() == typeof(UICardSprite) ? m_BaseIconScale : _generalImage.gameObject.transform.localScale;
+                Vector3 iconScale = GameUtility.Util.getIconBaseScale(_generalImage, ref m_BaseIconScale);
                 iconScale.x *= GENERAL_ICON_SCALE;
                 iconScale.y *= GENERAL_ICON_SCALE;
                 _generalImage.gameObject.transform.localScale = iconScale;

@@ -20,8 +20,7 @@ public class SmallGeneralControl : MonoBehaviour
     
     public float ICON_SCALE = 1f;
 
-    bool m_ImageScaleSaved;
-    Vector3 m_ImageBaseScale;
+    Vector3? m_ImageBaseScale;
 
     public void Awake()
     {
@@ -119,13 +118,7 @@ public class SmallGeneralControl : MonoBehaviour
             
             if (GameUtility.Util.setUISpriteImage(_generalImage, info.HeadIcon1))
             {
-                // The portrait was sized to its pixels, but a UICardSprite keeps its scale, so a card
-                // gets ICON_SCALE from the scale it first had rather than again on each update.
-                if (!m_ImageScaleSaved) {
-                    m_ImageBaseScale = _generalImage.gameObject.transform.localScale;
-                    m_ImageScaleSaved = true;
-                }
-                Vector3 iconScale = _generalImage.GetType() == typeof(UICardSprite) ? m_ImageBaseScale : _generalImage.gameObject.transform.localScale;
+                Vector3 iconScale = GameUtility.Util.getIconBaseScale(_generalImage, ref m_ImageBaseScale);
                 iconScale.x *= ICON_SCALE;
                 iconScale.y *= ICON_SCALE;
                 _generalImage.gameObject.transform.localScale = iconScale;

@@ -189,6 +189,18 @@ namespace GameUtility
             return true;
         }
 
+        // The scale that a factor applies to after setUISpriteImage. Other sprites were just sized
+        // to their pixels, but a UICardSprite keeps its scale, so it counts from the scale it had at
+        // its first image, kept in baseScale, rather than again on each call.
+        public static Vector3 getIconBaseScale(UISprite sprite, ref Vector3? baseScale)
+        {
+            if (baseScale == null)
+            {
+                baseScale = sprite.transform.localScale;
+            }
+            return sprite.GetType() == typeof(UICardSprite) ? baseScale.Value : sprite.transform.localScale;
+        }
+
         public static bool setUISpriteImage(UISprite sprite, int value, float scale)
         {
             if (sprite == null)
