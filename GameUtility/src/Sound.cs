@@ -266,17 +266,13 @@ public class Sound : MonoBehaviour
 	
 	protected void Destroy()
 	{
-		// Destroy is deferred by Unity, so the count update below still runs; it is clamped at
-		// zero in case of a second call.
+		// Destroy is deferred by Unity, so the count is released here at once; OnDestroy then
+		// finds it released.
 		Destroy(gameObject);
-
-		if (m_counted && mSoundID > 0 && mSoundCount.ContainsKey(mSoundID))
-		{
-			mSoundCount[mSoundID] = System.Math.Max(0, mSoundCount[mSoundID] - 1);
-			m_counted = false;
-		}
+		OnDestroy();
 	}
 
+	// Also runs when the object goes with its owner or the scene, without Destroy above.
 	private void OnDestroy()
 	{
 		if (m_counted && mSoundID > 0 && mSoundCount.ContainsKey(mSoundID))
