@@ -61,7 +61,7 @@ public class AssaultPhysics : GOBPhysics
         for (i = 0; i < nearUnits.Count; i++)
         {
             GameObj unit = nearUnits[i];
-            if (unit != null && unit != m_pOwner)
+            if (unit != m_pOwner)
             {
                 dis = unit.Physics.Position - Position;
                 disInLocalSpace = Phy.PhyVector.VRotate2D(-m_fOrientation, dis);

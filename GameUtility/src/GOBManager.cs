@@ -309,7 +309,7 @@ public class GOBManager
         List<MovableObject> list = getNearEnemyUnits(self);
         foreach (MovableObject each in list)
         {
-            if (each == null || each.isDeath())
+            if (each.isDeath())
             {
                 continue;
             }
@@ -358,7 +358,7 @@ public class GOBManager
         List<MovableObject> sortList = new List<MovableObject>();
         foreach (MovableObject each in list)
         {
-            if (each == null || each.isDeath())
+            if (each.isDeath())
             {
                 continue;
             }
@@ -468,7 +468,12 @@ public class GOBManager
         }
 
         MovableObject movableObj = (MovableObject)self;
-        list.Add(getSelfPlayer(movableObj));
+        // A side without a commander adds none.
+        General commander = getSelfPlayer(movableObj);
+        if (commander != null)
+        {
+            list.Add(commander);
+        }
 
         return list;
     }
@@ -517,9 +522,13 @@ public class GOBManager
         }
 
         MovableObject movableObj = (MovableObject)self;
-        // The enemy commander is always appended even when it is outside the window, so it is
-        // always a candidate. The entry can be null when that side has no commander.
-        list.Add(getEnemyPlayer(movableObj));
+        // The enemy commander is appended even when it is outside the window, so it is always a
+        // candidate; a side without a commander adds none.
+        General commander = getEnemyPlayer(movableObj);
+        if (commander != null)
+        {
+            list.Add(commander);
+        }
 
         return list;
     }

@@ -71,7 +71,7 @@ public class SoldierPhysics : GOBPhysics
         for (int i = 0; i < list.Count; i++ )
         {
             var pGOB = list[i];
-            if (pGOB != null && pGOB != m_pOwner && pGOB.isSoldier())  // 自己不算
+            if (pGOB != m_pOwner && pGOB.isSoldier())  // 自己不算
             {
                 isNeighbour = false;
                 r = pGOB.Physics.Position - Position;       // 邻居物体相对位置张量 
