@@ -191,9 +191,7 @@ public class ActivityMenghuo : BaseUI
             return;
         }
 
-        // The day advances locally before the track is redrawn, so the item for the newly finished
-        // day is the one that gets highlighted.
-        mDay = mDay + 1;
+        // The server's day is today's; finishing it marks it done, so its own item is highlighted.
         mFinish = true;
         updateRewardInfo();
 
