@@ -209,6 +209,36 @@ public class ActivityJobTests
 			NetMsg.SendActivityDongzhuoRpt(1);
 			Assert.Equal(1, s.Sent<CaActivityDongzhuoRpt>().action);
 			GameSession.Run(() => !Activities.CheckActivityOpen_Dongzhuo());
+			Assert.Equal(100, Activities.dongzhuoInfo.bossMaxHP);
+		}
+	}
+
+	[Fact]
+	public void MenghuosTalkTakesTodaysRewardAndMarksTodayDone()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			// ActivityMenghuo opened on the third day, today's talk not held yet
+			s.Server.SetAnswer(new CaActivityMenghuoNtf { day = 3 });
+			ActivityMenghuo screen = new GameObject("ActivityMenghuo").AddComponent<ActivityMenghuo>();
+			screen._startActivityObject = new GameObject("Start");
+			screen._rewardActivityObject = new GameObject("Reward");
+			screen._buttonsObject = new GameObject("Buttons");
+			screen._buttonsObject.AddComponent<UIPanel>();
+			screen._womanTalk = new GameObject("Woman");
+			screen._menTalk = new GameObject("Men");
+			screen._rewardItemList = new MenghuoRewardItem[0];
+			screen._labDay = new GameObject("Day").AddComponent<UILabel>();
+			GameSession.Run(() => !screen._buttonsObject.active);
+			GameSession.Run(() => screen._buttonsObject.active);
+
+			screen.SendMessage("on_Seduction_clicked", null);
+			s.Sent<CaActivityMenghuoRewardRpt>();
+			GameSession.Run(() => screen.isFinish);
+			Assert.Equal(3, screen.day);
+			Assert.Equal("3/7", screen._labDay.text);
+			Assert.False(Activities.CheckActivityOpen_Menghuo());
 		}
 	}
 

@@ -30,6 +30,11 @@ public class ActivityManager
     Activity_MenghuoInfo m_menghuoInfo;
     Activity_DongzhuoInfo m_dongzhuoInfo;
     bool m_dongzhuoReported;
+
+    public Activity_DongzhuoInfo dongzhuoInfo
+    {
+        get { return m_dongzhuoInfo; }
+    }
     Activity_FirstRechargeInfo m_firstRechargeInfo;
     Activity_TotalRechargeInfo m_totalRechargeInfo;
     int m_swornBrotherCount;

@@ -1206,7 +1206,8 @@ public class NetMsgImpl {
     }
 
     public static void OnActivityDongzhuoNtf(CaActivityDongzhuoNtf data) {
-        ActivityManager.Instance.OnCaActivityDongzhuoInfoNtf(data.boss_hp, data.boss_hp);
+        // A hit gives the boss's HP alone; its full HP stays as the last info gave it.
+        ActivityManager.Instance.OnCaActivityDongzhuoInfoNtf(data.boss_hp, ActivityManager.Instance.dongzhuoInfo.bossMaxHP);
         if (InterfaceManager.Instance.beatDongUI != null)
         {
             // When role_name is null the screen gets an empty name and zero damage, so only the
