@@ -220,7 +220,12 @@ public class ItemJobTests
 			GameSession.Run(() => Player.Instance.vipLevel == 2);
 			Assert.Equal(100, Player.Instance.vip.VIPCusExp);
 			Assert.Equal(5, AttrDefine.MAX_CHALLENGE_MODE_COUNT);		// vipinfo, VIP 2
-			Assert.Equal(3, AttrDefine.MAX_CHALLENGE_MODE_FREE_COUNT);	// the free tier, VIP 0
+			// the free tier, VIP 0; a free tier above the player's level gives nothing yet
+			VipInfo vip3 = GameConfig.Instance.VipInfoList[3];
+			vip3.ChallengePrice = vip3.FiefBattlePrice = vip3.BookPrice = 0;
+			Assert.Equal(3, AttrDefine.MAX_CHALLENGE_MODE_FREE_COUNT);
+			Assert.Equal(5, AttrDefine.MAX_MANOR_CHALLENGE_FREE_COUNT);
+			Assert.Equal(5, AttrDefine.MAX_PIECE_CHALLENGE_FREE_COUNT);
 			Assert.Equal(7, AttrDefine.MAX_PIECE_CHALLENGE_COUNT);
 			Assert.Equal(10, AttrDefine.MAX_MANOR_YIELD_TIME);
 

@@ -26,11 +26,11 @@ public class AttrDefine
 		get {
 			int nRet = 0;
 			foreach (KeyValuePair<int, VipInfo> vipInfo in GameConfig.Instance.VipInfoList) { 
-				if (vipInfo.Value.ChallengePrice == 0) {
-					nRet = vipInfo.Value.Challenge;
-				}
 				if (vipInfo.Value.Level > Player.Instance.vip.vipLevel) {
 					break;
+				}
+				if (vipInfo.Value.ChallengePrice == 0) {
+					nRet = vipInfo.Value.Challenge;
 				}
 			}
 			return nRet;
@@ -48,11 +48,11 @@ public class AttrDefine
 		get {
 			int nRet = 0;
 			foreach (KeyValuePair<int, VipInfo> vipInfo in GameConfig.Instance.VipInfoList) { 
-				if (vipInfo.Value.FiefBattlePrice == 0) {
-					nRet = vipInfo.Value.FiefBattle;
-				}
 				if (vipInfo.Value.Level > Player.Instance.vip.vipLevel) {
 					break;
+				}
+				if (vipInfo.Value.FiefBattlePrice == 0) {
+					nRet = vipInfo.Value.FiefBattle;
 				}
 			}
 			return nRet;
@@ -70,11 +70,11 @@ public class AttrDefine
 		get {
 			int nRet = 0;
 			foreach (KeyValuePair<int, VipInfo> vipInfo in GameConfig.Instance.VipInfoList) { 
-				if (vipInfo.Value.BookPrice == 0) {
-					nRet = vipInfo.Value.Book;
-				}
 				if (vipInfo.Value.Level > Player.Instance.vip.vipLevel) {
 					break;
+				}
+				if (vipInfo.Value.BookPrice == 0) {
+					nRet = vipInfo.Value.Book;
 				}
 			}
 			return nRet;
