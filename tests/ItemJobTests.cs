@@ -351,4 +351,16 @@ public class ItemJobTests
 			GameSession.Run(() => Player.Instance.cash == 60);
 		}
 	}
+
+	[Fact]
+	public void AMailsEquipmentAttachmentShowsItsLevel()
+	{
+		using (new GameSession())
+		{
+			// MailDetailInfo's attachment cell: the weapon 10101 at level 3
+			SimpleCommonControl cell = new GameObject("Item").AddComponent<SimpleCommonControl>();
+			cell.setItem(10101, 3, 1);
+			Assert.Equal(3, cell.GetComponent<SimpleItemControl>().item.lv);
+		}
+	}
 }

@@ -106,7 +106,7 @@ public class SimpleCommonControl : MonoBehaviour
 
         if (mItemControl != null)
         {
-            mItemControl.setItem(itemID, count);
+            mItemControl.setItem(itemID, level, count);
             // A level of 1 or less hides the level panel after the item control has set it.
             if (level <= 1 && _itemLevelPanel != null)
             {
