@@ -48,4 +48,22 @@ public class StartTests
 			Assert.Equal("Zilong", Player.Instance.name);
 		}
 	}
+
+	[Fact]
+	public void TheCreationScreensClickEffectFollowsTheMouseInUnitsOfTheGivenUiRoot()
+	{
+		using (new GameSession())
+		{
+			// CreateNameUI's clickFXItem, its UI root set in the prefab
+			GameObject fx = new GameObject("clickFXItem");
+			fx.active = false;
+			new GameObject("particles").AddComponent<ParticleSystem>().transform.parent = fx.transform;
+			ClickFXItem item = fx.AddComponent<ClickFXItem>();
+			item.root = new GameObject("UI Root").AddComponent<UIRoot>();
+			fx.active = true;
+			item.Play();
+			// the mouse at the corner of the 640-pixel screen, in the root's 720 units
+			Assert.Equal(-360f, fx.transform.localPosition.y, 3);
+		}
+	}
 }

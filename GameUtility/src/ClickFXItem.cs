@@ -22,13 +22,13 @@ public class ClickFXItem : MonoBehaviour
         if (root == null)
         {
             root = GameObject.Find("UI Root (2D)").GetComponent<UIRoot>();
+        }
 
-            if (root != null)
-            {
-                // Ratio of screen pixels to UI units; a 1080-pixel screen with manualHeight 720
-                // gives 1.5.
-                radio = (float)Screen.height / (float)root.manualHeight;
-            }
+        if (root != null)
+        {
+            // Ratio of screen pixels to UI units; a 1080-pixel screen with manualHeight 720
+            // gives 1.5.
+            radio = (float)Screen.height / (float)root.manualHeight;
         }
     }
 
