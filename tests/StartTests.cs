@@ -14,6 +14,7 @@ public class StartTests
 			Assert.NotNull(GameUtility.Util.gameMain);
 			Assert.Equal("关羽", GameConfig.Instance.GetGeneralInfo(1001).Name);
 			Assert.Equal(1001, GameConfig.Instance.GetRegionalMapInfo(1001001).WorldMapID);
+			Assert.Equal(1000, GameConfig.Instance.GetGameRewardInfo(1).RewardCount1);
 			foreach (string table in new[] { "config/loadingtips.csv", "config/name.csv" })
 			{
 				DataTable rows = null;

@@ -132,6 +132,7 @@ public class GameConfig
         LoadGloableStringFile("config/stringinfo.csv");
         LoadErrorCodeFile("config/errorcode.csv");
         LoadTalkInfoFile("config/talkinfo.csv");
+        LoadGameRewardFile("config/gamereward.csv");
         LoadGeneralStarInfoFile("config/generalstar.csv");
         LoadEquipExpFile("config/equipexpinfo.csv");
         LoadEquipComposeInfoFile("config/equipcomposeinfo.csv");
