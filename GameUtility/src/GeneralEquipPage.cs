@@ -43,6 +43,10 @@ public class GeneralEquipPage : MonoBehaviour
 
     private Dictionary<string, NGUIExtraControl> m_controlList;
 
+    // The corps and formation icons' scales before their first image; see Util.getIconBaseScale.
+    private Vector3? m_corpsIconBaseScale;
+    private Vector3? m_formationIconBaseScale;
+
     /// <summary>
     /// Keys 0-2 hold the equipment frames, 3-5 the skill frames and 6-8 the corps/formation/deputy
     /// frames. initializeUIFX fills them by name.
@@ -88,6 +92,10 @@ public class GeneralEquipPage : MonoBehaviour
     public void Awake()
     {
         m_controlList = new Dictionary<string, NGUIExtraControl>();
+        foreach (NGUIExtraControl con in GetComponentsInChildren<NGUIExtraControl>())
+        {
+            m_controlList[con.name] = con;
+        }
 
         //事件 Equip
         this.m_controlList[STR_FRAME_EQUIP[0]].clickEvents.Add(new NGUIExtraControl.ClickEvent(this.on_equip1_button_clicked));
@@ -414,11 +422,10 @@ public class GeneralEquipPage : MonoBehaviour
             return;
         }
 
-        // The shrink applies only when the image was set. Each successful call multiplies the
-        // current scale again: 1.0 becomes 0.7 after one refresh and 0.49 after two.
+        // The shrink applies only when the image was set, once to the icon's base scale.
         if (Util.setUISpriteImage(spr, tabSoldier.HeadIcon))
         {
-            Vector3 scale = spr.gameObject.transform.localScale;
+            Vector3 scale = Util.getIconBaseScale(spr, ref m_corpsIconBaseScale);
             scale.x *= FRAME_FORMATION_ICON_SCALE;
             scale.y *= FRAME_FORMATION_ICON_SCALE;
             spr.gameObject.transform.localScale = scale;
@@ -449,7 +456,7 @@ public class GeneralEquipPage : MonoBehaviour
 
         if (Util.setUISpriteImage(spr, tabFormation.Icon))
         {
-            Vector3 scale = spr.gameObject.transform.localScale;
+            Vector3 scale = Util.getIconBaseScale(spr, ref m_formationIconBaseScale);
             scale.x *= FRAME_FORMATION_ICON_SCALE;
             scale.y *= FRAME_FORMATION_ICON_SCALE;
             spr.gameObject.transform.localScale = scale;
