@@ -228,6 +228,51 @@ public class GeneralJobTests
 	}
 
 	[Fact]
+	public void TheEquipPageFindsItsSlotsAndRegisters()
+	{
+		using (new GameSession())
+		{
+			// ProPertyUI's equip page: each slot's control in a row of a box of the page
+			UnityEngine.GameObject page = new UnityEngine.GameObject("GeneralEquipPage");
+			foreach (string slot in new[] { "equip{0}", "skill{0}", "formation{0}_icon" })
+			{
+				UnityEngine.Transform row = new UnityEngine.GameObject("row").transform;
+				row.parent = new UnityEngine.GameObject("box").transform;
+				row.parent.parent = page.transform;
+				for (int i = 1; i <= 3; i++)
+					new UnityEngine.GameObject(string.Format(slot, i)).AddComponent<NGUIExtraControl>().transform.parent = row;
+			}
+			GeneralEquipPage equipPage = page.AddComponent<GeneralEquipPage>();
+			Assert.Same(equipPage, InterfaceManager.Instance.generalEquipPage);
+		}
+	}
+
+	[Fact]
+	public void TheRisingStarOfAnOwnedGeneralShowsItsCardAndPlaysTheUpgrade()
+	{
+		using (var s = new GameSession())
+		{
+			s.EnterCity(Account);
+			GeneralInfo info = GameConfig.Instance.GetGeneralInfo(1085);
+			GeneralRisingStarUI ui = new UnityEngine.GameObject("GeneralRisingStarUI").AddComponent<GeneralRisingStarUI>();
+			ui._getGeneralTrans = ui.gameObject.AddComponent<UnityEngine.Animation>().transform;
+			ui._getGeneralCardLabName = new UnityEngine.GameObject("Name").AddComponent<UILabel>();
+			ui._getGeneralCardImage = new UnityEngine.GameObject("Image").AddComponent<UISprite>();
+			ui._getGeneralCardImage.atlas = new UnityEngine.GameObject("Atlas").AddComponent<UIAtlas>();
+			ui._getGeneralCardImage.atlas.spriteList.Add(new UIAtlas.Sprite { name = info.Name });
+			bool closed = false;
+			ui.Init(1085, 2, () => closed = true);
+			Assert.Equal(info.Name, ui._getGeneralCardLabName.text);
+
+			// the card falls, turns, and a general already owned plays the upgrade
+			ui.SendMessage("OnClick", null);
+			ui.SendMessage("OnClick", null);
+			Assert.False(closed);
+			Assert.Equal(1, Player.Instance.getGeneralCount());
+		}
+	}
+
+	[Fact]
 	public void LieutenantsAddAShareOfTheirStrength()
 	{
 		using (var s = new GameSession())

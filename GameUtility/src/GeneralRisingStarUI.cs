@@ -57,7 +57,10 @@ public class GeneralRisingStarUI : MonoBehaviour
         _generalID = generalID;
         _callBack = dlg;
         _star = star;
-        // The star config is loaded before the first animation starts.
+        // The general's and the star's config, and the player's own copy of the general if any,
+        // are loaded before the first animation starts.
+        _info = GameConfig.Instance.GetGeneralInfo(_generalID);
+        _playerGeneral = Player.Instance.getGeneralArray().Find(g => g.getID() == _generalID);
         _generalStarInfo = GameConfig.Instance.GetGeneralStarInfo(_star);
         ShowGetGeneralTrans();
     }
