@@ -354,6 +354,24 @@ public class BattleJobTests
 	}
 
 	[Fact]
+	public void AFormationsCentreSoldiersAreTakenOnePerBlock()
+	{
+		using (new GameSession())
+		{
+			MapStage stage = SceneManager.Instance.getMapStage();
+			stage.updateMapInfo();
+			General leader = Leader(1, 1085, 20);
+			// formation 1101's first block lies at cells (1,1) of the left side's blocks, its fourth at (2,4)
+			int x = stage.gridRange.x1 + 2, y = stage.gridRange.y1 + 2;
+			Soldier first = Unit<Soldier>(1, x + 1, y + 1);
+			Soldier fourth = Unit<Soldier>(1, x + 2, y + 5);
+			List<MovableObject> centres = GOBManager.Instance.getFormationCenterSoldierList(leader);
+			Assert.Contains(first, centres);
+			Assert.Contains(fourth, centres);
+		}
+	}
+
+	[Fact]
 	public void AMoveToAPointAtAnotherHeightEnds()
 	{
 		using (new GameSession())

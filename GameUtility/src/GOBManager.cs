@@ -712,14 +712,11 @@ public class GOBManager
             bGreater = true;
         }
         MapStage.Point2 gridPos;
-        int row = 2;
-        int col = 2;
-        // The same centre cell, row 2 and column 2, is sampled all five times, so the list can
-        // hold the same soldier up to five times.
+        // One centre soldier for each of the formation's five blocks.
         for ( int i = 0; i < 5; i++ )
         {
-            gridPos.x = info.FormationPosX[row];
-            gridPos.y = info.FormationPosY[col];
+            gridPos.x = info.FormationPosX[i];
+            gridPos.y = info.FormationPosY[i];
             gridPos = stage.getFormationOffect( gridPos, bGreater);
             var soldier = getRangeAssembleSoldier(gridPos, 2);
             if ( soldier != null )
