@@ -88,8 +88,8 @@ public class tk2dCustomSprite : MonoBehaviour {
 		mesh.triangles = new int[6]
 		{
 			0,
-			3,
 			1,
+			3,
 			2,
 			3,
 			1
