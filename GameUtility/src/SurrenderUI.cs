@@ -139,7 +139,9 @@ public class SurrenderUI : BaseUI
 
         NGUITools.SetActive(_surrenderTalkUI.gameObject, true);
         _surrenderTalkUI.setGeneralInfo(m_generalInfo);
-        _surrenderTalkUI.Show(talkID);
+        // No talk to show ends the talk at once, as its last line would.
+        if (!_surrenderTalkUI.Show(talkID))
+            OnCompletedTalk();
     }
 
     public void OnCompletedTalk()
