@@ -20,33 +20,32 @@ public class YBCommandManager
     static Thread sthread = null;
     static Thread sthreadCommandLister = null;
     static ArrayList scommandQueue = new ArrayList();
-    static ArrayList scommandRecvList = new ArrayList();
-    static bool slock = false;
+    // The answers are added by the query threads and read by Update on the main thread.
+    static ArrayList scommandRecvList = ArrayList.Synchronized(new ArrayList());
 
     static public void Clear()
     {
-        slock = true;
-        scommandQueue.Clear();
-        slock = false;
+        lock (scommandQueue)
+        {
+            scommandQueue.Clear();
+        }
     }
     static private void CommandLister()
     {
         while (true)
         {
-            if (slock)
+            lock (scommandQueue)
             {
-                continue;
-            }
+                if (scommandQueue.Count <= 0)
+                    break;
+                QuerInfo infos = scommandQueue[0] as QuerInfo;
+                if (null == sthread || !sthread.IsAlive)
+                {
+                    sthread = new Thread(new ParameterizedThreadStart(QueryThread));
+                    sthread.Start(infos);
 
-            if (scommandQueue.Count <= 0)
-                break;
-            QuerInfo infos = scommandQueue[0] as QuerInfo;
-            if (null == sthread || !sthread.IsAlive)
-            {
-                sthread = new Thread(new ParameterizedThreadStart(QueryThread));
-                sthread.Start(infos);
-
-                scommandQueue.RemoveAt(0);
+                    scommandQueue.RemoveAt(0);
+                }
             }
         }
     }
@@ -79,7 +78,10 @@ public class YBCommandManager
 
         if (bWait)
         {
-            scommandQueue.Add(infos);
+            lock (scommandQueue)
+            {
+                scommandQueue.Add(infos);
+            }
             if (null == sthreadCommandLister || !sthreadCommandLister.IsAlive)
             {
                 sthreadCommandLister = new Thread(new ThreadStart(CommandLister));
@@ -139,7 +141,8 @@ public class YBCommandManager
 
     public static void Update()
     {
-        for (int i = 0; i < scommandRecvList.Count; i++)
+        int i = 0;
+        for (; i < scommandRecvList.Count; i++)
         {
             string bo = scommandRecvList[i] as string;
             Debug.Log(bo);
@@ -164,6 +167,7 @@ public class YBCommandManager
             }
         }
 
-        scommandRecvList.Clear();
+        // Only the answers read above are removed; one added meanwhile waits for the next frame.
+        scommandRecvList.RemoveRange(0, i);
     }
 }
