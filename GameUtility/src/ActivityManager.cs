@@ -30,11 +30,6 @@ public class ActivityManager
     Activity_MenghuoInfo m_menghuoInfo;
     Activity_DongzhuoInfo m_dongzhuoInfo;
     bool m_dongzhuoReported;
-
-    public Activity_DongzhuoInfo dongzhuoInfo
-    {
-        get { return m_dongzhuoInfo; }
-    }
     Activity_FirstRechargeInfo m_firstRechargeInfo;
     Activity_TotalRechargeInfo m_totalRechargeInfo;
     int m_swornBrotherCount;
@@ -42,6 +37,11 @@ public class ActivityManager
     ActivityType m_activityType;
     // Server day of the last SendUpdateActivityInfo; Update asks again when the day changes.
     DateTime m_infoDay = DateTime.MinValue;
+
+    public Activity_DongzhuoInfo dongzhuoInfo
+    {
+        get { return m_dongzhuoInfo; }
+    }
 
     public bool Init()
     {
